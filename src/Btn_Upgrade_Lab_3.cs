@@ -1,0 +1,122 @@
+using UnityEngine;
+
+/// <summary>
+/// Ruby-paid lab upgrade that stays locked until another lab entry reaches a required level.
+/// </summary>
+public class Btn_Upgrade_Lab_3 : MonoBehaviour {
+	public int Numb;
+	public bool StartBool; //초기화 체크변수
+
+	public UILabel Label_Name;
+	public UILabel Label_Infor;
+	public UILabel Label_Lv;
+	public UILabel Label_UpgradePrice;
+	public UILabel Label_Value;
+
+	private float Stream_Time;  //갱신에 필요한 스트림타임
+	public UISprite Sprite_Upgrade;
+	public GameObject Btn_Upgrade;
+	public GameObject Btn_Max;
+	public GameObject Btn_Locked;
+	public UILabel Label_LockText;
+
+	private int This_Lv;
+	private double Value_Need_Price;
+	private double Value_Now_Price;
+
+	private string f_string;
+	private string b_string;
+
+	private float Now_Data;
+    private float Next_Data;
+
+	private bool Can_Learn;
+	private int Need_Unlock_Index;
+	private int Need_Unlock_Value;
+
+	private float Time_Repeat = 1.0f; //갱신주기
+
+	void Start () {
+		if (!StartBool) {
+			SetUI ();
+			StartBool = true;
+		}
+	}
+
+	//제대로된 갱신을 위해 OnEnable 사용
+	void OnEnable () {
+		if(StartBool){
+			SetUI ();
+		}
+	}
+
+	void SetUI () {
+		This_Lv = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[Numb];
+		Value_Now_Price = GameScript_Lobby_MMS.instance.Now_Ruby ();
+		Value_Need_Price = DataBaseScript.instance.Get_Data_Lab_Value (Numb, This_Lv)[1];
+		Now_Data = DataBaseScript.instance.Get_Data_Lab_Value (Numb, This_Lv)[0];
+		Next_Data = DataBaseScript.instance.Get_Data_Lab_Value (Numb, This_Lv + 1)[0];
+		Can_Learn = false;
+		// Get_Data_Lab_Hatch gives the prerequisite lab index in [0] and its required level in
+		// [1]; the index must be valid for Lab_Upgrade_Lv.
+		Need_Unlock_Index = DataBaseScript.instance.Get_Data_Lab_Hatch(Numb)[0];
+		Need_Unlock_Value = DataBaseScript.instance.Get_Data_Lab_Hatch(Numb)[1];
+
+		// Reaching exactly the required level unlocks the row.
+		if (Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv [Need_Unlock_Index] >= Need_Unlock_Value) {
+			Can_Learn = true;
+		} else {
+			Can_Learn = false;
+		}
+		Label_LockText.text = "" + DataBaseScript.instance.Get_String_Hatch_Lab_Name (Need_Unlock_Index) + " Lv." + Need_Unlock_Value;
+
+		string[] f_b_string = DataBaseScript.instance.Get_String_Lab_FB (Numb);
+		f_string = f_b_string [0];
+		b_string = f_b_string [1];
+
+		Label_Lv.text = "Lv." + This_Lv;
+		Label_Value.text = f_string + Now_Data + b_string + " -> [99ff00]" + f_string + Next_Data + b_string;
+
+		Label_UpgradePrice.text = "" + DataBaseScript.instance.Get_String_Number_Gold (Value_Need_Price);
+
+		// The lock is checked before the level cap, so a locked row shows only Locked, never Max.
+		if (Can_Learn) {
+			Btn_Locked.SetActive (false);
+			if ((int)DataBaseScript.instance.Get_Data_Lab_Value (Numb, This_Lv)[2] > This_Lv) {
+				Btn_Upgrade.SetActive (true);
+				Btn_Upgrade.SendMessage ("GetNumb_", Numb, SendMessageOptions.DontRequireReceiver);
+				Btn_Max.SetActive (false);
+			} else {
+				Btn_Upgrade.SetActive (false);
+				Btn_Max.SetActive (true);
+				Label_Value.text = "[99ff00]" + f_string + Now_Data + b_string;
+			}
+		} else {
+			Btn_Locked.SetActive (true);
+			Btn_Upgrade.SetActive (false);
+			Btn_Max.SetActive (false);
+		}
+			
+
+		// Dimming still runs while locked, but the upgrade sprite is normally inside the hidden
+		// button.
+		CheckBtn ();
+	}
+
+	void Update () {
+		if (Time_Repeat < Stream_Time) {
+			SetUI ();
+			Stream_Time = 0f;
+		} else {
+			Stream_Time += Time.deltaTime;
+		}
+	}
+
+	void CheckBtn () {
+		if (Value_Need_Price <= Value_Now_Price) {
+			Sprite_Upgrade.alpha = 1f;
+		} else {
+			Sprite_Upgrade.alpha = 0.4f;
+		}
+	}
+}

@@ -1,0 +1,122 @@
+using UnityEngine;
+
+/// <summary>
+/// Warehouse row for stored normal monsters; the get button brightens only when at least one is
+/// stored.
+/// </summary>
+public class Btn_Warehouse_MM_Normal : MonoBehaviour
+{
+	public int Index_ = 1;
+	public bool StartBool;
+	
+	public UILabel Label_Name;
+	public UILabel Label_Have;
+	public UISprite Sprite_MM;
+	
+	private float Time_Repeat = 1f;
+	private float Stream_Time;
+	public UISprite Sprite_Get;
+	
+	// OB_UI
+	public GameObject Btn_Get;
+	public GameObject Btn_Lock;
+
+	// Bool
+	private bool Bool_Unlocked;
+	private int Mergemon_Have;
+	private int Elemental_type;
+
+	void Start()
+	{
+		if(!StartBool)
+		{
+			SetUI();
+			StartBool = true;
+		}
+	}
+	
+	void OnEnable()
+	{
+		if(StartBool)
+		{
+			SetUI();
+		}
+	}
+	
+	void SetUI()
+	{
+		Elemental_type = DataTableManager.Instance.refMergemon[Index_].MM_ELEMENTAL;
+		Sprite_MM.spriteName = "mm_"+Index_;
+		Label_Name.text = DataTableManager.Instance.GetLanguageData(511) + "(" + DataBaseScript.instance.Get_Name_Mergemon(Index_) + ")";
+
+		Mergemon_Have = Singleton<DataManager>.Instance.gameData.MergeMon_Warehouse[Index_];
+		
+		if(Singleton<DataManager>.Instance.gameData.MergeMon_Bool[Index_])
+		{
+			Bool_Unlocked = true;
+		}
+		else
+		{
+			Bool_Unlocked = false;
+		}
+		
+		if(Bool_Unlocked)
+		{
+			Label_Have.text = "x"+Mergemon_Have;
+			Label_Have.color = Color.white;
+			if(Mergemon_Have <= 0)
+			{
+				Label_Have.color = Color.red;
+			}
+
+			Btn_Get.SetActive(true);
+			Btn_Get.SendMessage("GetNumb_", Index_, SendMessageOptions.RequireReceiver);
+
+			Btn_Lock.SetActive(false);
+		}
+		else
+		{
+			// When locked, the color is not reset to white, so a red tint from an earlier refresh
+			// can stay.
+			Label_Have.text = "x"+Mergemon_Have;
+			if(Mergemon_Have <= 0)
+			{
+				Label_Have.color = Color.red;
+			}
+
+			Btn_Get.SetActive(false);
+			Btn_Lock.SetActive(true);
+		}
+
+		CheckBtn();
+	}
+	
+	void Update () 
+	{
+		if(Time_Repeat < Stream_Time)
+		{
+			SetUI();
+			
+			Stream_Time = 0;
+		}
+		else
+		{
+			Stream_Time += Time.deltaTime;
+		}
+	}
+	
+	/// <summary>
+	/// Uses the stored count, not unlock state; the button is hidden while locked anyway.
+	/// </summary>
+	void CheckBtn()
+	{
+		if(1 <= Mergemon_Have)
+		{
+			Sprite_Get.alpha = 1f;
+		}
+		else
+		{
+			Sprite_Get.alpha = 0.3f;
+		}
+	}
+}

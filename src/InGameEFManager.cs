@@ -1,0 +1,25 @@
+using UnityEngine;
+public class InGameEFManager : MonoBehaviour
+{
+	public static InGameEFManager instance;
+	public GameObject[] EF_HIT;
+	public GameObject[] EF_TEXT;
+	public GameObject[] EF_ETC;
+
+	public AudioClip[] SFX_EF;
+	
+	void Awake()
+	{
+		instance = this;
+	}
+	
+	
+	
+	public void PlaySfx(int SFXNUM)
+	{
+		// Plays only when effectoff is 0 or unset; SFXNUM must be a valid index into SFX_EF.
+		if(PlayerPrefs.GetInt("effectoff")==0){
+			gameObject.GetComponent<AudioSource>().PlayOneShot(SFX_EF[SFXNUM]);
+		}
+	}
+}

@@ -1,0 +1,65 @@
+using UnityEngine;
+
+/// <summary>
+/// Collection book entry: the icon is drawn black until the monster is owned, and the gem reward
+/// button shows until the reward is claimed.
+/// </summary>
+public class Lobby_Mergemon_Book : MonoBehaviour {
+	public int Numb;
+	public UISprite Sprite_Icon;
+	public UILabel Label_No_Numb;
+	public UISprite Sprite_STAR;
+	public GameObject OB_LOCKED;
+
+	public GameObject OB_BOOK_INFOR;
+	public GameObject OB_BOOK_GETGEM;
+	public UISprite[] Sprite_Flame;
+
+	// Use this for initialization
+	void OnEnable () {
+		SetUI_Img ();
+	}
+
+	void SetUI_Img () {
+		Label_No_Numb.text = "No." + Numb;
+		// Numb indexes refMergemon, MergeMon_Bool and MergeMon_Book_Reward, so it must be within
+		// all three.
+		int Rarity = DataTableManager.Instance.refMergemon[Numb].MM_RARE;
+		Sprite_Flame[0].color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index (Numb);
+		Sprite_Flame[1].color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index (Numb);
+		Sprite_STAR.spriteName = "" + DataBaseScript.instance.Get_String_Sprite_Star_Name_By_Rare(Rarity);
+		Sprite_Icon.spriteName = "mm_" + Numb;
+
+		// Both children are activated before GetNumb_ is sent so each receives its index, and only
+		// afterwards is one of them hidden.
+		OB_BOOK_INFOR.SetActive (true);
+		OB_BOOK_GETGEM.SetActive (true);
+
+		OB_BOOK_INFOR.SendMessage ("GetNumb_", Numb, SendMessageOptions.DontRequireReceiver);
+		OB_BOOK_GETGEM.SendMessage ("GetNumb_", Numb, SendMessageOptions.DontRequireReceiver);
+
+		if (Singleton<DataManager>.Instance.gameData.MergeMon_Bool [Numb]) {
+			Sprite_Icon.color = Color.white;
+			OB_LOCKED.SetActive (false);
+			// Owned and already rewarded shows the info button; owned and unclaimed shows the
+			// claim button.
+			if (Singleton<DataManager>.Instance.gameData.MergeMon_Book_Reward [Numb]) {
+				OB_BOOK_INFOR.SetActive (true);
+				OB_BOOK_GETGEM.SetActive (false);
+			} else {
+				OB_BOOK_INFOR.SetActive (false);
+				OB_BOOK_GETGEM.SetActive (true);
+			}
+			Sprite_Flame[0].alpha = 1f;
+		} else {
+			Sprite_Icon.color = Color.black;
+			OB_LOCKED.SetActive (true);
+			OB_BOOK_INFOR.SetActive (true);
+			OB_BOOK_GETGEM.SetActive (false);
+			// Unowned entries lose their element colour on the second frame and fade the first to
+			// 0.25 alpha; the owned path sets the first frame's alpha back to 1.
+			Sprite_Flame[1].color = Color.black;
+			Sprite_Flame[0].alpha = 0.25f;
+		}
+	}
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Handler type that receives one string array per call.
+/// </summary>
+public delegate void AddDictionary(string[] str);

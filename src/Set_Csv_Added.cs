@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Set_Csv_Added : MonoBehaviour
+{
+    public string FOR;
+    public string BAC;
+    public int CSVNUM;
+
+    void Start()
+    {
+        int checktemnum = PlayerPrefs.GetInt("Language");
+        GetComponent<UILabel>().trueTypeFont = FontManager.Instance.Font_UI[checktemnum];
+        GetComponent<UILabel>().text = FOR + DataTableManager.Instance.GetLanguageData(CSVNUM) + BAC;
+    }
+}

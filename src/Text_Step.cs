@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+
+public class Text_Step : MonoBehaviour {
+	public UILabel Label_Text;
+	public string GETSTRING;
+	public float delay = 0.2f;
+	
+	string curretText = string.Empty;
+	void Start () {
+		StartCoroutine ("ShowText", GETSTRING);
+	}
+	
+	
+	IEnumerator ShowText (string getstring_)
+	{
+		
+		// An empty string never changes the label.
+		for (int i = 0; i < getstring_.Length; i++)
+		{
+			// Shows a growing prefix, so "abc" appears as "a", "ab", "abc" with delay seconds
+			// between steps.
+			curretText = getstring_.Substring(0, i + 1);
+			Label_Text.text = string.Empty + curretText;
+			yield return new WaitForSeconds (delay);
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class TipText : MonoBehaviour
+{
+    public UILabel Label_TipText;
+    public int TipTextNumber;
+
+    void Start()
+    {
+       
+        int Randomint = UnityEngine.Random.Range(110, 115);
+        Label_TipText.text = DataTableManager.Instance.GetLanguageData(Randomint);
+
+    }
+}

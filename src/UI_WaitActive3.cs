@@ -1,0 +1,53 @@
+using UnityEngine;
+using System.Collections;
+
+public class UI_WaitActive3 : MonoBehaviour {
+
+	public GameObject UI_FIRST;
+	public GameObject UI_SEC;
+	public GameObject UI_THIRD;
+	public float WaitTime_Start = 0.1f;
+	public float WaitTime = 2.0f;
+	public float WaitTime_End = 2.0f;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnEnable() {
+		StartCoroutine("WaitActive");
+	}
+
+	/// <summary>
+	/// Same timing as UI_WaitActive, but the third object stays visible at the end with nothing
+	/// hidden after it.
+	/// </summary>
+	IEnumerator WaitActive() {
+		UI_FIRST.SetActive (false);
+		UI_SEC.SetActive (false);
+		UI_THIRD.SetActive (false);
+		yield return new WaitForSeconds(WaitTime_Start);
+		
+		UI_FIRST.SetActive (true);
+		UI_SEC.SetActive (false);
+		UI_THIRD.SetActive (false);
+		yield return new WaitForSeconds(WaitTime);
+		
+		UI_FIRST.SetActive (false);
+		UI_SEC.SetActive (true);
+		UI_THIRD.SetActive (false);
+		yield return new WaitForSeconds(WaitTime_End);
+
+		UI_FIRST.SetActive (false);
+		UI_SEC.SetActive (false);
+		UI_THIRD.SetActive (true);
+		
+	}
+
+}
