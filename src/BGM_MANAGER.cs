@@ -5,6 +5,7 @@ public class BGM_MANAGER : MonoBehaviour {
     public AudioSource thisaudio;
     public static BGM_MANAGER instance;
     public AudioClip[] Audio_Bgm;
+    public enum BGM_INDEX { LOBBY = 1 }
 	
 	// Use this for initialization
 	void Start () {

@@ -289,7 +289,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
         Label_Mileage.text = string.Empty + DataBaseScript.instance.Get_String_Number_Gold(MILEAGE);
 
         Label_Lv.text = string.Empty + LV;
-        Now_Exp = EXP;
+        Now_Exp = (float)EXP;
         Need_Exp = DataBaseScript.instance.Need_Exp(LV);
         // The bar shows progress toward the next level. For example, 30 exp out of 120 needed
         // gives 0.25.

@@ -153,4 +153,9 @@ public class UIButtonMessageInt : MonoBehaviour
 			target.SendMessage(functionName, num, SendMessageOptions.DontRequireReceiver);
 		}
 	}
+
+	void GetNumb_ (int i)
+	{
+		num = i;
+	}
 }

@@ -109,6 +109,12 @@ public class UIEF_W_Script : MonoBehaviour
 
 
 
+	public enum UI_EF_TYPE { 기사스킬 = 1 }
+	public void Make_UI_Effect(UI_EF_TYPE eftype_)
+	{
+		Make_UI_Effect((int)eftype_);
+	}
+
 	public void Make_UI_Effect(int efnum_)
 	{
 		// Effect spawns under the pointer: the screen position is converted through the NGUI

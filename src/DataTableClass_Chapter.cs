@@ -1,0 +1,258 @@
+// Row classes of the data tables: DataTableManager fills one per CSV row, and the fields are the
+// columns its AddDictionaryRef* parsers set. Nine scripts import the namespace below.
+namespace DataTableClass_Chapter
+{
+}
+
+public class RefMergemon
+{
+    public string MM_NAME;
+    public int MM_NAME_INT;
+    public int MM_STAR;
+    public int MM_RARE;
+    public int MM_TYPE;
+    public int MM_ELEMENTAL;
+    public int MM_DAMAGE;
+    public int MM_HP;
+    public int MM_DEFENSE;
+    public float MM_AT_SPEED;
+    public float MM_MOVE_SPEED;
+    public int MM_SP1_INDEX;
+    public int MM_SP1_PERSENT;
+    public int MM_SP1_VALUE;
+    public int MM_Passive_Effect_Index;
+    public int MM_Passive_Effect_Value;
+}
+
+public class RefSkin
+{
+    public string S_NAME_STRING;
+    public int S_NAME;
+    public int S_STAR;
+    public int S_A_DAMAGE;
+    public int S_A_HP;
+    public int S_A_DEFENSE;
+    public int S_A_ATTACK_SPEED;
+    public int S_A_GETGOLD;
+    public int S_A_GETITEM;
+    public int S_SP_INDEX;
+    public int S_SP_VALUE;
+    public int S_ETC;
+}
+
+public class RefSkinCollect
+{
+    public string S_SCO_NAME_STRING;
+    public int S_SCO_NAME_INT;
+    public int S_SCO_S1;
+    public int S_SCO_S2;
+    public int S_SCO_S3;
+    public int S_SCO_S4;
+    public int S_SCO_S5;
+    public int S_SCO_S6;
+    public int S_SCO_SP_INDEX;
+    public int S_SCO_SP_VALUE;
+    public string S_SCO_ETC;
+}
+
+public class RefRune
+{
+    public string R_NAME_STRING;
+    public int R_NAME;
+    public int R_STAR;
+    public int R_GRADE;
+    public int R_TYPE;
+    public int R_AB_INDEX;
+    public int R_AB_DEFAULT;
+    public float R_AB_UP;
+    public float R_MAX_VALUE;
+}
+
+public class RefMagicshop
+{
+    public string MGS_NAME;
+    public int MGS_NAME_INT;
+    public int MGS_IMG_TYPE;
+    public int MGS_ITEM_TYPE;
+    public int MGS_INDEX;
+    public int MGS_NUMB;
+    public int MGS_RARE;
+    public int PRICE_GOLD;
+    public int PRICE_GEM;
+}
+
+public class RefStage
+{
+    public string STAGE_NAME;
+    public int STAGE_LV_B;
+    public int STAGE_INDEX_B;
+    public int STAGE_LV;
+    public int STAGE_M1;
+    public int STAGE_M2;
+    public int STAGE_M3;
+    public int STAGE_M4;
+    public int STAGE_M5;
+    public int STAGE_M6;
+    public int STAGE_M7;
+    public int STAGE_M8;
+    public int STAGE_M9;
+    public int STAGE_M10;
+    public int STAGE_BG_MAP;
+    public int STAGE_BG_WEATHER;
+    public int STAGE_OBSTACLE;
+    public int STAGE_BGM;
+    public int STAGE_GETITEM;
+    public int STAGE_GETGOLD;
+    public int STAGE_GETBONE;
+}
+
+public class RefAdv_0
+{
+    public string STAGE_NAME;
+    public int STAGE_LV_B;
+    public int STAGE_INDEX_B;
+    public int STAGE_LV;
+    public int STAGE_M1;
+    public int STAGE_M2;
+    public int STAGE_M3;
+    public int STAGE_M4;
+    public int STAGE_M5;
+    public int STAGE_M6;
+    public int STAGE_M7;
+    public int STAGE_M8;
+    public int STAGE_M9;
+    public int STAGE_M10;
+    public int STAGE_BG_MAP;
+    public int STAGE_BG_WEATHER;
+    public int STAGE_OBSTACLE;
+    public int STAGE_BGM;
+    public int STAGE_GETITEM;
+    public int STAGE_GETGOLD;
+    public int STAGE_TAMING_INDEX;
+    public int STAGE_TAMING_PER;
+    public int STAGE_BOSS_IMG_INDEX;
+    public int STAGE_BOSS_IMG_STAR;
+}
+
+public class RefAdv_1
+{
+    public string STAGE_NAME;
+    public int STAGE_LV_B;
+    public int STAGE_INDEX_B;
+    public int STAGE_LV;
+    public int STAGE_M1;
+    public int STAGE_M2;
+    public int STAGE_M3;
+    public int STAGE_M4;
+    public int STAGE_M5;
+    public int STAGE_M6;
+    public int STAGE_M7;
+    public int STAGE_M8;
+    public int STAGE_M9;
+    public int STAGE_M10;
+    public int STAGE_BG_MAP;
+    public int STAGE_BG_WEATHER;
+    public int STAGE_OBSTACLE;
+    public int STAGE_BGM;
+    public int STAGE_GETITEM;
+    public int STAGE_GETGOLD;
+    public int STAGE_RUNE_MIN;
+    public int STAGE_RUNE_MAX;
+    public int STAGE_RUNE_PERSENT;
+}
+
+public class RefAdv_2
+{
+    public string STAGE_NAME;
+    public int STAGE_LV_B;
+    public int STAGE_INDEX_B;
+    public int STAGE_LV;
+    public int STAGE_M1;
+    public int STAGE_M2;
+    public int STAGE_M3;
+    public int STAGE_M4;
+    public int STAGE_M5;
+    public int STAGE_M6;
+    public int STAGE_M7;
+    public int STAGE_M8;
+    public int STAGE_M9;
+    public int STAGE_M10;
+    public int STAGE_BG_MAP;
+    public int STAGE_BG_WEATHER;
+    public int STAGE_OBSTACLE;
+    public int STAGE_BGM;
+    public int STAGE_GETITEM;
+    public int STAGE_GETGOLD;
+    public int STAGE_RUNE_MIN;
+    public int STAGE_RUNE_MAX;
+    public int STAGE_RUNE_PERSENT;
+}
+
+public class RefAdv_4
+{
+    public string STAGE_NAME;
+    public int STAGE_LV_B;
+    public int STAGE_INDEX_B;
+    public int STAGE_LV;
+    public int STAGE_M1;
+    public int STAGE_M2;
+    public int STAGE_M3;
+    public int STAGE_M4;
+    public int STAGE_M5;
+    public int STAGE_M6;
+    public int STAGE_M7;
+    public int STAGE_M8;
+    public int STAGE_M9;
+    public int STAGE_M10;
+    public int STAGE_BG_MAP;
+    public int STAGE_BG_WEATHER;
+    public int STAGE_OBSTACLE;
+    public int STAGE_BGM;
+    public int STAGE_GETGOLD;
+    public int STAGE_CRI_INDEX;
+    public int STAGE_CRI_NUMB;
+    public int STAGE_EGG_INDEX;
+    public int STAGE_EGG_NUMB;
+}
+
+public class RefLanguage
+{
+    public string EN;
+    public string KO;
+    public string JP;
+    public string CN;
+    public string TI;
+    public string IN;
+    public string RU;
+    public string VI;
+    public string PO;
+    public string GE;
+}
+
+public class RefInforText
+{
+    public string EN;
+    public string KO;
+    public string JP;
+    public string CN;
+    public string TI;
+    public string IN;
+    public string RU;
+    public string VI;
+    public string PO;
+    public string GE;
+}
+
+public class RefDataText
+{
+    public string EN;
+    public string KO;
+    public string JP;
+    public string CN;
+    public string TI;
+    public string IN;
+    public string RU;
+    public string VI;
+    public string PO;
+    public string GE;
+}

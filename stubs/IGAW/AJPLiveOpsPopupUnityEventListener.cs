@@ -1,0 +1,12 @@
+// Stand-in for IGAWorks' LiveOps popup bridge (a Java proxy on Android). Compiled into the
+// game's assembly, because the listener interface it wraps is internal to the game.
+namespace IgaworksUnityAOS
+{
+	internal class AJPLiveOpsPopupUnityEventListener
+	{
+		readonly IgawLiveOpsPopupUnityEventListener listener;
+		public AJPLiveOpsPopupUnityEventListener(IgawLiveOpsPopupUnityEventListener listener) { this.listener = listener; }
+		public void onPopupClick() { listener.onPopupClick(); }
+		public void onCancelPopupBtnClick() { listener.onCancelPopupBtnClick(); }
+	}
+}
