@@ -1,0 +1,71 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+
+/// <summary>
+/// The start: does the host's part. It builds the scenes, loads 0_Logo, runs frames and reads the
+/// player's input, one command a line (see README.md).
+/// </summary>
+public static class Program
+{
+	public static void Main(string[] args)
+	{
+		string folder = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GAME_SAVE_DIR") ?? "save";
+		Start(folder);
+		Run(Console.In, Console.Out);
+	}
+
+	/// <summary>A fresh world whose PlayerPrefs live in folder, started at 0_Logo.</summary>
+	public static void Start(string folder)
+	{
+		Host.Reset(folder);
+		Scenes.Register();
+		Host.Load("0_Logo");
+		Host.Step();
+	}
+
+	public static void Run(TextReader input, TextWriter output)
+	{
+		string line;
+		while (!Host.QuitRequested && (line = input.ReadLine()) != null) Execute(line, output);
+		if (!Host.QuitRequested) Host.Quit();
+	}
+
+	/// <summary>One command of the player: wait, click, send, drag, key, screen or quit.</summary>
+	public static void Execute(string line, TextWriter output)
+	{
+		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) return;
+		switch (w[0])
+		{
+			case "wait": Host.RunSeconds(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
+			case "click": Host.Click(w[1]); break;
+			case "send": Host.Press(w[1], w[2], w.Length > 3 ? (object)int.Parse(w[3]) : null); break;
+			case "drag":
+				float[] p = w.Skip(1).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+				Host.Drag(new Vector3(p[0], p[1], 0f), new Vector3(p[2], p[3], 0f));
+				break;
+			case "key": Host.Key(KeyCode.Escape); break;
+			case "screen": output.Write(Screen()); break;
+			case "quit": Host.Quit(); break;
+			default: output.WriteLine("unknown command: " + w[0]); break;
+		}
+	}
+
+	/// <summary>The renderer's stand-in: the texts on show and what can be dragged or tapped.</summary>
+	public static string Screen()
+	{
+		StringBuilder s = new StringBuilder("== " + Application.loadedLevelName + "\n");
+		foreach (GameObject go in Host.SceneObjects().Where(g => g.activeInHierarchy).ToArray())
+		{
+			UILabel label = go.GetComponent<UILabel>();
+			if (label != null && label.enabled && label.text != "") s.Append(go.name + ": " + label.text + "\n");
+			if (go.GetComponent<Collider2D>() != null)
+				s.Append(go.name + " [" + go.tag + "] at " + ((Vector2)go.transform.position) + "\n");
+		}
+		return s.ToString();
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>A player with a fresh save folder, driving the game through the example's host.</summary>
+public sealed class Play : IDisposable
+{
+	public readonly string Folder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+	public Play() { Host.Quiet = true; Program.Start(Folder); }
+
+	public DataManager.GameData Data { get { return Singleton<DataManager>.Instance.gameData; } }
+
+	/// <summary>Runs the player's commands, one a line, and returns what `screen` printed.</summary>
+	public string Do(params string[] lines)
+	{
+		StringWriter output = new StringWriter();
+		foreach (string line in lines) Program.Execute(line, output);
+		return output.ToString();
+	}
+
+	/// <summary>Quits and starts the game again on the same save.</summary>
+	public void Restart() { Host.Quit(); Program.Start(Folder); }
+
+	public void Dispose()
+	{
+		Host.Quit();
+		try { Directory.Delete(Folder, true); } catch (IOException) { }
+	}
+}
