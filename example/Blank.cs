@@ -12,8 +12,18 @@ using Object = UnityEngine.Object;
 /// </summary>
 public static class Blank
 {
-	/// <summary>Length given to an empty array of objects where the builder sets none.</summary>
+	/// <summary>Least length of an array of objects where the builder sets none.</summary>
 	public const int ArraySize = 12;
+
+	/// <summary>
+	/// Public fields the game fills itself at run time: the inspector leaves them empty, arrays
+	/// at the length the code indexes.
+	/// </summary>
+	static readonly Dictionary<string, int> runtime = new Dictionary<string, int>
+	{
+		{ "INS_OB_IN_PLAYERMM", 50 }, { "INS_OB_IN_PLAYERMM_RARE", 6 }, { "INS_OB_IN_ENEMYMM", 50 }, { "INS_OB_IN_ENEMYMM_BOSS", 0 },
+		{ "OB_MM_Normal_Merge", 50 }, { "Target", 0 }, { "Enemys", 0 }, { "TriggerOb", 0 }, { "TriggerOb_All", 0 }, { "playerob", 0 },
+	};
 
 	/// <summary>A new object named after the component, carrying it, its references filled.</summary>
 	public static T Add<T>(Action<T> set = null) where T : MonoBehaviour
@@ -23,11 +33,16 @@ public static class Blank
 		return Fill(c);
 	}
 
-	/// <summary>A prefab: an asset carrying the components, only Instantiate brings it to life.</summary>
-	public static GameObject Prefab(string name, params Type[] components)
+	/// <summary>
+	/// A prefab: an asset carrying the components (set up by setup, then filled), that only
+	/// Instantiate brings to life.
+	/// </summary>
+	public static GameObject Prefab(string name, Action<GameObject> setup, params Type[] components)
 	{
 		GameObject go = new GameObject(name);
-		foreach (Type t in components) Fill(go.AddComponent(t));
+		foreach (Type t in components) go.AddComponent(t);
+		setup?.Invoke(go);
+		foreach (MonoBehaviour c in go.GetComponentsInChildren<MonoBehaviour>(true)) Fill(c);
 		return Host.Asset(go);
 	}
 
@@ -42,16 +57,26 @@ public static class Blank
 		for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component) && t.Assembly != typeof(Host).Assembly; t = t.BaseType)
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 			{
+				if (runtime.TryGetValue(f.Name, out int length))
+				{
+					if (f.FieldType.IsArray && f.GetValue(c) == null) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), length));
+					continue;
+				}
 				Type ft = f.FieldType;
 				if (typeof(Object).IsAssignableFrom(ft))
 				{
 					if ((Object)f.GetValue(c) == null) f.SetValue(c, Make(ft, f.Name, c.transform));
 				}
-				else if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()))
+				else if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()) && ft.GetElementType().Assembly == typeof(Host).Assembly)
 				{
 					Array a = (Array)f.GetValue(c);
-					int size = sizes.Where(s => s.field == f.Name).Select(s => s.length).DefaultIfEmpty(a == null || a.Length == 0 ? ArraySize : a.Length).First();
-					if (a == null || a.Length != size) a = Array.CreateInstance(ft.GetElementType(), size);
+					int size = sizes.Where(s => s.field == f.Name).Select(s => s.length).DefaultIfEmpty(Math.Max(a == null ? 0 : a.Length, ArraySize)).First();
+					if (a == null || a.Length != size)
+					{
+						Array resized = Array.CreateInstance(ft.GetElementType(), size);
+						if (a != null) Array.Copy(a, resized, Math.Min(a.Length, size));
+						a = resized;
+					}
 					for (int i = 0; i < size; i++)
 						if ((Object)a.GetValue(i) == null) a.SetValue(Make(ft.GetElementType(), f.Name + "_" + i, c.transform), i);
 					f.SetValue(c, a);
@@ -62,23 +87,28 @@ public static class Blank
 
 	static Object Make(Type type, string name, Transform parent)
 	{
+		if (type == typeof(GameObject) && (name.StartsWith("FX_") || name.StartsWith("EF_") || name.StartsWith("Effect")))
+			return Effect(name);
 		if (type == typeof(GameObject) || type == typeof(Transform) || typeof(Component).IsAssignableFrom(type))
 		{
 			if (type.Assembly != typeof(Host).Assembly && type != typeof(GameObject))
-			{
-				Component existing = Host.SceneObjects().SelectMany(g => g.GetComponentsInChildren<Component>(true)).FirstOrDefault(type.IsInstanceOfType);
-				if (existing != null) return existing;
-			}
+				// The game's own components are never blank: the one the scene holds, or none.
+				return Host.SceneObjects().SelectMany(g => g.GetComponentsInChildren<Component>(true)).FirstOrDefault(type.IsInstanceOfType);
 			GameObject go = new GameObject(name);
 			go.transform.parent = parent;
 			if (type == typeof(GameObject)) return go;
 			if (type == typeof(Transform)) return go.transform;
-			Component made = go.AddComponent(type);
-			return made is MonoBehaviour && type.Assembly != typeof(Host).Assembly ? Fill(made) : made;
+			return go.AddComponent(type);
 		}
 		if (type == typeof(TextAsset)) return new TextAsset("") { name = name };
 		Object asset = (Object)Activator.CreateInstance(type);
 		asset.name = name;
 		return asset;
+	}
+
+	/// <summary>An effect prefab: shows for a moment and goes, as the game's effects do.</summary>
+	public static GameObject Effect(string name)
+	{
+		return Prefab(name, null, typeof(Des_Second));
 	}
 }

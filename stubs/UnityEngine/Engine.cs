@@ -177,12 +177,17 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>A force gives a speed (mass 1, Unity's 0.02 s physics step); no gravity, no drag.</summary>
 	public sealed class Rigidbody2D : Component
 	{
+		bool kinematic;
 		public Vector2 velocity { get; set; }
-		public bool isKinematic { get; set; }
-		public Vector2 lastForce;
-		public void AddForce(Vector2 force) { lastForce = force; }
+		public bool isKinematic
+		{
+			get { return kinematic; }
+			set { kinematic = value; if (value) velocity = Vector2.zero; }
+		}
+		public void AddForce(Vector2 force) { if (!kinematic) velocity = velocity + force * 0.02f; }
 	}
 
 	public class Renderer : Component

@@ -89,6 +89,9 @@ namespace UnityEngine
 				}
 			foreach (MonoBehaviour mb in behaviours.ToArray())
 				if (Live(mb) && mb.started) Call(mb, "Update");
+			foreach (GameObject go in scene.ToArray())
+				if (go.activeInHierarchy && go.GetComponent<Rigidbody2D>() is Rigidbody2D body && !body.isKinematic)
+					go.transform.position = go.transform.position + (Vector3)body.velocity * Time.deltaTime;
 			Triggers();
 			foreach (Coroutine co in coroutines.ToArray()) Resume(co);
 			coroutines.RemoveAll(c => c.done);
