@@ -46,6 +46,14 @@ public static class Blank
 		return Host.Asset(go);
 	}
 
+	/// <summary>A place in the scene, as a marker object there.</summary>
+	public static Transform Point(string name, float x, float y)
+	{
+		Transform t = new GameObject(name).transform;
+		t.position = new Vector3(x, y, 0f);
+		return t;
+	}
+
 	public static TextAsset Csv(string name)
 	{
 		return new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", name + ".csv"))) { name = name };

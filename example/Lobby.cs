@@ -15,7 +15,11 @@ public static class Lobby
 		Blank.Add<UnityAds_MMS>();
 		Blank.Add<FullAD_Ingame>();
 		Blank.Add<Shop_Script>();
-		Blank.Add<GameScript_Lobby_Battle>();
+		Blank.Add<GameScript_Lobby_Battle>(b =>
+		{
+			b.Pos_P_MM = Blank.Point("Pos_P_MM", -5f, 0f);
+			b.Pos_E_MM = Blank.Point("Pos_E_MM", 5f, 0f);
+		});
 		Blank.Add<GameScript_Lobby_MMS>();
 		Blank.Add<Lobby_UI_Script>();
 		Blank.Add<Quest_Script>();
@@ -63,8 +67,17 @@ public static class Lobby
 			all[i] = Blank.Prefab(name + "_" + i, go =>
 			{
 				go.tag = tag;
-				if (go.GetComponent<Player_Mergemon>() is Player_Mergemon p) { p.BIMOB_CHOOSE = bims; p.SKILLOB_CHOOSE = skills; }
-				if (go.GetComponent<Enemy_Mergemon>() is Enemy_Mergemon e) e.BIM = bims[0];
+				if (go.GetComponent<Player_Mergemon>() is Player_Mergemon p)
+				{
+					p.BIMOB_CHOOSE = bims;
+					p.SKILLOB_CHOOSE = skills;
+					p.AttackRange = 2f;
+				}
+				if (go.GetComponent<Enemy_Mergemon>() is Enemy_Mergemon e)
+				{
+					e.BIM = bims[0];
+					e.AttackRange = 2f;
+				}
 			}, typeof(Rigidbody2D), typeof(Collider2D), typeof(DamageEffect.DamageEffectScript), typeof(T));
 		return all;
 	}
