@@ -22,6 +22,17 @@ public sealed class Play : IDisposable
 		return output.ToString();
 	}
 
+	/// <summary>The text of the active label on the object of that name.</summary>
+	public string Label(string name) { return GameObject.Find(name).GetComponent<UILabel>().text; }
+
+	/// <summary>A new player: the starter of that area picked, the lobby reached.</summary>
+	public static Play InLobby(int area = 1)
+	{
+		Play play = new Play();
+		play.Do("wait 5", "send Script_Select_Mon Select_Area " + area, "send Script_Select_Mon togo_area", "wait 5");
+		return play;
+	}
+
 	/// <summary>Quits and starts the game again on the same save.</summary>
 	public void Restart() { Host.Quit(); Program.Start(Folder); }
 
