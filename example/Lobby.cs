@@ -1,9 +1,17 @@
 using System;
 using UnityEngine;
 
-/// <summary>The lobby scene "Gameplay": the board, the idle battle and every panel.</summary>
-public static class Lobby
+/// <summary>
+/// The lobby scene "Gameplay": the board, the idle battle and every panel. The panels of each
+/// area (monsters, shop, quests, options) are set up in their own file.
+/// </summary>
+public static partial class Lobby
 {
+	static partial void Monsters();
+	static partial void Shop();
+	static partial void Quests();
+	static partial void Options();
+
 	public static void Build()
 	{
 		Scenes.Tables();
@@ -30,6 +38,10 @@ public static class Lobby
 		GameObject goldBox = new GameObject("GoldFormPos") { tag = "Itembox" };
 		goldBox.transform.position = new Vector3(-8f, 18f, 0f);
 		goldBox.AddComponent<Collider2D>().isTrigger = true;
+		Monsters();
+		Shop();
+		Quests();
+		Options();
 	}
 
 	/// <summary>The prefabs the lobby instantiates: board monsters, fighters, drops.</summary>

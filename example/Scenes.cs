@@ -28,10 +28,56 @@ public static class Scenes
 		Blank.Add<DataManager>(d => d.ThisScene = "0_Logo");
 		Blank.Add<DataBaseScript>();
 		Blank.Add<DataStreamManager>();
-		Blank.Add<EffectManager>().gameObject.AddComponent<AudioSource>();
+		Blank.Add<EffectManager>(Popups).gameObject.AddComponent<AudioSource>();
 		Blank.Add<EffectManager_Click>().gameObject.AddComponent<AudioSource>();
 		Blank.Add<BGM_MANAGER>();
 		Blank.Add<loading_tofirst>(l => { l.Time_Next = 2; l.NextScene = "5_Loading_tolobby"; l.NextScene_First = SelectMon; });
+	}
+
+	/// <summary>
+	/// The popups EffectManager spawns: messages that go by themselves, and panels that wait for
+	/// the player's tap (DesThis).
+	/// </summary>
+	static void Popups(EffectManager e)
+	{
+		e.SystemMessageOb = Messages("SystemMessage");
+		e.SystemMessageOb_Gem = Messages("SystemMessage_Gem");
+		e.SystemMessageOb_Ruby = Messages("SystemMessage_Ruby");
+		e.SystemMessageOb_Gold = Messages("SystemMessage_Gold");
+		e.SystemMessageOb_Soulstone = Messages("SystemMessage_Soulstone");
+		e.SystemMessageOb_Cristal = Messages("SystemMessage_Cristal");
+		e.SystemMessageOb_Lvup = Blank.Prefab("Popup_Lvup", null, typeof(UI_LV_Up));
+		e.SystemMessageOb_Tutorial = new GameObject[14];
+		for (int i = 0; i < e.SystemMessageOb_Tutorial.Length; i++)
+		{
+			int type = i;
+			e.SystemMessageOb_Tutorial[i] = Blank.Prefab("Popup_Tutorial_" + i, go => go.GetComponent<UI_Tuto_Popup>().Type_This = type, typeof(UI_Tuto_Popup));
+		}
+		e.OB_GET_Mergemon = Blank.Prefab("Popup_Get_Mergemon", null, typeof(UI_Get_Mergemon));
+		e.OB_GET_Mergemon_With_Egg = Blank.Prefab("Popup_Get_Mergemon_With_Egg", null, typeof(UI_Get_Mergemon));
+		e.OB_GET_Mergemon_With_Evol = Blank.Prefab("Popup_Get_Mergemon_With_Evol", null, typeof(UI_Get_Mergemon));
+		e.OB_GET_SKIN_DRAW = Blank.Prefab("Popup_Skin_Draw", null, typeof(Skin_Draw_Item));
+		e.OB_GET_SKIN_11X_DRAW = Blank.Prefab("Popup_Skin_Draw_11x", null, typeof(Draw_Skin_10X));
+		e.SystemMessageOb_Clear = Blank.Effect("SystemMessage_Clear");
+		e.SystemMessageOb_Fail = Blank.Effect("SystemMessage_Fail");
+		e.SystemMessageOb_BossWarning = Blank.Effect("SystemMessage_BossWarning");
+		e.SystemMessageOb_GoalPack = Effects("SystemMessage_GoalPack", 17);
+		e.SystemMessageOb_ShopPack = Effects("SystemMessage_ShopPack", 17);
+	}
+
+	/// <summary>A message in each colour: a label that shows for a moment.</summary>
+	static GameObject[] Messages(string name)
+	{
+		GameObject[] all = new GameObject[5];
+		for (int i = 0; i < all.Length; i++) all[i] = Blank.Prefab(name + "_" + i, null, typeof(Label_Message), typeof(Des_Second));
+		return all;
+	}
+
+	public static GameObject[] Effects(string name, int count)
+	{
+		GameObject[] all = new GameObject[count];
+		for (int i = 0; i < count; i++) all[i] = Blank.Effect(name + "_" + i);
+		return all;
 	}
 
 	/// <summary>The data tables and fonts a scene's texts read, English and Korean switched on.</summary>
