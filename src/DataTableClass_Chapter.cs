@@ -81,7 +81,8 @@ public class RefMagicshop
     public int PRICE_GEM;
 }
 
-public class RefStage
+/// <summary>The columns every stage and adventure table begins with.</summary>
+public class RefWave
 {
     public string STAGE_NAME;
     public int STAGE_LV_B;
@@ -101,31 +102,17 @@ public class RefStage
     public int STAGE_BG_WEATHER;
     public int STAGE_OBSTACLE;
     public int STAGE_BGM;
+}
+
+public class RefStage : RefWave
+{
     public int STAGE_GETITEM;
     public int STAGE_GETGOLD;
     public int STAGE_GETBONE;
 }
 
-public class RefAdv_0
+public class RefAdv_0 : RefWave
 {
-    public string STAGE_NAME;
-    public int STAGE_LV_B;
-    public int STAGE_INDEX_B;
-    public int STAGE_LV;
-    public int STAGE_M1;
-    public int STAGE_M2;
-    public int STAGE_M3;
-    public int STAGE_M4;
-    public int STAGE_M5;
-    public int STAGE_M6;
-    public int STAGE_M7;
-    public int STAGE_M8;
-    public int STAGE_M9;
-    public int STAGE_M10;
-    public int STAGE_BG_MAP;
-    public int STAGE_BG_WEATHER;
-    public int STAGE_OBSTACLE;
-    public int STAGE_BGM;
     public int STAGE_GETITEM;
     public int STAGE_GETGOLD;
     public int STAGE_TAMING_INDEX;
@@ -134,26 +121,8 @@ public class RefAdv_0
     public int STAGE_BOSS_IMG_STAR;
 }
 
-public class RefAdv_1
+public class RefAdv_1 : RefWave
 {
-    public string STAGE_NAME;
-    public int STAGE_LV_B;
-    public int STAGE_INDEX_B;
-    public int STAGE_LV;
-    public int STAGE_M1;
-    public int STAGE_M2;
-    public int STAGE_M3;
-    public int STAGE_M4;
-    public int STAGE_M5;
-    public int STAGE_M6;
-    public int STAGE_M7;
-    public int STAGE_M8;
-    public int STAGE_M9;
-    public int STAGE_M10;
-    public int STAGE_BG_MAP;
-    public int STAGE_BG_WEATHER;
-    public int STAGE_OBSTACLE;
-    public int STAGE_BGM;
     public int STAGE_GETITEM;
     public int STAGE_GETGOLD;
     public int STAGE_RUNE_MIN;
@@ -161,53 +130,13 @@ public class RefAdv_1
     public int STAGE_RUNE_PERSENT;
 }
 
-public class RefAdv_2
+/// <summary>The same columns as RefAdv_1.</summary>
+public class RefAdv_2 : RefAdv_1
 {
-    public string STAGE_NAME;
-    public int STAGE_LV_B;
-    public int STAGE_INDEX_B;
-    public int STAGE_LV;
-    public int STAGE_M1;
-    public int STAGE_M2;
-    public int STAGE_M3;
-    public int STAGE_M4;
-    public int STAGE_M5;
-    public int STAGE_M6;
-    public int STAGE_M7;
-    public int STAGE_M8;
-    public int STAGE_M9;
-    public int STAGE_M10;
-    public int STAGE_BG_MAP;
-    public int STAGE_BG_WEATHER;
-    public int STAGE_OBSTACLE;
-    public int STAGE_BGM;
-    public int STAGE_GETITEM;
-    public int STAGE_GETGOLD;
-    public int STAGE_RUNE_MIN;
-    public int STAGE_RUNE_MAX;
-    public int STAGE_RUNE_PERSENT;
 }
 
-public class RefAdv_4
+public class RefAdv_4 : RefWave
 {
-    public string STAGE_NAME;
-    public int STAGE_LV_B;
-    public int STAGE_INDEX_B;
-    public int STAGE_LV;
-    public int STAGE_M1;
-    public int STAGE_M2;
-    public int STAGE_M3;
-    public int STAGE_M4;
-    public int STAGE_M5;
-    public int STAGE_M6;
-    public int STAGE_M7;
-    public int STAGE_M8;
-    public int STAGE_M9;
-    public int STAGE_M10;
-    public int STAGE_BG_MAP;
-    public int STAGE_BG_WEATHER;
-    public int STAGE_OBSTACLE;
-    public int STAGE_BGM;
     public int STAGE_GETGOLD;
     public int STAGE_CRI_INDEX;
     public int STAGE_CRI_NUMB;
@@ -215,7 +144,8 @@ public class RefAdv_4
     public int STAGE_EGG_NUMB;
 }
 
-public class RefLanguage
+/// <summary>A text in each language, in the order of the "Language" pref.</summary>
+public class RefText
 {
     public string EN;
     public string KO;
@@ -229,30 +159,14 @@ public class RefLanguage
     public string GE;
 }
 
-public class RefInforText
+public class RefLanguage : RefText
 {
-    public string EN;
-    public string KO;
-    public string JP;
-    public string CN;
-    public string TI;
-    public string IN;
-    public string RU;
-    public string VI;
-    public string PO;
-    public string GE;
 }
 
-public class RefDataText
+public class RefInforText : RefText
 {
-    public string EN;
-    public string KO;
-    public string JP;
-    public string CN;
-    public string TI;
-    public string IN;
-    public string RU;
-    public string VI;
-    public string PO;
-    public string GE;
+}
+
+public class RefDataText : RefText
+{
 }
