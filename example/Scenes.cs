@@ -68,7 +68,7 @@ public static class Scenes
 	/// <summary>A message in each colour: a label that shows for a moment.</summary>
 	static GameObject[] Messages(string name)
 	{
-		GameObject[] all = new GameObject[5];
+		GameObject[] all = new GameObject[6];
 		for (int i = 0; i < all.Length; i++) all[i] = Blank.Prefab(name + "_" + i, null, typeof(Label_Message), typeof(Des_Second));
 		return all;
 	}
