@@ -45,7 +45,7 @@ public static partial class Lobby
 	}
 
 	/// <summary>The prefabs the lobby instantiates: board monsters, fighters, drops.</summary>
-	static void Prefabs(ItemManager items)
+	internal static void Prefabs(ItemManager items)
 	{
 		items.OB_Merge_Mon = new GameObject[12];
 		for (int tier = 1; tier < 12; tier++)

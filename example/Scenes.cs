@@ -18,6 +18,7 @@ public static class Scenes
 		Host.Register("5_Loading_tolobby", () => Blank.Add<loading_tolobby>(l => { l.Time_Next = 1f; l.NextScene = "Gameplay"; }));
 		Host.Register("4_Loading_togame", () => Blank.Add<loading_togame>(l => { l.Time_Next = 1f; l.NextScene = Adventure; }));
 		Host.Register("8_Loading_toselectmap", () => Blank.Add<loading_tomapselect>(l => { l.Time_Next = 1f; l.NextScene = SelectArea; }));
+		Host.Register(Adventure, global::Adventure.Build);
 		Host.Register(SelectArea, () => { Tables(); Blank.Add<Script_Select_Area>(); });
 		Host.Register("Gameplay", Lobby.Build);
 	}
