@@ -13,6 +13,7 @@ public static class Scenes
 	public static void Register()
 	{
 		Host.Register("0_Logo", Logo);
+		Host.Register("0_Promo", () => Blank.Add<opernurl>(o => { o.Android_Game = true; o.NEXTSCENE = "0_Logo"; }));
 		Host.Register(SelectMon, () => { Tables(); Blank.Add<Script_Select_Mon>(); });
 		Host.Register("5_Loading_tolobby_move", () => Blank.Add<loading_tolobby>(l => { l.Time_Next = 1f; l.NextScene = "Gameplay"; }));
 		Host.Register("5_Loading_tolobby", () => Blank.Add<loading_tolobby>(l => { l.Time_Next = 1f; l.NextScene = "Gameplay"; }));

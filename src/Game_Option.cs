@@ -533,6 +533,7 @@ public class Game_Option : MonoBehaviour {
 	}
 	
 	private void tosave(){
+		Singleton<DataManager>.Instance.SaveData_Cloud();
 	}
 	
 	private void toload(){

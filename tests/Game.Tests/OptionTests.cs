@@ -1,0 +1,157 @@
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+public class OptionTests
+{
+	static readonly string[] Toggles = { "Btn_AutoHatch", "Btn_AutoMerge", "Btn_TT", "Btn_DT", "Btn_BGM", "Btn_EFFECTSOUND", "toadsbanner", "Btn_Notattack", "Btn_Effect2d", "Btn_TamingFast", "Btn_GoldEf", "BTN_SK_AUTO" };
+	static readonly string[] Keys = { "auto_hatch", "auto_merge", "Trainer_Text", "texton1", "bgmoff", "effectoff", "ADS_BANNER", "normalattack", "effect2d_on", "option_fast", "goldef", "AUTOSKILL" };
+
+	[Fact]
+	public void EveryOptionFlipsItsKeyAndLastsToTheNextRun()
+	{
+		using (Play play = Play.InLobby())
+		{
+			foreach (string toggle in Toggles) play.Do("send Game_Option " + toggle);
+			play.Do("send Game_Option Btn_Fps 1", "send Game_Option toexit");
+			Assert.True(Host.QuitRequested);
+
+			play.Restart();
+			play.Do("wait 5");
+			Assert.Equal("Gameplay", Application.loadedLevelName);
+			foreach (string key in Keys) Assert.Equal(1, PlayerPrefs.GetInt(key));
+			Assert.NotNull(GameObject.Find("Auto_Hatch_OFF"));
+			Assert.True(BGM_MANAGER.instance.thisaudio.mute);
+			Assert.Equal(30, Application.targetFrameRate);
+			Assert.Equal("BTN_OFF", Game_Option.instance.Sprite_OnOff_Bgm.spriteName);
+
+			play.Do("send Game_Option Btn_BGM", "send Game_Option Btn_Fps 0");
+			Assert.Equal(0, PlayerPrefs.GetInt("bgmoff"));
+			Assert.False(BGM_MANAGER.instance.thisaudio.mute);
+			Assert.Equal(60, Application.targetFrameRate);
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void LinksOpenTheirPages()
+	{
+		using (Play play = Play.InLobby())
+		{
+			play.Do("send Game_Option tofacebook", "send Game_Option toreview", "send Game_Option tocommunity");
+			Assert.Equal(new[] { "", "market://details?id=com.example.mergegame", "" }, Host.OpenedUrls);
+		}
+	}
+
+	[Fact]
+	public void ResetWipesTheSaveAndTheNextRunIsANewPlayer()
+	{
+		using (Play play = Play.InLobby())
+		{
+			play.Do("send Game_Option Btn_BGM", "wait 10");
+			string player = play.Data.playerName;
+			play.Do("send Game_Option toreset");
+			Assert.True(Host.QuitRequested);
+			Assert.Equal("0_Logo", Application.loadedLevelName);
+
+			play.Restart();
+			play.Do("wait 5");
+			Assert.Equal(Scenes.SelectMon, Application.loadedLevelName);
+			Assert.Equal(0, play.Data.START_MERGEMON);
+			Assert.NotEqual(player, play.Data.playerName);
+			Assert.Equal(0, PlayerPrefs.GetInt("bgmoff"));
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void CloudPanelsOpenAndNotSignedInNothingIsStored()
+	{
+		using (Play play = Play.InLobby())
+		{
+			play.Do("send Game_Option to_s_save");
+			Assert.Equal(4, GameScript_Lobby_MMS.instance.State_All);
+			play.Do("send Game_Option tosave");
+			Assert.Equal(4, GameScript_Lobby_MMS.instance.State_All);
+			play.Do("send Game_Option tox", "send Game_Option to_s_load");
+			Assert.Equal(5, GameScript_Lobby_MMS.instance.State_All);
+			// The sign-in service answers the load with its error callback.
+			play.Do("send Game_Option loadend_error");
+			Assert.Equal(0, GameScript_Lobby_MMS.instance.State_All);
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void SocialHooksRunWhereTheGameCallsThem()
+	{
+		using (Play play = Play.InLobby())
+		{
+			play.Do("send WORLDSCORE showleaderboard", "send WORLDSCORE ShowAchieve", "send Game_Option toleader", "send Game_Option toachieve");
+			Assert.NotNull(SocialManager.instance);
+			Assert.NotNull(GameObject.Find("Google_Login"));
+			Assert.NotNull(GameObject.Find("Social_GameCenter"));
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void PlayerInfoShowsTheCountersAndTheHonorTheyMake()
+	{
+		using (Play play = Play.InLobby())
+		{
+			play.Do("wait 30", "send GameScript_Lobby_MMS select_infor_top 1");
+			// Level ×20 + kills/500 + … + 50 a monster and a trainer skin in the books (2 and 1).
+			int honor = play.Data.playerLevel * 20 + play.Data.Total_Kill_Monster / 500 + 150;
+			Assert.Equal(honor.ToString("#,###"), play.Label("Label_Trainer_Honor"));
+			Assert.Equal(play.Data.Total_Kill_Monster.ToString(), play.Label("Label_huntedmonster"));
+			Assert.Equal("2 / 146", play.Label("Label_Book_Monster"));
+
+			play.Do("send GameScript_Lobby_MMS select_infor_top 4");
+			Assert.Equal(Color.green, GameObject.Find("Btn_Trainer_Honor_1").GetComponent<Btn_Trainer_Honor>().Label_Score.color);
+			Assert.Equal("", GameObject.Find("Btn_Trainer_Honor_15").GetComponent<Btn_Trainer_Honor>().Label_Name.text);
+
+			play.Do("send GameScript_Lobby_MMS select_infor_top 2");
+			Lobby_Infor_Data_Property property = GameScript_Lobby_MMS.instance.UI_INVEN_INFOR[2].GetComponent<Lobby_Infor_Data_Property>();
+			Assert.Equal(play.Data.Gold.ToString("#,###"), property.Label_Gold.text);
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void PromoSplashWithoutItsServerMovesOnAndSetsTheLanguageFromTheDevice()
+	{
+		using (Play play = new Play())
+		{
+			Host.Reset(play.Folder);
+			Scenes.Register();
+			PlayerPrefs.SetInt("Language", 1);
+			Host.Load("0_Promo");
+			play.Do("wait 0.1");
+			Assert.Equal(0, PlayerPrefs.GetInt("Language"));
+			for (int i = 0; i < 100 && Application.loadedLevelName == "0_Promo"; i++)
+			{
+				play.Do("wait 0.1");
+				Thread.Sleep(20);
+			}
+			Assert.Equal("0_Logo", Application.loadedLevelName);
+			Assert.True(Host.GameTime < 15f);
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void LoadingScreensFillTheirSliderOnTheWayToTheLobby()
+	{
+		using (Play play = Play.InLobby())
+		{
+			play.Restart();
+			play.Do("wait 2.5");
+			Assert.Equal("5_Loading_tolobby", Application.loadedLevelName);
+			float value = GameObject.Find("persent_bar").GetComponent<UISlider>().value;
+			Assert.InRange(value, 0.2f, 0.8f);
+			play.Do("wait 1");
+			Assert.Equal("Gameplay", Application.loadedLevelName);
+		}
+	}
+}
