@@ -73,6 +73,7 @@ namespace UnityEngine
 		/// <summary>One frame: Start, Update, triggers, coroutines, destroys, then a scene load.</summary>
 		public static void Step()
 		{
+			if (QuitRequested) return; // no frame runs after the player has quit
 			FrameCount++;
 			Time.deltaTime = FrameStep * Time.timeScale;
 			GameTime += Time.deltaTime;

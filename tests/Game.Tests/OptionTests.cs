@@ -48,11 +48,11 @@ public class OptionTests
 	{
 		using (Play play = Play.InLobby())
 		{
-			play.Do("send Game_Option Btn_BGM", "wait 10");
+			play.Do("send Game_Option Btn_BGM");
 			string player = play.Data.playerName;
 			play.Do("send Game_Option toreset");
 			Assert.True(Host.QuitRequested);
-			Assert.Equal("0_Logo", Application.loadedLevelName);
+			Assert.Empty(Host.Errors);
 
 			play.Restart();
 			play.Do("wait 5");
@@ -65,7 +65,7 @@ public class OptionTests
 	}
 
 	[Fact]
-	public void CloudPanelsOpenAndNotSignedInNothingIsStored()
+	public void CloudPanelsTakeTheNotSignedInBranch()
 	{
 		using (Play play = Play.InLobby())
 		{
@@ -100,11 +100,12 @@ public class OptionTests
 	{
 		using (Play play = Play.InLobby())
 		{
-			play.Do("wait 30", "send GameScript_Lobby_MMS select_infor_top 1");
-			// Level ×20 + kills/500 + … + 50 a monster and a trainer skin in the books (2 and 1).
-			int honor = play.Data.playerLevel * 20 + play.Data.Total_Kill_Monster / 500 + 150;
+			play.Do("wait 60");
+			// The saved level ×20 + kills/500 + … + 50 a monster and a trainer skin in the books (2 and 1).
+			int kills = play.Data.Total_Kill_Monster, honor = play.Data.playerLevel * 20 + kills / 500 + 150;
+			play.Do("send GameScript_Lobby_MMS select_infor_top 1");
 			Assert.Equal(honor.ToString("#,###"), play.Label("Label_Trainer_Honor"));
-			Assert.Equal(play.Data.Total_Kill_Monster.ToString(), play.Label("Label_huntedmonster"));
+			Assert.Equal(kills.ToString(), play.Label("Label_huntedmonster"));
 			Assert.Equal("2 / 146", play.Label("Label_Book_Monster"));
 
 			play.Do("send GameScript_Lobby_MMS select_infor_top 4");
