@@ -35,6 +35,9 @@ public class Check_7 : MonoBehaviour
 
     public GameObject RedIcon_Event;
 
+    // The NTP server GetNetworkTime asks.
+    public string NtpServer = "pool.ntp.org";
+
     void Awake()
     {
         instance = this;
@@ -230,7 +233,7 @@ public class Check_7 : MonoBehaviour
         System.DateTime DatTime;
         try
         {
-            const string ntpServer = "pool.ntp.org";
+            string ntpServer = instance.NtpServer;
 
             // NTP message size
             var ntpData = new byte[48];

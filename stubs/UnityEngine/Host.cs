@@ -113,7 +113,9 @@ namespace UnityEngine
 		{
 			GameObject go = GameObject.Find(objectName);
 			if (go == null) { Debug.LogError("No active object named " + objectName); return false; }
-			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			// NGUI's tap reaches no object whose collider is switched off.
+			Collider box = go.GetComponent<Collider>();
+			if (box == null || box.enabled) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			Step();
 			return true;
 		}
