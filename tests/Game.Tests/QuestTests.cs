@@ -37,4 +37,96 @@ public class QuestTests
 			Assert.Empty(Host.Errors);
 		}
 	}
+
+	[Fact]
+	public void CheckInGivesTheDaysRewardAndTheNextClaimWaitsForTheNextDay()
+	{
+		using (Play play = Play.InLobby())
+		{
+			Assert.NotNull(GameObject.Find("BTN_GET"));
+			int gem = play.Data.Gem;
+			play.Do("send Check_7 GetReward", "wait 1");
+			Assert.Equal(gem + 200, play.Data.Gem);
+			Assert.Equal(1, play.Data.Now_Day);
+			Assert.Null(GameObject.Find("BTN_GET"));
+			Assert.NotNull(GameObject.Find("BTN_LOCK"));
+
+			play.Restart();
+			play.Do("wait 5");
+			Assert.Null(GameObject.Find("BTN_GET"));
+			Assert.NotNull(GameObject.Find("BTN_LOCK"));
+
+			// A day later (the last claim's time moved back a day), day 2's egg is ready.
+			play.Data.Saved_7_Day_Time_long -= System.TimeSpan.TicksPerDay;
+			play.Restart();
+			play.Do("wait 5", "send Check_7 GetReward", "wait 1");
+			Assert.Equal(1, play.Data.Rare_Egg[1]);
+			Assert.Equal(2, play.Data.Now_Day);
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void CheckInWithoutTheTimeServerShowsNotConnected()
+	{
+		// No NTP server listens on this loopback address.
+		Lobby.NtpServer = "127.0.0.2";
+		try
+		{
+			using (Play play = Play.InLobby())
+			{
+				Assert.NotNull(GameObject.Find("BTN_NOTCONNECT"));
+				Assert.Null(GameObject.Find("BTN_GET"));
+				Assert.Equal(0, play.Data.Saved_7_Day_Time_long);
+			}
+		}
+		finally
+		{
+			Lobby.NtpServer = "127.0.0.1";
+		}
+	}
+
+	/// <summary>The outside service's SDK calling the game's listener back.</summary>
+	static void Callback<T>(string method, params object[] args) where T : MonoBehaviour
+	{
+		T c = Object.FindObjectOfType<T>();
+		typeof(T).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, args);
+		Host.Step();
+	}
+
+	[Fact]
+	public void CouponGrantsItsGemsOrItsPackAndAFailureShowsTheError()
+	{
+		using (Play play = Play.InLobby())
+		{
+			int gem = play.Data.Gem, eggs = play.Data.Rare_Egg[0], gifts = play.Data.Gift[0];
+			Callback<Coupon_Cymelix>("mOnSendCouponSucceed", "ok", 1, "gems", 300L);
+			Assert.Equal(gem + 300, play.Data.Gem);
+
+			Callback<Coupon_Cymelix>("mOnSendCouponSucceed", "ok", 2, "pack", 2050L);
+			Assert.Equal(eggs + 3, play.Data.Rare_Egg[0]);
+			Assert.Equal(gifts + 5, play.Data.Gift[0]);
+
+			Callback<Coupon_Cymelix>("mOnSendCouponFailed", "used code");
+			Assert.Contains("ERROR : used code", play.Do("screen"));
+			Assert.Equal(gem + 300, play.Data.Gem);
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void OfferwallPaysGemsOncePerRewardKey()
+	{
+		using (Play play = Play.InLobby())
+		{
+			int gem = play.Data.Gem;
+			Callback<Adpopcon_Listener>("mOnGetRewardInfo", "c1", "install", "50", "cv", "key-1");
+			Callback<Adpopcon_Listener>("mOnGetRewardInfo", "c1", "install", "50", "cv", "key-1");
+			Assert.Equal(gem + 50, play.Data.Gem);
+
+			Callback<Adpopcon_Listener>("mOnGetRewardInfo", "c2", "survey", "20", "cv", "key-2");
+			Assert.Equal(gem + 70, play.Data.Gem);
+			Assert.Empty(Host.Errors);
+		}
+	}
 }
