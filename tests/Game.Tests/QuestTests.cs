@@ -5,10 +5,18 @@ using Xunit;
 
 public class QuestTests
 {
-	/// <summary>The new player's first tutorial tapped away, then the quest panel's tab opened.</summary>
+	/// <summary>A new player in the lobby, the first tutorial tapped away.</summary>
+	static Play NewPlayer()
+	{
+		Play play = Play.InLobby();
+		play.Do("send Popup_Tutorial_0(Clone) DesThis");
+		return play;
+	}
+
+	/// <summary>The quest panel opened at that top tab.</summary>
 	static void Open(Play play, int tab)
 	{
-		play.Do("send Popup_Tutorial_0(Clone) DesThis", "send GameScript_Lobby_MMS Select_Bot 5", "send GameScript_Lobby_MMS select_quest_top " + tab, "wait 1");
+		play.Do("send GameScript_Lobby_MMS Select_Bot 5", "send GameScript_Lobby_MMS select_quest_top " + tab, "wait 1");
 	}
 
 	static string[] Videos(int count) { return Enumerable.Repeat("send UnityAds_MMS ViewViedeo_1", count).Concat(new[] { "wait 1" }).ToArray(); }
@@ -16,7 +24,7 @@ public class QuestTests
 	[Fact]
 	public void RepeatQuestPaysGemsOnceItsCountIsReachedAndTheVideoPaysDouble()
 	{
-		using (Play play = Play.InLobby())
+		using (Play play = NewPlayer())
 		{
 			Open(play, 3);
 			int gem = play.Data.Gem;
@@ -34,6 +42,65 @@ public class QuestTests
 			play.Do("click Quest_Repeat_9_Video", "wait 1");
 			Assert.Equal(gem + 2 + 4, play.Data.Gem);
 			Assert.Equal(1, play.Data.Infor_ViewVideo);
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void NormalQuestPaysSoulStonesAndRaisesItsTargetAndTheVideoPaysDouble()
+	{
+		using (Play play = NewPlayer())
+		{
+			Open(play, 2);
+			double soul = play.Data.SoulStone;
+			play.Do("click Quest_Normal_6_Reward");
+			Assert.Equal(soul, play.Data.SoulStone);
+
+			// Adventure mode 1 cleared five times (its counter), then ten.
+			play.Data.Max_Mode_Clear[1] = 5;
+			play.Do("click Quest_Normal_6_Reward", "click Quest_Normal_6_Reward", "wait 1");
+			Assert.Equal(soul + 3, play.Data.SoulStone);
+			Assert.Equal(1, play.Data.QuestLv_Normal[6]);
+			Assert.Equal("5 / 10", GameObject.Find("Quest_Normal_6").GetComponent<Btn_Quest_Normal>().Label_Value.text);
+
+			play.Data.Max_Mode_Clear[1] = 10;
+			play.Do("click Quest_Normal_6_Video", "wait 1");
+			Assert.Equal(soul + 3 + 6, play.Data.SoulStone);
+			Assert.Equal(2, play.Data.QuestLv_Normal[6]);
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void LevelAndDiscoveryRewardsWaitForTheirLevelOrMonsterAndPayOnce()
+	{
+		using (Play play = NewPlayer())
+		{
+			Open(play, 0);
+			play.Do("click Quest_Level_5_Get");
+			Assert.False(play.Data.Quest_LV_Quest_End_Level[5]);
+			Assert.False(play.Data.MergeMon_Bool[14]);
+
+			// The battle's experience, just enough for levels 1 to 5 (their popups close by themselves).
+			foreach (int exp in new[] { 67, 134, 334, 667, 680 }) GameScript_Lobby_MMS.instance.GetExp(exp);
+			play.Do("wait 15");
+			Assert.Equal(5, play.Data.playerLevel);
+			Open(play, 0);
+			play.Do("send GameScript_Lobby_MMS select_quest_middle_1_level 0", "click Quest_Level_5_Get");
+			Assert.True(play.Data.Quest_LV_Quest_End_Level[5]);
+			Assert.True(play.Data.MergeMon_Bool[14]);
+
+			// A tier-6 monster discovered: its row gives one back on the board.
+			play.Data.MergeMon_Bool[6] = true;
+			play.Do("send Popup_Get_Mergemon(Clone) DesThis");
+			Open(play, 0);
+			play.Do("send GameScript_Lobby_MMS select_quest_middle_1_level 1", "click Quest_Build_6_Get", "wait 1");
+			Assert.True(play.Data.Quest_LV_Quest_End_Build[6]);
+			Assert.Contains(6, play.Data.Index_MM_Normal);
+			play.Do("send Popup_Get_Mergemon(Clone) DesThis");
+			Open(play, 0);
+			play.Do("send GameScript_Lobby_MMS select_quest_middle_1_level 1");
+			Assert.Null(GameObject.Find("Quest_Build_6_Get"));
 			Assert.Empty(Host.Errors);
 		}
 	}
