@@ -19,6 +19,7 @@ public class QuestTests
 		play.Do("send GameScript_Lobby_MMS Select_Bot 5", "send GameScript_Lobby_MMS select_quest_top " + tab, "wait 1");
 	}
 
+	/// <summary>Rewarded videos watched to the end, as many as count (the video counter).</summary>
 	static string[] Videos(int count) { return Enumerable.Repeat("send UnityAds_MMS ViewViedeo_1", count).Concat(new[] { "wait 1" }).ToArray(); }
 
 	[Fact]
