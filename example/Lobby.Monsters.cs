@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// The monster panels: the level-up rows of the board tiers, the trainer skills that the battle
+/// spawns and the tap effects of the upgrade buttons.
+/// </summary>
+public static partial class Lobby
+{
+	static partial void Monsters()
+	{
+		GameObject lobby = GameObject.Find("GameScript_Lobby_MMS");
+		// One row a board tier; its upgrade button sends the row's tier to the lobby.
+		for (int tier = 1; tier < 12; tier++)
+		{
+			int t = tier;
+			Blank.Add<Btn_Lvup_MM_Normal>(row =>
+			{
+				row.name = "Btn_Lvup_MM_Normal_" + t;
+				row.Index_ = t;
+				row.Btn_Upgrade = Button("Btn_Upgrade_Lvup_" + t, row.transform, lobby, "tolvup_mm_normal");
+			});
+		}
+
+		UIEF_W_Script effects = Object.FindObjectOfType<UIEF_W_Script>();
+		for (int i = 0; i < effects.UI_EFFECT.Length; i++) effects.UI_EFFECT[i] = Blank.Effect("UI_Effect_" + i);
+
+		// Trainer skills: 0 slows the enemies on the field, 1 is a ball that bursts into that
+		// field, 2 heals the team, 3..5 strengthen it.
+		GameObject field = TrainerSkill("Trainer_Skill_Slow", false, false, 1f);
+		GameObject ball = Blank.Prefab("Trainer_Skill_Ball", go =>
+		{
+			Trainer_Skill_Ball b = go.GetComponent<Trainer_Skill_Ball>();
+			b.FX_HIT = field;
+			b.Bomb_Time = 1f;
+		}, typeof(Rigidbody2D), typeof(Trainer_Skill_Ball));
+		ItemManager items = Object.FindObjectOfType<ItemManager>();
+		items.OB_TRAINER_SKILL = new[] { field, ball, TrainerSkill("Trainer_Skill_Heal", true, true, 0f),
+			TrainerSkill("Trainer_Skill_Buff_3", true, false, 17f), TrainerSkill("Trainer_Skill_Buff_4", true, false, 18f), TrainerSkill("Trainer_Skill_Buff_5", true, false, 19f) };
+	}
+
+	/// <summary>A button under parent wired as UIButtonMessageInt to target's method.</summary>
+	static GameObject Button(string name, Transform parent, GameObject target, string method)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent;
+		UIButtonMessageInt b = go.AddComponent<UIButtonMessageInt>();
+		b.target = target;
+		b.functionName = method;
+		return go;
+	}
+
+	/// <summary>A skill area over the whole battle field: conditions the monsters it touches.</summary>
+	static GameObject TrainerSkill(string name, bool buff, bool heal, float condition)
+	{
+		return Blank.Prefab(name, go =>
+		{
+			Collider2D box = go.AddComponent<Collider2D>();
+			box.isTrigger = true;
+			box.size = new Vector2(40f, 20f);
+			Trainer_Skill s = go.AddComponent<Trainer_Skill>();
+			s.Collider_This = box;
+			s.Buff = buff;
+			s.Heal = heal;
+			s.SP_INDEX = condition;
+		}, typeof(Rigidbody2D));
+	}
+}
