@@ -21,6 +21,38 @@ public static partial class Lobby
 			});
 		}
 
+		// The book pages: a cell a monster and a skin, whose buttons send the cell's number. The
+		// pages are saved hidden; the lobby's SetUI shows the one it is on.
+		GameScript_Lobby_MMS mms = lobby.GetComponent<GameScript_Lobby_MMS>();
+		mms.UI_INVEN_BOOK[0].SetActive(false);
+		mms.UI_INVEN_BOOK[1].SetActive(false);
+		mms.UI_INVEN_SKIN[2].SetActive(false);
+		for (int mon = 12; mon < 39; mon++)
+		{
+			int m = mon;
+			Blank.Add<Lobby_Mergemon_Book>(cell =>
+			{
+				cell.name = "Book_Mergemon_" + m;
+				cell.transform.parent = mms.UI_INVEN_BOOK[0].transform;
+				cell.Numb = m;
+				cell.OB_BOOK_INFOR = Button("Btn_Book_Infor_" + m, cell.transform, lobby, "toinfor_book");
+				cell.OB_BOOK_GETGEM = Button("Btn_Book_Gem_" + m, cell.transform, lobby, "togetgem_book");
+			});
+		}
+		for (int skin = 1; skin < 51; skin++)
+		{
+			int k = skin;
+			Blank.Add<Lobby_Skin_Book>(cell =>
+			{
+				cell.name = "Book_Skin_" + k;
+				cell.transform.parent = mms.UI_INVEN_BOOK[1].transform;
+				cell.Numb = k;
+				cell.OB_BOOK_GETGEM = Button("Btn_Book_Skin_Gem_" + k, cell.transform, lobby, "togetgem_book_skin");
+			});
+		}
+		// The skin collection page: the bonuses of the completed collections.
+		Blank.Add<Lobby_Skin_Data>(data => data.transform.parent = mms.UI_INVEN_SKIN[2].transform);
+
 		UIEF_W_Script effects = Object.FindObjectOfType<UIEF_W_Script>();
 		for (int i = 0; i < effects.UI_EFFECT.Length; i++) effects.UI_EFFECT[i] = Blank.Effect("UI_Effect_" + i);
 

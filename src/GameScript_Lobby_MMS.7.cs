@@ -838,5 +838,40 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 
         EffectManager_Click.instance.AudioPlay_Click(0);
     }
+
+    /// <summary>
+    /// Mixes the four skins chosen by to_into_skinmix: their copies are used up, and one skin
+    /// comes out, of the next star when Get_Skin_Mix_Success rolls a success, else of the same
+    /// star. A new skin is unlocked, a skin already owned counts one copy more.
+    /// </summary>
+    void tomix_skin_4x()
+    {
+        if (Can_Mix_Skin_4x)
+        {
+            int temp_star = DataTableManager.Instance.refSkin[Index_Skin_Mix_4x_Array[0]].S_STAR;
+
+            for (int i = 0; i < 4; i++)
+                Singleton<DataManager>.Instance.gameData.Trainer_Have[Index_Skin_Mix_4x_Array[i]]--;
+
+            int success = DataBaseScript.instance.Get_Skin_Mix_Success(temp_star);
+            int skin_index = DataBaseScript.instance.Get_Index_Skin_By_Star(temp_star + success);
+
+            if (Singleton<DataManager>.Instance.gameData.Trainer_Bool[skin_index])
+            {
+                Singleton<DataManager>.Instance.gameData.Trainer_Have[skin_index]++;
+            }
+            else
+            {
+                Singleton<DataManager>.Instance.gameData.Trainer_Bool[skin_index] = true;
+                DataBaseScript.instance.Set_RedIcon_Skin(temp_star + success, skin_index);
+            }
+
+            PlayerData_Save();
+            toreset_skin_mix();
+            SetUI();
+            UIEF_W_Script.instance.Make_UI_Effect(0);
+            EffectManager.instance.SystemMessage_Skin_Mix(skin_index, success);
+        }
+    }
     #endregion
 }
