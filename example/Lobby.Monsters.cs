@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The monster panels: the level-up rows of the board tiers, the trainer skills that the battle
-/// spawns and the tap effects of the upgrade buttons.
+/// The monster panels: the level-up rows of the board tiers, the monster and skin book cells, the
+/// skin collection page, the tap effects of the upgrade buttons and the trainer skills that the
+/// battle spawns.
 /// </summary>
 public static partial class Lobby
 {

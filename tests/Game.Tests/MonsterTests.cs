@@ -21,11 +21,12 @@ public class MonsterTests
 	[Fact]
 	public void ARowButtonSendsItsOwnRowNumber()
 	{
-		using (Play play = Player(d => d.MergeMon_Bool[3] = true))
+		using (Play play = Player(d => { d.MergeMon_Bool[3] = true; d.Gold = 10; }))
 		{
-			UIButtonMessageInt button = GameObject.Find("Btn_Upgrade_Lvup_3").GetComponent<UIButtonMessageInt>();
-			Assert.Equal(3, button.num);
-			Assert.Equal("tolvup_mm_normal", button.functionName);
+			Assert.Equal(3, GameObject.Find("Btn_Upgrade_Lvup_3").GetComponent<UIButtonMessageInt>().num);
+			play.Do("click Btn_Upgrade_Lvup_3");
+			Assert.Equal(1, play.Data.MergeMon_Lv[3]);
+			Assert.Equal(0, play.Data.MergeMon_Lv[0] + play.Data.MergeMon_Lv[1]);
 		}
 	}
 
@@ -48,15 +49,16 @@ public class MonsterTests
 	[Fact]
 	public void LevelUpCostsGoldAndTooLittleGoldRefuses()
 	{
-		using (Play play = Player(d => d.Gold = 15))
+		using (Play play = Player(d => d.Gold = 25))
 		{
-			play.Do("click Btn_Upgrade_Lvup_1");
+			play.Do(Lobby + "Select_Bot 0", Lobby + "tolvup_mm", "click Btn_Upgrade_Lvup_1");
+			Assert.Equal(1, play.Data.MergeMon_Lv[12]);
 			Assert.Equal(1, play.Data.MergeMon_Lv[1]);
 			Assert.Equal(5, play.Data.Gold);
 
 			play.Do("click Btn_Upgrade_Lvup_1", Lobby + "tolvup_mm");
+			Assert.Equal(1, play.Data.MergeMon_Lv[12]);
 			Assert.Equal(1, play.Data.MergeMon_Lv[1]);
-			Assert.Equal(0, play.Data.MergeMon_Lv[12]);
 			Assert.Equal(5, play.Data.Gold);
 			Assert.Empty(Host.Errors);
 
@@ -173,6 +175,7 @@ public class MonsterTests
 		{
 			play.Do(Lobby + "Select_Bot 2", Lobby + "toselect_skin 2", Lobby + "toequip_skin");
 			Assert.Equal(2, play.Data.Selected_Trainer);
+			Assert.Equal("c_2", GameScript_Lobby_Battle.instance.Sprite_Trainer_Skin.spriteName);
 
 			play.Do(Lobby + "select_skin_top 1", Lobby + "select_skin_top_2_skin_star 0", Lobby + "to_into_skinmix", Lobby + "tomix_skin_4x");
 			// Seven copies (three skins, four duplicates): four go into the mix, one comes out.
