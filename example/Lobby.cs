@@ -84,6 +84,8 @@ public static partial class Lobby
 					p.BIMOB_CHOOSE = bims;
 					p.SKILLOB_CHOOSE = skills;
 					p.AttackRange = 2f;
+					// Board tiers (index below 12) have one look; rare monsters one per grade.
+					p.Mix_Mon = i < 12;
 				}
 				if (go.GetComponent<Enemy_Mergemon>() is Enemy_Mergemon e)
 				{

@@ -57,7 +57,17 @@ public static class Scenes
 		e.OB_GET_Mergemon_With_Egg = Blank.Prefab("Popup_Get_Mergemon_With_Egg", null, typeof(UI_Get_Mergemon));
 		e.OB_GET_Mergemon_With_Evol = Blank.Prefab("Popup_Get_Mergemon_With_Evol", null, typeof(UI_Get_Mergemon));
 		e.OB_GET_SKIN_DRAW = Blank.Prefab("Popup_Skin_Draw", null, typeof(Skin_Draw_Item));
-		e.OB_GET_SKIN_11X_DRAW = Blank.Prefab("Popup_Skin_Draw_11x", null, typeof(Draw_Skin_10X));
+		e.OB_GET_SKIN_11X_DRAW = Blank.Prefab("Popup_Skin_Draw_11x", go =>
+		{
+			// Eleven cards, one a skin drawn.
+			GameObject[] cards = go.GetComponent<Draw_Skin_10X>().WEAPONOB = new GameObject[11];
+			for (int i = 0; i < cards.Length; i++)
+			{
+				cards[i] = new GameObject("Skin_Card_" + i);
+				cards[i].transform.parent = go.transform;
+				cards[i].AddComponent<Skin_Draw_Item>().bool_10x = true;
+			}
+		}, typeof(Draw_Skin_10X));
 		e.SystemMessageOb_Clear = Blank.Effect("SystemMessage_Clear");
 		e.SystemMessageOb_Fail = Blank.Effect("SystemMessage_Fail");
 		e.SystemMessageOb_BossWarning = Blank.Effect("SystemMessage_BossWarning");

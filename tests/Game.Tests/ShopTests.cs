@@ -1,0 +1,263 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class ShopTests
+{
+	static GameScript_Lobby_MMS Lobby { get { return GameScript_Lobby_MMS.instance; } }
+
+	/// <summary>A player in the lobby, given what the save holds, plus 10000 gold and gems by the options' test button.</summary>
+	static Play Rich(System.Action<DataManager.GameData> save = null)
+	{
+		Play play = Play.InLobby();
+		save?.Invoke(play.Data);
+		play.Do("send Game_Option totest", "wait 2");
+		return play;
+	}
+
+	/// <summary>The clock has run that timer out: the next frame ends it as its last second would.</summary>
+	static void Elapse(BuffMark timer) { DataStreamManager.instance.TimeBuff[(int)timer] = 0f; }
+
+	static bool Shown(string name) { return GameObject.Find(name) != null; }
+
+	/// <summary>Skins the player holds, a copy counted each.</summary>
+	static int Skins(Play play) { return play.Data.Trainer_Bool.Count(b => b) + play.Data.Trainer_Have.Sum(); }
+
+	[Fact]
+	public void AGemPackIsRefusedByBillingAndOnlyAMadePaymentGrantsIt()
+	{
+		using (Play play = Play.InLobby())
+		{
+			int gem = Lobby.Now_Gem();
+			play.Do("click BTN_ONEBUY_1", "wait 1");
+			Assert.Equal(gem, Lobby.Now_Gem());
+			Assert.Equal(0, play.Data.INAPP[1]);
+
+			// The store's answer to a made payment: the SDK sends the product's sku to the shop.
+			GameObject.Find("Shop_Script").SendMessage("BuySuccess", "1");
+			Assert.Equal(gem + 600, play.Data.Gem);
+			Assert.Equal(1, play.Data.INAPP[1]);
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void GoalPackRewardsWaitForTheGoalPack()
+	{
+		using (Play play = Play.InLobby())
+		{
+			int gem = Lobby.Now_Gem(), gift = Lobby.Now_Gift(0);
+			play.Do("click BTN_GOALPACK_GET_0", "wait 1");
+			Assert.Equal(gem, Lobby.Now_Gem());
+			Assert.False(play.Data.GOALPACK_END[0]);
+
+			GameObject.Find("Shop_Script").SendMessage("BuySuccess", "7");
+			Assert.False(Shown("BTN_ONEBUY_7"));
+			play.Do("click BTN_GOALPACK_GET_0", "wait 1");
+			Assert.Equal(gem + 200, play.Data.Gem);
+			Assert.Equal(gift + 1, play.Data.Gift[0]);
+			Assert.True(play.Data.GOALPACK_END[0]);
+			Assert.False(Shown("BTN_GOALPACK_GET_0"));
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void TheFreeGemWaitsFifteenMinutesAcrossRuns()
+	{
+		using (Play play = Play.InLobby())
+		{
+			int gem = Lobby.Now_Gem();
+			double gold = Lobby.Now_Gold();
+			play.Do("click BTN_BUY_FREE_0_0", "wait 1");
+			Assert.Equal(gem + 5, play.Data.Gem);
+			Assert.True(play.Data.Gold > gold);
+			Assert.False(Shown("BTN_BUY_FREE_0_0"));
+			Assert.StartsWith("14:5", play.Label("LABEL_TIME_FREE_0"));
+
+			play.Restart();
+			play.Do("wait 5");
+			Assert.False(Shown("BTN_BUY_FREE_0_0"));
+			Elapse(BuffMark.Free_Buy_0);
+			play.Do("wait 1");
+			Assert.True(Shown("BTN_BUY_FREE_0_0"));
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void TheLobbyChestDropsItsLootWhenTappedAndComesBack()
+	{
+		using (Play play = Play.InLobby())
+		{
+			Assert.False(Shown("Chest"));
+			play.Do("send Popup_Tutorial_0(Clone) DesThis");
+			Random.InitState(3);
+			Elapse(BuffMark.Free_Chest);
+			play.Do("wait 1");
+			GameObject chest = GameObject.Find("Chest");
+			Assert.Equal(0, chest.GetComponent<Item_Lobby_Chest>().Type_This);
+
+			double gold = Lobby.Now_Gold();
+			Vector3 at = chest.transform.position;
+			play.Do("drag " + at.x + " " + at.y + " " + at.x + " " + at.y, "wait 5");
+			Assert.False(Shown("Chest"));
+			Assert.True(Lobby.Now_Gold() >= gold + 1000);
+			Assert.True(play.Data.LastTime_Buff[(int)BuffMark.Free_Chest] > 100);
+
+			Elapse(BuffMark.Free_Chest);
+			play.Do("wait 1");
+			Assert.True(Shown("Chest"));
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void RewardedVideosPayOutWhenTheyEnd()
+	{
+		using (Play play = Play.InLobby())
+		{
+			int gem = Lobby.Now_Gem(), skins = Skins(play);
+			double ruby = Lobby.Now_Ruby();
+			play.Do("click BTN_BUY_FREE_3_0", "click BTN_BUY_FREE_4_0", "click BTN_BUY_SKIN_VIDEO_0", "wait 1");
+			Assert.Equal(gem + 15, Lobby.Now_Gem());
+			Assert.Equal(ruby + 10, Lobby.Now_Ruby());
+			Assert.Equal(skins + 1, Skins(play));
+			Assert.Equal(3, play.Data.Infor_ViewVideo);
+			Assert.True(Shown("Popup_Skin_Draw(Clone)"));
+			Assert.False(Shown("BTN_BUY_FREE_3_0") || Shown("BTN_BUY_FREE_4_0") || Shown("BTN_BUY_SKIN_VIDEO_0"));
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void MonstersAreBoughtWithGemsMileageOrCrystals()
+	{
+		using (Play play = Rich(d => { d.Mileage = 1000; d.Cristal[3] = 50; }))
+		{
+			play.Do("send Shop_Script buy_mat_mergemon 8", "send Shop_Script buy_mat_mergemon_mileage 9", "wait 1");
+			Assert.True(Shown("Mergemon_8(Clone)") && Shown("Mergemon_9(Clone)"));
+			Assert.Equal(10000 - 200, play.Data.Gem);
+			Assert.Equal(1000 + 10 - 300, play.Data.Mileage);
+
+			play.Do("send Shop_Script buy_rare_mergemon 13", "wait 1");
+			Assert.True(play.Data.MergeMon_Bool[13]);
+			Assert.Equal(0, play.Data.Cristal[3]);
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void MonstersAreRefusedWithoutTheirPrice()
+	{
+		using (Play play = Play.InLobby())
+		{
+			play.Do("send Shop_Script buy_mat_mergemon 8", "send Shop_Script buy_mat_mergemon_mileage 8",
+				"send Shop_Script buy_rare_mergemon 13", "send Shop_Script buy_rare_mergemon_mileage 13", "wait 1");
+			Assert.False(Shown("Mergemon_8(Clone)"));
+			Assert.False(play.Data.MergeMon_Bool[13]);
+			Assert.Equal(0, play.Data.Gem);
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void TicketsAreBoughtWithGemsAndTheMileageShopSellsBoxesAndCrystals()
+	{
+		using (Play play = Rich(d => d.Mileage = 400))
+		{
+			int[] tickets = play.Data.Ticket.ToArray();
+			int tower = play.Data.Ticket_Tower, gift = Lobby.Now_Gift(0);
+			for (int i = 1; i <= 5; i++) play.Do("send Shop_Script tobuy_ticket " + i);
+			Assert.Equal(10000 - 420, play.Data.Gem);
+			Assert.Equal(tickets.Select(t => t + 1), play.Data.Ticket.Take(4));
+			Assert.Equal(tower + 1, play.Data.Ticket_Tower);
+
+			play.Do("send Shop_Script tobuy_m_skinbox", "send Shop_Script tobuy_m_cristal 3");
+			Assert.Equal(gift + 1, play.Data.Gift[0]);
+			Assert.Equal(10, play.Data.Cristal[3]);
+			Assert.Equal(400 + 20 - 400, play.Data.Mileage);
+
+			play.Do("send Shop_Script tobuy_m_skinbox", "send Shop_Script tobuy_m_cristal 4");
+			Assert.Equal(gift + 1, play.Data.Gift[0]);
+			Assert.Equal(0, play.Data.Cristal[4]);
+			Assert.Equal(20, play.Data.Mileage);
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void TicketsAreRefusedWithoutGems()
+	{
+		using (Play play = Play.InLobby())
+		{
+			int[] tickets = play.Data.Ticket.ToArray();
+			play.Do("send Shop_Script tobuy_ticket 1", "wait 1");
+			Assert.Equal(tickets, play.Data.Ticket);
+			Assert.Equal(0, Lobby.Now_Gem());
+		}
+	}
+
+	[Fact]
+	public void MagicShopOffersAreBoughtOnceAndRotateOnReset()
+	{
+		using (Play play = Rich())
+		{
+			double soulstone = play.Data.SoulStone;
+			play.Do("click MagicShop_Buy_0", "click MagicShop_Buy_1", "click MagicShop_Buy_3", "wait 1");
+			Assert.Equal(soulstone + 10, play.Data.SoulStone);
+			Assert.Equal(1, play.Data.Cristal[3]);
+			Assert.Equal(10000 - 10, play.Data.Gem);
+			Assert.Equal(new[] { true, true, false, true, false }, play.Data.Magic_Shop_Buyed);
+			Assert.False(Shown("MagicShop_Buy_0") || Shown("MagicShop_Buy_1") || Shown("MagicShop_Buy_3"));
+
+			int[] offers = play.Data.Magic_Shop_Index.ToArray();
+			play.Do("click BTN_BUY_MAGICSHOP_RESET_0", "wait 1");
+			Assert.NotEqual(offers, play.Data.Magic_Shop_Index);
+			Assert.DoesNotContain(true, play.Data.Magic_Shop_Buyed);
+			Assert.True(Shown("MagicShop_Buy_0") && Shown("MagicShop_Buy_3"));
+			Assert.False(Shown("BTN_BUY_MAGICSHOP_RESET_0"));
+
+			Elapse(BuffMark.Magic_Shop_Reset);
+			play.Do("wait 1");
+			Assert.True(Shown("BTN_BUY_MAGICSHOP_RESET_0"));
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void SkinDrawsGiveSkinsForTheirPrice()
+	{
+		using (Play play = Rich(d => d.Gold = 1000000))
+		{
+			int skins = Skins(play);
+			play.Do("click BTN_BUY_SKIN_GOLD_0", "send Shop_Script tobuy_skin_gift", "send Shop_Script tobuy_skin_gem", "wait 1");
+			Assert.Equal(skins + 3, Skins(play));
+			Assert.Equal(0, play.Data.Gift[0]);
+			Assert.Equal(10000 - 200, play.Data.Gem);
+			Assert.StartsWith("no.", play.Label("Label_No"));
+
+			play.Do("send Shop_Script tobuy_skin_gem_11x", "click BTN_BUY_SKIN_GOLD_11X_0", "wait 1");
+			Assert.Equal(skins + 25, Skins(play));
+			Assert.Equal(10000 - 2200, play.Data.Gem);
+			Assert.True(play.Data.Gold < 1000000);
+			Assert.True(Shown("Popup_Skin_Draw_11x(Clone)"));
+			Assert.False(Shown("BTN_BUY_SKIN_GOLD_0") || Shown("BTN_BUY_SKIN_GOLD_11X_0"));
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
+	public void SkinDrawsAreRefusedWithoutGemsGiftsOrGold()
+	{
+		using (Play play = Play.InLobby())
+		{
+			play.Do("send Shop_Script tobuy_skin_gift");
+			int skins = Skins(play);
+			play.Do("send Shop_Script tobuy_skin_gift", "send Shop_Script tobuy_skin_gem", "send Shop_Script tobuy_skin_gem_11x",
+				"click BTN_BUY_SKIN_GOLD_11X_0", "wait 1");
+			Assert.Equal(skins, Skins(play));
+			Assert.Empty(Host.Errors);
+		}
+	}
+}
