@@ -18,7 +18,7 @@ public static partial class Lobby
 		Blank.Add<ItemManager>(Prefabs);
 		Blank.Add<EffectManager_Game>();
 		Blank.Add<UIEF_W_Script>();
-		Blank.Add<Unlock_Lv_Manager>();
+		Blank.Add<Unlock_Lv_Manager>(Unlocks);
 		Blank.Add<SocialManager>();
 		Blank.Add<UnityAds_MMS>();
 		Blank.Add<FullAD_Ingame>();
@@ -27,6 +27,7 @@ public static partial class Lobby
 		{
 			b.Pos_P_MM = Blank.Point("Pos_P_MM", -5f, 0f);
 			b.Pos_E_MM = Blank.Point("Pos_E_MM", 5f, 0f);
+			b.Ob_Skin_Trainer = Trainer();
 		});
 		Blank.Add<GameScript_Lobby_MMS>();
 		Blank.Add<Lobby_UI_Script>();
@@ -42,6 +43,36 @@ public static partial class Lobby
 		Shop();
 		Quests();
 		Options();
+	}
+
+	/// <summary>
+	/// The player level that opens each button and tab; each opening level shows its own tutorial.
+	/// </summary>
+	static void Unlocks(Unlock_Lv_Manager u)
+	{
+		u.LV_0_MONSTER_BTN = 1;
+		u.LV_1_LAB_BTN = 2;
+		u.LV_2_TRAINER_BTN = 3;
+		u.LV_3_SHOP_BTN = u.LV_SHOP_ITEM_TAP = u.LV_SHOP_MONSTER_TAP = 4;
+		u.LV_RUSH = u.LV_EVENT_7 = 4;
+		u.LV_8_BATTLE_BTN = 6;
+		u.LV_BATTLE_2_TAP = 8;
+		u.LV_TRAININGBOOK_TAP = 9;
+		u.LV_SKILL_TAP = u.LV_RUNE_TAP = 10;
+		u.LV_BATTLE_3_TAP = 11;
+		u.LV_BATTLE_4_TAP = 12;
+		u.LV_BATTLE_5_TOWER = 13;
+		u.LV_RETURN = 16;
+	}
+
+	/// <summary>The lobby trainer: walks on a fast move, wears the selected skin (one a skin row).</summary>
+	static GameObject Trainer()
+	{
+		GameObject trainer = new GameObject("Trainer");
+		trainer.transform.position = new Vector3(-8f, 0f, 0f);
+		trainer.AddComponent<Trainer_Move>();
+		Blank.Fill(trainer.AddComponent<Trainer_Skin>(), ("OB_SKIN", Blank.Csv("Skin").text.Trim().Split('\n').Length - 1));
+		return trainer;
 	}
 
 	/// <summary>The prefabs the lobby instantiates: board monsters, fighters, drops.</summary>
