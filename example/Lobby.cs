@@ -107,11 +107,15 @@ public static partial class Lobby
 		GameObject[] skills = { Bim(target, true), Bim(target, true), Bim(target, true), Bim(target, true), Bim(target, true) };
 		GameObject[] all = new GameObject[39];
 		for (int i = 0; i < all.Length; i++)
+		{
+			int index = i;
 			all[i] = Blank.Prefab(name + "_" + i, go =>
 			{
 				go.tag = tag;
 				if (go.GetComponent<Player_Mergemon>() is Player_Mergemon p)
 				{
+					// Board tiers (below 12) fight as merge monsters, which have no grades.
+					p.Mix_Mon = index < 12;
 					p.BIMOB_CHOOSE = bims;
 					p.SKILLOB_CHOOSE = skills;
 					p.AttackRange = 2f;
@@ -122,6 +126,7 @@ public static partial class Lobby
 					e.AttackRange = 2f;
 				}
 			}, typeof(Rigidbody2D), typeof(Collider2D), typeof(DamageEffect.DamageEffectScript), typeof(T));
+		}
 		return all;
 	}
 

@@ -207,6 +207,7 @@ public class DataStreamManager : MonoBehaviour {
 
 	//그외 평소saveData
 	public void Save_Time_Data () {
+		DataManager.Instance.gameData.Time_Egg = TimeMakeEgg_Stream;
 		for(int i = 0; i < 20 ; i ++){
 			DataManager.Instance.gameData.LastTime_Buff[i] = TimeBuff[i];
 		}
