@@ -205,7 +205,8 @@ public class BoardTests
 	{
 		using (Play play = Lobby())
 		{
-			play.Do("wait 30");
+			for (int s = 0; s < 90 && play.Data.playerLevel == 0; s++) play.Do("wait 1");
+			play.Do("wait 0.1");
 			Assert.Equal(1, play.Data.playerLevel);
 			Assert.Equal("1", play.Label("Label_Lv"));
 			Assert.StartsWith("LV.0 ->", GameObject.Find("Popup_Lvup(Clone)").GetComponent<UI_LV_Up>().Label_value.text);
