@@ -119,12 +119,14 @@ public static partial class Lobby
 					p.BIMOB_CHOOSE = bims;
 					p.SKILLOB_CHOOSE = skills;
 					p.AttackRange = 2f;
-					// Board tiers (index below 12) have one look; rare monsters one per grade.
-					p.Mix_Mon = i < 12;
 				}
 				if (go.GetComponent<Enemy_Mergemon>() is Enemy_Mergemon e)
 				{
 					e.BIM = bims[0];
+					e.OB_SKILL = skills[0];
+					// A skill every ten seconds (also a one in ten chance on a hit), at 150% damage.
+					e.SKILL_PERSENT = 10;
+					e.SKILL_DAMAGE = 150;
 					e.AttackRange = 2f;
 				}
 			}, typeof(Rigidbody2D), typeof(Collider2D), typeof(DamageEffect.DamageEffectScript), typeof(T));

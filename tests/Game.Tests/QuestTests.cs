@@ -82,9 +82,10 @@ public class QuestTests
 			Assert.False(play.Data.Quest_LV_Quest_End_Level[5]);
 			Assert.False(play.Data.MergeMon_Bool[14]);
 
-			// The battle's experience, just enough for levels 1 to 5 (their popups close by themselves).
+			// The battle's experience, just enough for levels 1 to 5 (their popups and the tutorials
+			// they open close by themselves).
 			foreach (int exp in new[] { 67, 134, 334, 667, 680 }) GameScript_Lobby_MMS.instance.GetExp(exp);
-			play.Do("wait 15");
+			play.Do("wait 25");
 			Assert.Equal(5, play.Data.playerLevel);
 			Open(play, 0);
 			play.Do("send GameScript_Lobby_MMS select_quest_middle_1_level 0", "click Quest_Level_5_Get");
