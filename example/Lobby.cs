@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The lobby scene "Gameplay": the board, the idle battle and every panel. The panels of each
-/// area (monsters, shop, quests, options) are set up in their own file.
+/// area (monsters, shop, quests, options, adventure) are set up in their own file.
 /// </summary>
 public static partial class Lobby
 {
@@ -43,6 +43,7 @@ public static partial class Lobby
 		Shop();
 		Quests();
 		Options();
+		Adventure.InLobby();
 	}
 
 	/// <summary>

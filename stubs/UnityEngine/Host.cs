@@ -352,13 +352,11 @@ namespace UnityEngine
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < all.Length; i++)
 				for (int j = i + 1; j < all.Length; j++)
-					if ((all[i].isTrigger || all[j].isTrigger) && all[i].Overlaps(all[j])) now.Add((all[i], all[j]));
-			foreach ((Collider2D a, Collider2D b) in now)
-			{
-				if (touching.Contains((a, b))) continue;
-				if (a.gameObject.activeInHierarchy) Send(a.gameObject, "OnTriggerEnter2D", b, false, true);
-				if (b.gameObject.activeInHierarchy) Send(b.gameObject, "OnTriggerEnter2D", a, false, true);
-			}
+					if ((all[i].isTrigger || all[j].isTrigger) && all[i].Overlaps(all[j]) && now.Add((all[i], all[j])) && !touching.Contains((all[i], all[j])))
+					{
+						if (all[i].gameObject.activeInHierarchy) Send(all[i].gameObject, "OnTriggerEnter2D", all[j], false, true);
+						if (all[j].gameObject.activeInHierarchy) Send(all[j].gameObject, "OnTriggerEnter2D", all[i], false, true);
+					}
 			touching = now;
 		}
 

@@ -18,15 +18,6 @@ public class AdventureTests
 		play.Do("wait 6");
 	}
 
-	/// <summary>A player who has got this far: the change saved, the game started again.</summary>
-	static void Reload(Play play, System.Action<DataManager.GameData> change)
-	{
-		change(play.Data);
-		Singleton<DataManager>.Instance.SaveData();
-		play.Restart();
-		play.Do("wait 5");
-	}
-
 	[Fact]
 	public void ExploreClearSavesRewardsAndBackToLobbyOpensTheBag()
 	{
@@ -72,7 +63,7 @@ public class AdventureTests
 	{
 		using (Play play = Play.InLobby())
 		{
-			Reload(play, d => { d.Skill_Bool[1] = true; d.Skill_Coldtime_Stream[1] = 300f; });
+			play.Saved(d => { d.Skill_Bool[1] = true; d.Skill_Coldtime_Stream[1] = 300f; });
 			Enter(play, "togo_explore 8", 1);
 			play.Do("wait 11");
 			Assert.Equal(0, Adv.State_UI);
@@ -123,7 +114,7 @@ public class AdventureTests
 	{
 		using (Play play = Play.InLobby())
 		{
-			Reload(play, d => d.Gem = 100);
+			play.Saved(d => d.Gem = 100);
 			Enter(play, "togo_explore 1", 1);
 			play.Do("wait 20", "send GameScript_Adv_MMS togo_taming", "send GameScript_Adv_MMS togo_taming_gem", "wait 3");
 			Assert.Equal(9, Adv.State_UI);
@@ -145,7 +136,7 @@ public class AdventureTests
 	{
 		using (Play play = Play.InLobby())
 		{
-			Reload(play, d => { d.Ticket = new int[4]; d.Ticket_Tower = 0; d.Ticket_Time = new float[] { 300, 300, 300, 300 }; d.Ticket_Tower_Time = 300; });
+			play.Saved(d => { d.Ticket = new int[4]; d.Ticket_Tower = 0; d.Ticket_Time = new float[] { 300, 300, 300, 300 }; d.Ticket_Tower_Time = 300; });
 			foreach (string go in new[] { "togo_explore 1", "togo_golem 1", "togo_nazaric 1", "togo_tower" })
 			{
 				play.Do("send GameScript_Lobby_MMS " + go, "wait 2");
@@ -180,7 +171,7 @@ public class AdventureTests
 	{
 		using (Play play = Play.InLobby())
 		{
-			Reload(play, d => d.Now_Stage = 50);
+			play.Saved(d => d.Now_Stage = 50);
 			play.Do("send GameScript_Lobby_MMS togo_Return", "wait 2");
 			Assert.Equal(Scenes.SelectArea, Application.loadedLevelName);
 			Assert.Equal(50000, play.Data.Gold);
@@ -203,12 +194,12 @@ public class AdventureTests
 	{
 		using (Play play = Play.InLobby())
 		{
-			Reload(play, d => { d.Now_Stage = 50; d.Gem = 49; });
+			play.Saved(d => { d.Now_Stage = 50; d.Gem = 49; });
 			play.Do("send GameScript_Lobby_MMS togo_Return_2x", "wait 2");
 			Assert.Equal("Gameplay", Application.loadedLevelName);
 			Assert.Equal(50, play.Data.Now_Stage);
 
-			Reload(play, d => d.Gem = 50);
+			play.Saved(d => d.Gem = 50);
 			play.Do("send GameScript_Lobby_MMS togo_Return_2x", "wait 2");
 			Assert.Equal(Scenes.SelectArea, Application.loadedLevelName);
 			Assert.Equal(0, play.Data.Gem);

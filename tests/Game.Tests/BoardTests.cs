@@ -16,10 +16,7 @@ public class BoardTests
 	/// <summary>The player comes back to a save changed as `edit` says (what an earlier run left).</summary>
 	static void Saved(Play play, System.Action<DataManager.GameData> edit)
 	{
-		edit(play.Data);
-		Singleton<DataManager>.Instance.SaveData();
-		play.Restart();
-		play.Do("wait 5");
+		play.Saved(edit);
 		if (GameObject.Find("Popup_Tutorial_0(Clone)") != null) play.Do("send Popup_Tutorial_0(Clone) DesThis");
 	}
 

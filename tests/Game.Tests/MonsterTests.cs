@@ -11,10 +11,7 @@ public class MonsterTests
 	static Play Player(Action<DataManager.GameData> save)
 	{
 		Play play = Play.InLobby();
-		save(play.Data);
-		Singleton<DataManager>.Instance.SaveData();
-		play.Restart();
-		play.Do("wait 5");
+		play.Saved(save);
 		return play;
 	}
 

@@ -155,4 +155,19 @@ public class OptionTests
 			Assert.Equal("Gameplay", Application.loadedLevelName);
 		}
 	}
+
+	[Fact]
+	public void TheReviewPromptShowsOnceAfterTwoRuinClears()
+	{
+		using (Play play = Play.InLobby())
+		{
+			play.Saved(d => d.Max_Mode_Clear[2] = 2);
+			Assert.Equal((int)UI_TYPE.DODGE_UI, GameScript_Lobby_MMS.instance.State_All);
+			Assert.Equal(1, PlayerPrefs.GetInt("REVIEW"));
+
+			play.Restart();
+			play.Do("wait 5");
+			Assert.Equal(0, GameScript_Lobby_MMS.instance.State_All);
+		}
+	}
 }

@@ -10,7 +10,13 @@ public sealed class Play : IDisposable
 {
 	public readonly string Folder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 
-	public Play() { Host.Quiet = true; Program.Start(Folder); }
+	/// <summary>Random is seeded, so that a run of the game is the same each time.</summary>
+	public Play()
+	{
+		Host.Quiet = true;
+		UnityEngine.Random.InitState(1);
+		Program.Start(Folder);
+	}
 
 	public DataManager.GameData Data { get { return Singleton<DataManager>.Instance.gameData; } }
 
@@ -31,6 +37,15 @@ public sealed class Play : IDisposable
 		Play play = new Play();
 		play.Do("wait 5", "send Script_Select_Mon Select_Area " + area, "send Script_Select_Mon togo_area", "wait 5");
 		return play;
+	}
+
+	/// <summary>The player comes back to a save changed as edit says (what an earlier run left).</summary>
+	public void Saved(Action<DataManager.GameData> edit)
+	{
+		edit(Data);
+		Singleton<DataManager>.Instance.SaveData();
+		Restart();
+		Do("wait 5");
 	}
 
 	/// <summary>Quits and starts the game again on the same save.</summary>
