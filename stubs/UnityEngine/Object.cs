@@ -170,7 +170,6 @@ namespace UnityEngine
 			return null;
 		}
 		public void StopCoroutine(string methodName) { Host.StopCoroutines(this, methodName); }
-		public void StopAllCoroutines() { Host.StopCoroutines(this, null); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -196,8 +195,6 @@ namespace UnityEngine
 			}
 		}
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 
 		public Vector3 localPosition { get { return local; } set { local = value; } }
 		public Vector3 position
