@@ -8,7 +8,6 @@ using UnityEngine;
 public class Bim_Trigger : MonoBehaviour {
 	public string Target_Tag = "ENEMYMM";
 	public bool MAGIC;
-	public bool PASS;
 	public GameObject FX_HIT;
 	public float Des_Time = 3;
 	public float Speed;
@@ -36,12 +35,8 @@ public class Bim_Trigger : MonoBehaviour {
 			{
 				Instantiate (FX_HIT, transform.position, transform.rotation);
 			}
-			// A passing projectile goes on through every target; any other stops at the first.
-			if(!PASS)
-			{
-				Hit = true;
-				Destroy(gameObject);
-			}
+			Hit = true;
+			Destroy(gameObject);
 		}
 	}
 }

@@ -193,6 +193,7 @@ public class DataStreamManager : MonoBehaviour {
 	/// Same copy as Save_Time_Data, but it also writes to storage.
 	/// </summary>
 	public void Save_Time_Data_with_save () {
+		DataManager.Instance.gameData.Time_Egg = TimeMakeEgg_Stream;
 		for(int i = 0; i < 20 ; i ++){
 			DataManager.Instance.gameData.LastTime_Buff[i] = TimeBuff[i];
 		}

@@ -61,7 +61,8 @@ public enum MergemonTeamMiddle
 }
 
 /// <summary>
-/// Lobby layouts (State_All): 0 main, 1 inventory, 2 exit, 4 and 5 cloud save/load, 6 fast move.
+/// Lobby layouts (State_All): 0 main, 1 inventory, 2 exit, 3 review, 4 and 5 cloud save/load, 6 fast
+/// move.
 /// </summary>
 public enum UI_TYPE
 {

@@ -10,15 +10,10 @@ using UnityEngine;
 public static class MADUtils
 {
     /// <summary>
-    /// Reads a bundled table. A missing asset is logged and loads nothing.
+    /// Reads a bundled table.
     /// </summary>
     public static void CSVLoad(TextAsset csv, AddDictionary addDictionary)
     {
-        if (csv == null)
-        {
-            Debug.LogError("CSV table missing");
-            return;
-        }
         CSVLoad_Text(csv.text, addDictionary);
     }
 

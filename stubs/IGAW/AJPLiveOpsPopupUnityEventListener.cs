@@ -4,9 +4,6 @@ namespace IgaworksUnityAOS
 {
 	internal class AJPLiveOpsPopupUnityEventListener
 	{
-		readonly IgawLiveOpsPopupUnityEventListener listener;
-		public AJPLiveOpsPopupUnityEventListener(IgawLiveOpsPopupUnityEventListener listener) { this.listener = listener; }
-		public void onPopupClick() { listener.onPopupClick(); }
-		public void onCancelPopupBtnClick() { listener.onCancelPopupBtnClick(); }
+		public AJPLiveOpsPopupUnityEventListener(IgawLiveOpsPopupUnityEventListener listener) { }
 	}
 }

@@ -13,12 +13,7 @@ public class Fighter : MonoBehaviour { }
 public class CharController : MonoBehaviour
 {
 	public bool CommandIssued;
-	public Alive target;
-	public void Command_Attack(Alive target)
-	{
-		this.target = target;
-		CommandIssued = true;
-	}
+	public void Command_Attack(Alive target) { CommandIssued = true; }
 }
 
 namespace Kit { internal static class Namespace { } }

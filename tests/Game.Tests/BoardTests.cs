@@ -5,14 +5,6 @@ using Xunit;
 /// <summary>The lobby board and the idle battle: hatching, merging, stages, levels, timers.</summary>
 public class BoardTests
 {
-	/// <summary>A new player in the lobby, the first tutorial closed so the board takes input.</summary>
-	static Play Lobby()
-	{
-		Play play = Play.InLobby();
-		play.Do("send Popup_Tutorial_0(Clone) DesThis");
-		return play;
-	}
-
 	/// <summary>The player comes back to a save changed as `edit` says (what an earlier run left).</summary>
 	static void Saved(Play play, System.Action<DataManager.GameData> edit)
 	{
@@ -41,7 +33,7 @@ public class BoardTests
 	[Fact]
 	public void HatchingSpendsAnEggAndPutsATierOneOnTheBoard()
 	{
-		using (Play play = Lobby())
+		using (Play play = Play.InLobby())
 		{
 			int eggs = DataStreamManager.instance.NowEgg;
 			play.Do("send GameScript_Lobby_MMS Btn_Make_Merge_Mon", "wait 1");
@@ -57,7 +49,7 @@ public class BoardTests
 	[Fact]
 	public void AFullBoardRefusesTheEggAndSaysSo()
 	{
-		using (Play play = Lobby())
+		using (Play play = Play.InLobby())
 		{
 			play.Do("wait 30");
 			for (int i = 0; i < 10; i++) play.Do("send GameScript_Lobby_MMS Btn_Make_Merge_Mon");
@@ -76,7 +68,7 @@ public class BoardTests
 	[Fact]
 	public void DraggingATwinOntoItsTwinMakesTheNextTier()
 	{
-		using (Play play = Lobby())
+		using (Play play = Play.InLobby())
 		{
 			play.Do("send GameScript_Lobby_MMS Btn_Make_Merge_Mon", "send GameScript_Lobby_MMS Btn_Make_Merge_Mon", "wait 1");
 			M_Merge[] twins = Board();
@@ -93,7 +85,7 @@ public class BoardTests
 	[Fact]
 	public void TwoOfDifferentTiersDoNotMerge()
 	{
-		using (Play play = Lobby())
+		using (Play play = Play.InLobby())
 		{
 			play.Do("send GameScript_Lobby_MMS Btn_Make_Merge_Mon", "send GameScript_Lobby_MMS Btn_Make_Merge_Mon", "wait 1");
 			play.Do(DragOnto(Board()[0], Board()[1]), "send Popup_Get_Mergemon(Clone) DesThis", "send GameScript_Lobby_MMS Btn_Make_Merge_Mon", "wait 1");
@@ -108,7 +100,7 @@ public class BoardTests
 	[Fact]
 	public void TiersTenToTwelveGiveACollectionMonsterAndCrystals()
 	{
-		using (Play play = Lobby())
+		using (Play play = Play.InLobby())
 		{
 			Saved(play, d => { Pair(d, 0, 9, -8f); Pair(d, 2, 10, -12f); Pair(d, 4, 11, -16f); });
 			int owned = play.Data.MergeMon_Bool.Skip(12).Count(b => b);
@@ -129,7 +121,7 @@ public class BoardTests
 	[Fact]
 	public void FromLevelFiveEggsHatchAndTwinsMergeByThemselves()
 	{
-		using (Play play = Lobby())
+		using (Play play = Play.InLobby())
 		{
 			Saved(play, d => { d.playerLevel = 5; Pair(d, 0, 3, -12f); });
 			play.Do("wait 61");
@@ -145,7 +137,7 @@ public class BoardTests
 	[Fact]
 	public void TheBattleClearsStagesAndItsDropsAddGold()
 	{
-		using (Play play = Lobby())
+		using (Play play = Play.InLobby())
 		{
 			play.Do("wait 30");
 			Assert.True(play.Data.Now_Stage >= 3);
@@ -162,7 +154,7 @@ public class BoardTests
 	[Fact]
 	public void ALostWaveGoesBackToTheFirstStageOfItsTen()
 	{
-		using (Play play = Lobby())
+		using (Play play = Play.InLobby())
 		{
 			Saved(play, d => { d.Now_Stage = 58; d.Max_Stage[1] = 58; });
 			Assert.Equal("Volcano 58", play.Label("Label_Stage"));
@@ -175,7 +167,7 @@ public class BoardTests
 	[Fact]
 	public void TappingATeamMonsterWithItsSkillChargedUsesTheSkill()
 	{
-		using (Play play = Lobby())
+		using (Play play = Play.InLobby())
 		{
 			// Stage 10's boss holds the wave long enough for the skill to charge (10 s).
 			Saved(play, d => { d.Now_Stage = 10; d.Max_Stage[1] = 10; });
@@ -200,7 +192,7 @@ public class BoardTests
 	[Fact]
 	public void BattleExperienceRaisesTheLevelWithItsPopupAndOpensTheMonsterButton()
 	{
-		using (Play play = Lobby())
+		using (Play play = Play.InLobby())
 		{
 			for (int s = 0; s < 90 && play.Data.playerLevel == 0; s++) play.Do("wait 1");
 			play.Do("wait 0.1");
@@ -224,7 +216,7 @@ public class BoardTests
 	[Fact]
 	public void AFastMoveTicketJumpsAheadAndReloadsTheLobby()
 	{
-		using (Play play = Lobby())
+		using (Play play = Play.InLobby())
 		{
 			Saved(play, d => d.Max_Stage[1] = 40);
 			int tickets = GameScript_Lobby_MMS.instance.Now_Ticket_Fast();
@@ -243,7 +235,7 @@ public class BoardTests
 	[Fact]
 	public void FastMoveIsRefusedWithoutATicketOrWithTheBestStageTooClose()
 	{
-		using (Play play = Lobby())
+		using (Play play = Play.InLobby())
 		{
 			play.Do("wait 2", "send GameScript_Lobby_Battle Move_Skill");
 			Assert.Equal("Best stage is too close", play.Label("Label_Infor_up"));
@@ -259,7 +251,7 @@ public class BoardTests
 	[Fact]
 	public void TimersCarryOnFromTheSaveAndANewSeasonResetsTheTowers()
 	{
-		using (Play play = Lobby())
+		using (Play play = Play.InLobby())
 		{
 			Saved(play, d => { d.Now_Egg = 0; d.Time_Egg = 3.5f; d.Ticket_FastMove = 0; d.Ticket_FastMove_Time = 1f; d.LastTime_Buff[3] = 100f; d.Max_Tower[0] = 7; });
 			Assert.Equal(2, DataStreamManager.instance.NowEgg);

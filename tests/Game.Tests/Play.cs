@@ -31,11 +31,12 @@ public sealed class Play : IDisposable
 	/// <summary>The text of the active label on the object of that name.</summary>
 	public string Label(string name) { return GameObject.Find(name).GetComponent<UILabel>().text; }
 
-	/// <summary>A new player: the starter of that area picked, the lobby reached.</summary>
+	/// <summary>A new player: the starter of that area picked, the lobby reached, the first tutorial closed.</summary>
 	public static Play InLobby(int area = 1)
 	{
 		Play play = new Play();
 		play.Do("wait 5", "send Script_Select_Mon Select_Area " + area, "send Script_Select_Mon togo_area", "wait 5");
+		play.Do("send Popup_Tutorial_0(Clone) DesThis");
 		return play;
 	}
 

@@ -5,14 +5,6 @@ using Xunit;
 
 public class QuestTests
 {
-	/// <summary>A new player in the lobby, the first tutorial tapped away.</summary>
-	static Play NewPlayer()
-	{
-		Play play = Play.InLobby();
-		play.Do("send Popup_Tutorial_0(Clone) DesThis");
-		return play;
-	}
-
 	/// <summary>The quest panel opened at that top tab.</summary>
 	static void Open(Play play, int tab)
 	{
@@ -25,7 +17,7 @@ public class QuestTests
 	[Fact]
 	public void RepeatQuestPaysGemsOnceItsCountIsReachedAndTheVideoPaysDouble()
 	{
-		using (Play play = NewPlayer())
+		using (Play play = Play.InLobby())
 		{
 			Open(play, 3);
 			int gem = play.Data.Gem;
@@ -50,7 +42,7 @@ public class QuestTests
 	[Fact]
 	public void NormalQuestPaysSoulStonesAndRaisesItsTargetAndTheVideoPaysDouble()
 	{
-		using (Play play = NewPlayer())
+		using (Play play = Play.InLobby())
 		{
 			Open(play, 2);
 			double soul = play.Data.SoulStone;
@@ -75,7 +67,7 @@ public class QuestTests
 	[Fact]
 	public void LevelAndDiscoveryRewardsWaitForTheirLevelOrMonsterAndPayOnce()
 	{
-		using (Play play = NewPlayer())
+		using (Play play = Play.InLobby())
 		{
 			Open(play, 0);
 			play.Do("click Quest_Level_5_Get");

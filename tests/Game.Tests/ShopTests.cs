@@ -91,7 +91,6 @@ public class ShopTests
 		using (Play play = Play.InLobby())
 		{
 			Assert.False(Shown("Chest"));
-			play.Do("send Popup_Tutorial_0(Clone) DesThis");
 			Random.InitState(3);
 			Elapse(BuffMark.Free_Chest);
 			play.Do("wait 1");
