@@ -46,6 +46,24 @@ public static class Blank
 		return Host.Asset(go);
 	}
 
+	/// <summary>A new object under parent.</summary>
+	public static GameObject Child(string name, Transform parent)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent;
+		return go;
+	}
+
+	/// <summary>An NGUI button on go: when tapped it sends function, with its number, to target.</summary>
+	public static GameObject Button<T>(GameObject go, GameObject target, string function, int num = 0) where T : UIButtonMessageInt
+	{
+		T button = go.AddComponent<T>();
+		button.target = target;
+		button.functionName = function;
+		button.num = num;
+		return go;
+	}
+
 	/// <summary>A place in the scene, as a marker object there.</summary>
 	public static Transform Point(string name, float x, float y)
 	{

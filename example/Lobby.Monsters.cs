@@ -18,7 +18,7 @@ public static partial class Lobby
 			{
 				row.name = "Btn_Lvup_MM_Normal_" + t;
 				row.Index_ = t;
-				row.Btn_Upgrade = Button("Btn_Upgrade_Lvup_" + t, row.transform, lobby, "tolvup_mm_normal");
+				row.Btn_Upgrade = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Upgrade_Lvup_" + t, row.transform), lobby, "tolvup_mm_normal");
 			});
 		}
 
@@ -36,8 +36,8 @@ public static partial class Lobby
 				cell.name = "Book_Mergemon_" + m;
 				cell.transform.parent = mms.UI_INVEN_BOOK[0].transform;
 				cell.Numb = m;
-				cell.OB_BOOK_INFOR = Button("Btn_Book_Infor_" + m, cell.transform, lobby, "toinfor_book");
-				cell.OB_BOOK_GETGEM = Button("Btn_Book_Gem_" + m, cell.transform, lobby, "togetgem_book");
+				cell.OB_BOOK_INFOR = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Book_Infor_" + m, cell.transform), lobby, "toinfor_book");
+				cell.OB_BOOK_GETGEM = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Book_Gem_" + m, cell.transform), lobby, "togetgem_book");
 			});
 		}
 		for (int skin = 1; skin < 51; skin++)
@@ -48,7 +48,7 @@ public static partial class Lobby
 				cell.name = "Book_Skin_" + k;
 				cell.transform.parent = mms.UI_INVEN_BOOK[1].transform;
 				cell.Numb = k;
-				cell.OB_BOOK_GETGEM = Button("Btn_Book_Skin_Gem_" + k, cell.transform, lobby, "togetgem_book_skin");
+				cell.OB_BOOK_GETGEM = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Book_Skin_Gem_" + k, cell.transform), lobby, "togetgem_book_skin");
 			});
 		}
 		// The skin collection page: the bonuses of the completed collections.
@@ -69,17 +69,6 @@ public static partial class Lobby
 		ItemManager items = Object.FindObjectOfType<ItemManager>();
 		items.OB_TRAINER_SKILL = new[] { field, ball, TrainerSkill("Trainer_Skill_Heal", true, true, 0f),
 			TrainerSkill("Trainer_Skill_Buff_3", true, false, 17f), TrainerSkill("Trainer_Skill_Buff_4", true, false, 18f), TrainerSkill("Trainer_Skill_Buff_5", true, false, 19f) };
-	}
-
-	/// <summary>A button under parent wired as UIButtonMessageInt to target's method.</summary>
-	static GameObject Button(string name, Transform parent, GameObject target, string method)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent;
-		UIButtonMessageInt b = go.AddComponent<UIButtonMessageInt>();
-		b.target = target;
-		b.functionName = method;
-		return go;
 	}
 
 	/// <summary>A skill area over the whole battle field: conditions the monsters it touches.</summary>

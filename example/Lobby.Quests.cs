@@ -30,14 +30,14 @@ public static partial class Lobby
 			Row<Btn_Quest_Level>(lobby.UI_INVEN_QUEST_1_MIDDLE[0], "Quest_Level_" + lv, r =>
 			{
 				r.Level_This = lv;
-				r.Reward_Yet = Button<UIButtonMessageInt>(r.gameObject, "_Get", "QuestEnd_Level");
+				r.Reward_Yet = Blank.Button<UIButtonMessageInt>(Blank.Child(r.name + "_Get", r.transform), quests.gameObject, "QuestEnd_Level");
 				r.Collider_Get_Btn = r.Reward_Yet.AddComponent<Collider>();
 			});
 		for (int i = 6; i <= 11; i++)
 			Row<Btn_Quest_Merge>(lobby.UI_INVEN_QUEST_1_MIDDLE[1], "Quest_Build_" + i, r =>
 			{
 				r.Index_This = i;
-				r.Reward_Yet = Button<UIButtonMessageInt>(r.gameObject, "_Get", "QuestEnd_Build");
+				r.Reward_Yet = Blank.Button<UIButtonMessageInt>(Blank.Child(r.name + "_Get", r.transform), quests.gameObject, "QuestEnd_Build");
 				r.Collider_Get_Btn = r.Reward_Yet.AddComponent<Collider>();
 			});
 		GameObject[] refresh = new GameObject[19];
@@ -47,15 +47,15 @@ public static partial class Lobby
 				// The book quests pay gems, the stage and mode quests soul stones.
 				string pay = i >= 9 ? "_Gem" : "";
 				r.Numb = i;
-				r.Btn_Reward = Button<UIButtonMessageInt>(r.gameObject, "_Reward", "QuestEnd_Normal" + pay);
-				r.Btn_Video = Button<BtnMsg>(r.gameObject, "_Video", "QuestEnd_Normal_Video" + pay);
+				r.Btn_Reward = Blank.Button<UIButtonMessageInt>(Blank.Child(r.name + "_Reward", r.transform), quests.gameObject, "QuestEnd_Normal" + pay);
+				r.Btn_Video = Blank.Button<BtnMsg>(Blank.Child(r.name + "_Video", r.transform), quests.gameObject, "QuestEnd_Normal_Video" + pay);
 			});
 		for (int i = 1; i <= 9; i++)
 			refresh[9 + i] = Row<Btn_Quest>(lobby.UI_INVEN_QUEST[3], "Quest_Repeat_" + i, r =>
 			{
 				r.Numb = i;
-				r.Btn_Reward = Button<UIButtonMessageInt>(r.gameObject, "_Reward", "QuestEnd");
-				r.Btn_Video = Button<BtnMsg>(r.gameObject, "_Video", "QuestEnd_Video");
+				r.Btn_Reward = Blank.Button<UIButtonMessageInt>(Blank.Child(r.name + "_Reward", r.transform), quests.gameObject, "QuestEnd");
+				r.Btn_Video = Blank.Button<BtnMsg>(Blank.Child(r.name + "_Video", r.transform), quests.gameObject, "QuestEnd_Video");
 			});
 		quests.QUEST_ONOFF = refresh;
 	}
@@ -69,16 +69,5 @@ public static partial class Lobby
 		Blank.Fill(c);
 		row.transform.parent = tab.transform;
 		return row;
-	}
-
-	/// <summary>A row's button: sends the row's number (GetNumb_) to Quest_Script's handler.</summary>
-	static GameObject Button<T>(GameObject row, string suffix, string function) where T : UIButtonMessageInt
-	{
-		GameObject go = new GameObject(row.name + suffix);
-		go.transform.parent = row.transform;
-		T b = go.AddComponent<T>();
-		b.target = GameObject.Find("Quest_Script");
-		b.functionName = function;
-		return go;
 	}
 }

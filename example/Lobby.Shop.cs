@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -11,18 +10,16 @@ public static partial class Lobby
 	{
 		Shop_Script shop = UnityEngine.Object.FindObjectOfType<Shop_Script>();
 		// One button per product of Init_Inapp.
-		Array.Resize(ref shop.BTN_ONEBUY, 17);
-		Array.Resize(ref shop.BTN_ONEBUY_BUYED, 17);
-		Blank.Fill(shop);
-		for (int i = 0; i < shop.BTN_ONEBUY.Length; i++) Button(shop.BTN_ONEBUY[i], shop, "purchase_inapp", i);
-		for (int i = 0; i < 5; i++) Button(shop.BTN_GOALPACK_GET[i], shop, "get_reward_goalpack", i);
-		Button(shop.BTN_BUY_FREE_0[0], shop, "tofree_gem", 0);
-		Button(shop.BTN_BUY_FREE_3[0], shop, "tofree_video", 3);
-		Button(shop.BTN_BUY_FREE_4[0], shop, "tofree_video", 4);
-		Button(shop.BTN_BUY_SKIN_VIDEO[0], shop, "tobuy_skin_video", 0);
-		Button(shop.BTN_BUY_SKIN_GOLD[0], shop, "tobuy_skin_gold", 0);
-		Button(shop.BTN_BUY_SKIN_GOLD_11X[0], shop, "tobuy_skin_gold_11x", 0);
-		Button(shop.BTN_BUY_MAGICSHOP_RESET[0], shop, "toreset_magicshop", 0);
+		Blank.Fill(shop, ("BTN_ONEBUY", 17), ("BTN_ONEBUY_BUYED", 17));
+		for (int i = 0; i < shop.BTN_ONEBUY.Length; i++) Blank.Button<UIButtonMessageInt>(shop.BTN_ONEBUY[i], shop.gameObject, "purchase_inapp", i);
+		for (int i = 0; i < 5; i++) Blank.Button<UIButtonMessageInt>(shop.BTN_GOALPACK_GET[i], shop.gameObject, "get_reward_goalpack", i);
+		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_FREE_0[0], shop.gameObject, "tofree_gem");
+		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_FREE_3[0], shop.gameObject, "tofree_video", 3);
+		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_FREE_4[0], shop.gameObject, "tofree_video", 4);
+		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_SKIN_VIDEO[0], shop.gameObject, "tobuy_skin_video");
+		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_SKIN_GOLD[0], shop.gameObject, "tobuy_skin_gold");
+		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_SKIN_GOLD_11X[0], shop.gameObject, "tobuy_skin_gold_11x");
+		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_MAGICSHOP_RESET[0], shop.gameObject, "toreset_magicshop");
 
 		// Slot 0 is free, 1 and 2 cost gold, 3 and 4 gems; a row tells its Buy button its slot.
 		string[] buy = { "tobuy_ms_free", "tobuy_ms_gold", "tobuy_ms_gold", "tobuy_ms_gem", "tobuy_ms_gem" };
@@ -33,9 +30,7 @@ public static partial class Lobby
 			{
 				row.transform.parent = shop.UI_ONOFF_MAGICSHOP.transform;
 				row.Numb = slot;
-				row.Btn_Buy = new GameObject("MagicShop_Buy_" + slot);
-				row.Btn_Buy.transform.parent = row.transform;
-				Button(row.Btn_Buy, shop, buy[slot], 0);
+				row.Btn_Buy = Blank.Button<UIButtonMessageInt>(Blank.Child("MagicShop_Buy_" + slot, row.transform), shop.gameObject, buy[slot]);
 			});
 		}
 
@@ -47,14 +42,5 @@ public static partial class Lobby
 		chest.transform.localPosition = Vector3.zero;
 		chest.AddComponent<Collider2D>().size = new Vector2(2f, 2f);
 		Blank.Fill(chest.AddComponent<Item_Lobby_Chest>(), ("OB_CHEST", 4));
-	}
-
-	/// <summary>An NGUI button that sends function with num to the shop when tapped.</summary>
-	static void Button(GameObject go, Shop_Script shop, string function, int num)
-	{
-		UIButtonMessageInt button = go.AddComponent<UIButtonMessageInt>();
-		button.target = shop.gameObject;
-		button.functionName = function;
-		button.num = num;
 	}
 }

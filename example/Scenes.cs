@@ -15,8 +15,9 @@ public static class Scenes
 		Host.Register("0_Logo", Logo);
 		Host.Register("0_Promo", () => Blank.Add<opernurl>(o => { o.Android_Game = true; o.NEXTSCENE = "0_Logo"; }));
 		Host.Register(SelectMon, () => { Tables(); Blank.Add<Script_Select_Mon>(); });
-		Host.Register("5_Loading_tolobby_move", () => Blank.Add<loading_tolobby>(l => { l.Time_Next = 1f; l.NextScene = "Gameplay"; }));
-		Host.Register("5_Loading_tolobby", () => Blank.Add<loading_tolobby>(l => { l.Time_Next = 1f; l.NextScene = "Gameplay"; }));
+		Action toLobby = () => Blank.Add<loading_tolobby>(l => { l.Time_Next = 1f; l.NextScene = "Gameplay"; });
+		Host.Register("5_Loading_tolobby_move", toLobby);
+		Host.Register("5_Loading_tolobby", toLobby);
 		Host.Register("4_Loading_togame", () => Blank.Add<loading_togame>(l => { l.Time_Next = 1f; l.NextScene = Adventure; }));
 		Host.Register("8_Loading_toselectmap", () => Blank.Add<loading_tomapselect>(l => { l.Time_Next = 1f; l.NextScene = SelectArea; }));
 		Host.Register(Adventure, global::Adventure.Build);
@@ -85,7 +86,7 @@ public static class Scenes
 		return all;
 	}
 
-	public static GameObject[] Effects(string name, int count)
+	static GameObject[] Effects(string name, int count)
 	{
 		GameObject[] all = new GameObject[count];
 		for (int i = 0; i < count; i++) all[i] = Blank.Effect(name + "_" + i);
@@ -93,10 +94,10 @@ public static class Scenes
 	}
 
 	/// <summary>The data tables and fonts a scene's texts read, English and Korean switched on.</summary>
-	public static DataTableManager Tables()
+	public static void Tables()
 	{
 		Blank.Add<FontManager>();
-		return Blank.Add<DataTableManager>(t =>
+		Blank.Add<DataTableManager>(t =>
 		{
 			t.EN = t.KR = true;
 			foreach (var f in typeof(DataTableManager).GetFields())

@@ -6,12 +6,16 @@ public class ShopTests
 {
 	static GameScript_Lobby_MMS Lobby { get { return GameScript_Lobby_MMS.instance; } }
 
-	/// <summary>A player in the lobby, given what the save holds, plus 10000 gold and gems by the options' test button.</summary>
+	/// <summary>A player in the lobby who has come by 10000 gold and gems, and what save gives.</summary>
 	static Play Rich(System.Action<DataManager.GameData> save = null)
 	{
 		Play play = Play.InLobby();
-		save?.Invoke(play.Data);
-		play.Do("send Game_Option totest", "wait 2");
+		play.Saved(d =>
+		{
+			d.Gold += 10000;
+			d.Gem += 10000;
+			save?.Invoke(d);
+		});
 		return play;
 	}
 
