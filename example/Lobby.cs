@@ -104,8 +104,8 @@ public static partial class Lobby
 	static GameObject[] Fighters<T>(string name, string tag) where T : MonoBehaviour
 	{
 		string target = tag == "PLAYERMM" ? "ENEMYMM" : "PLAYERMM";
-		GameObject[] bims = { Bim(target, false), Bim(target, false), Bim(target, false), Bim(target, false), Bim(target, false) };
-		GameObject[] skills = { Bim(target, true), Bim(target, true), Bim(target, true), Bim(target, true), Bim(target, true) };
+		GameObject bim = Bim(target, false), skill = Bim(target, true);
+		GameObject[] bims = { bim, bim, bim, bim, bim }, skills = { skill, skill, skill, skill, skill };
 		GameObject[] all = new GameObject[39];
 		for (int i = 0; i < all.Length; i++)
 		{
