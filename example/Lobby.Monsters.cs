@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The monster panels: the level-up rows of the board tiers, the monster and skin book cells, the
 /// skin collection page, the tap effects of the upgrade buttons and the trainer skills that the
-/// battle spawns.
+/// battles spawn.
 /// </summary>
 public static partial class Lobby
 {
@@ -56,9 +56,14 @@ public static partial class Lobby
 
 		UIEF_W_Script effects = Object.FindObjectOfType<UIEF_W_Script>();
 		for (int i = 0; i < effects.UI_EFFECT.Length; i++) effects.UI_EFFECT[i] = Blank.Effect("UI_Effect_" + i);
+	}
 
-		// Trainer skills: 0 slows the enemies on the field, 1 is a ball that bursts into that
-		// field, 2 heals the team, 3..5 strengthen it.
+	/// <summary>
+	/// The trainer skills the battles spawn: 0 slows the enemies on the field, 1 is a ball that
+	/// bursts into that field, 2 heals the team, 3..5 strengthen it.
+	/// </summary>
+	static GameObject[] TrainerSkills()
+	{
 		GameObject field = TrainerSkill("Trainer_Skill_Slow", false, false, 1f);
 		GameObject ball = Blank.Prefab("Trainer_Skill_Ball", go =>
 		{
@@ -66,8 +71,7 @@ public static partial class Lobby
 			b.FX_HIT = field;
 			b.Bomb_Time = 1f;
 		}, typeof(Rigidbody2D), typeof(Trainer_Skill_Ball));
-		ItemManager items = Object.FindObjectOfType<ItemManager>();
-		items.OB_TRAINER_SKILL = new[] { field, ball, TrainerSkill("Trainer_Skill_Heal", true, true, 0f),
+		return new[] { field, ball, TrainerSkill("Trainer_Skill_Heal", true, true, 0f),
 			TrainerSkill("Trainer_Skill_Buff_3", true, false, 17f), TrainerSkill("Trainer_Skill_Buff_4", true, false, 18f), TrainerSkill("Trainer_Skill_Buff_5", true, false, 19f) };
 	}
 

@@ -76,7 +76,7 @@ public static partial class Lobby
 		return trainer;
 	}
 
-	/// <summary>The prefabs the lobby instantiates: board monsters, fighters, drops.</summary>
+	/// <summary>The prefabs the battles instantiate: board monsters, fighters, trainer skills, drops.</summary>
 	internal static void Prefabs(ItemManager items)
 	{
 		items.OB_Merge_Mon = new GameObject[12];
@@ -96,6 +96,7 @@ public static partial class Lobby
 		items.OB_PLAYER_MERGEMON = Fighters<Player_Mergemon>("Player_Mergemon", "PLAYERMM");
 		items.OB_ENEMY_MERGEMON = Fighters<Enemy_Mergemon>("Enemy_Mergemon", "ENEMYMM");
 		items.OB_BOSS_ENEMY_MERGEMON = Fighters<Enemy_Mergemon>("Boss_Mergemon", "ENEMYMM");
+		items.OB_TRAINER_SKILL = TrainerSkills();
 		items.Sprite_Number = items.Sprite_Number_Damage = items.Sprite_Number_Condition = Numbers();
 		items.Item = new[] { Drop(Item_Gold.Type_Item.GOLD), Drop(Item_Gold.Type_Item.GEM), Drop(Item_Gold.Type_Item.RUBY), Drop(Item_Gold.Type_Item.SOULSTONE) };
 	}
