@@ -64,6 +64,22 @@ public static class Blank
 		return go;
 	}
 
+	/// <summary>A button named name under panel (on show only when the panel is), wired as Button wires it.</summary>
+	public static GameObject Tap(string name, GameObject panel, GameObject target, string function, int num = 0)
+	{
+		return Button<UIButtonMessageInt>(Child(name, panel.transform), target, function, num);
+	}
+
+	/// <summary>A popup prefab whose close button, Btn_Close, sends DesThis to the popup.</summary>
+	public static GameObject Popup(string name, Action<GameObject> setup, Type component)
+	{
+		return Prefab(name, go =>
+		{
+			Tap("Btn_Close", go, go, "DesThis");
+			setup?.Invoke(go);
+		}, component);
+	}
+
 	/// <summary>A place in the scene, as a marker object there.</summary>
 	public static Transform Point(string name, float x, float y)
 	{

@@ -39,11 +39,36 @@ public static partial class Lobby
 		GameObject goldBox = new GameObject("GoldFormPos") { tag = "Itembox" };
 		goldBox.transform.position = new Vector3(-8f, 18f, 0f);
 		goldBox.AddComponent<Collider2D>().isTrigger = true;
+		Frame();
 		Monsters();
 		Shop();
 		Quests();
 		Options();
 		Adventure.InLobby();
+	}
+
+	/// <summary>
+	/// The lobby's frame: the pages of the bottom tabs lie in the opened layout (UI_ALL[1]), which its
+	/// close button shuts; the bottom bar, whose locked buttons are Lobby_UI_Script's colliders, and
+	/// the egg button stay on show.
+	/// </summary>
+	static void Frame()
+	{
+		GameScript_Lobby_MMS mms = UnityEngine.Object.FindObjectOfType<GameScript_Lobby_MMS>();
+		Lobby_UI_Script bar = UnityEngine.Object.FindObjectOfType<Lobby_UI_Script>();
+		GameObject lobby = mms.gameObject, root = bar.gameObject;
+		foreach (GameObject page in mms.UI_INVEN) page.transform.parent = mms.UI_ALL[1].transform;
+		Blank.Tap("Btn_Close_UI", mms.UI_ALL[1], lobby, "CloseUI");
+		Blank.Tap("Btn_Make_Merge_Mon", root, lobby, "Btn_Make_Merge_Mon");
+		// State_UI: 0 monsters, 1 labs and trainer skills, 2 skins, 3 shop, 4 books, 5 quests,
+		// 6 options, 7 player info, 8 adventure, 9 return.
+		Blank.Button<UIButtonMessageInt>(bar.BTN_BOT_COLLIDER_MONSTER.gameObject, lobby, "Select_Bot", 0);
+		Blank.Button<UIButtonMessageInt>(bar.BTN_BOT_COLLIDER_LAB.gameObject, lobby, "Select_Bot", 1);
+		Blank.Button<UIButtonMessageInt>(bar.BTN_BOT_COLLIDER_TRAINER.gameObject, lobby, "Select_Bot", 2);
+		Blank.Button<UIButtonMessageInt>(bar.BTN_BOT_COLLIDER_SHOP.gameObject, lobby, "Select_Bot", 3);
+		Blank.Button<UIButtonMessageInt>(bar.BTN_BOT_COLLIDER_BATTLE.gameObject, lobby, "Select_Bot", 8);
+		Blank.Button<UIButtonMessageInt>(bar.BTN_BOT_RETURN, lobby, "Select_Bot", 9);
+		foreach (int tab in new[] { 4, 5, 6, 7 }) Blank.Tap("Btn_Bot_" + tab, root, lobby, "Select_Bot", tab);
 	}
 
 	/// <summary>
@@ -53,8 +78,8 @@ public static partial class Lobby
 	{
 		u.LV_0_MONSTER_BTN = 1;
 		u.LV_1_LAB_BTN = 2;
-		u.LV_2_TRAINER_BTN = 3;
-		u.LV_3_SHOP_BTN = u.LV_SHOP_ITEM_TAP = u.LV_SHOP_MONSTER_TAP = 4;
+		// The trainer level's tutorial (3) opens the shop.
+		u.LV_2_TRAINER_BTN = u.LV_3_SHOP_BTN = u.LV_SHOP_ITEM_TAP = u.LV_SHOP_MONSTER_TAP = 3;
 		u.LV_RUSH = u.LV_EVENT_7 = 4;
 		u.LV_8_BATTLE_BTN = 6;
 		u.LV_BATTLE_2_TAP = 8;

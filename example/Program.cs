@@ -43,7 +43,10 @@ public static class Program
 		{
 			case "wait": Host.RunSeconds(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
 			case "click": Host.Click(w[1]); break;
-			case "send": Host.Press(w[1], w[2], w.Length > 3 ? (object)int.Parse(w[3]) : null); break;
+			case "send":
+				if (!Host.Press(w[1], w[2], w.Length > 3 ? int.Parse(w[3]) : (int?)null))
+					output.WriteLine("no button on show sends " + string.Join(" ", w.Skip(1)));
+				break;
 			case "drag":
 				float[] p = w.Skip(1).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
 				Host.Drag(new Vector3(p[0], p[1], 0f), new Vector3(p[2], p[3], 0f));
@@ -65,6 +68,11 @@ public static class Program
 			if (label != null && label.enabled && label.text != "") s.Append(go.name + ": " + label.text + "\n");
 			if (go.GetComponent<Collider2D>() != null)
 				s.Append(go.name + " [" + go.tag + "] at " + ((Vector2)go.transform.position) + "\n");
+		}
+		foreach (MonoBehaviour button in Host.Buttons().ToArray())
+		{
+			Host.Sends(button, out GameObject target, out string function, out int num);
+			s.Append(button.name + " -> send " + target.name + " " + function + " " + num + "\n");
 		}
 		return s.ToString();
 	}

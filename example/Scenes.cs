@@ -14,15 +14,22 @@ public static class Scenes
 	{
 		Host.Register("0_Logo", Logo);
 		Host.Register("0_Promo", () => Blank.Add<opernurl>(o => { o.Android_Game = true; o.NEXTSCENE = "0_Logo"; }));
-		Host.Register(SelectMon, () => { Tables(); Blank.Add<Script_Select_Mon>(); });
+		Host.Register(SelectMon, () => { Tables(); Areas(Blank.Add<Script_Select_Mon>(), m => m.Sprite_alpha_btn_go); });
 		Action toLobby = () => Blank.Add<loading_tolobby>(l => { l.Time_Next = 1f; l.NextScene = "Gameplay"; });
 		Host.Register("5_Loading_tolobby_move", toLobby);
 		Host.Register("5_Loading_tolobby", toLobby);
 		Host.Register("4_Loading_togame", () => Blank.Add<loading_togame>(l => { l.Time_Next = 1f; l.NextScene = Adventure; }));
 		Host.Register("8_Loading_toselectmap", () => Blank.Add<loading_tomapselect>(l => { l.Time_Next = 1f; l.NextScene = SelectArea; }));
 		Host.Register(Adventure, global::Adventure.Build);
-		Host.Register(SelectArea, () => { Tables(); Blank.Add<Script_Select_Area>(); });
+		Host.Register(SelectArea, () => { Tables(); Areas(Blank.Add<Script_Select_Area>(), a => a.Sprite_alpha_btn_go); });
 		Host.Register("Gameplay", Lobby.Build);
+	}
+
+	/// <summary>The area buttons of a pick (1 to 5) and its go button, the sprite the pick dims.</summary>
+	static void Areas<T>(T pick, Func<T, UISprite> go) where T : MonoBehaviour
+	{
+		for (int area = 1; area <= 5; area++) Blank.Tap("Btn_Area_" + area, pick.gameObject, pick.gameObject, "Select_Area", area);
+		Blank.Button<UIButtonMessageInt>(go(pick).gameObject, pick.gameObject, "togo_area");
 	}
 
 	/// <summary>The boot scene: the save, the managers that live across scenes, the first loading.</summary>
@@ -49,18 +56,18 @@ public static class Scenes
 		e.SystemMessageOb_Gold = Messages("SystemMessage_Gold");
 		e.SystemMessageOb_Soulstone = Messages("SystemMessage_Soulstone");
 		e.SystemMessageOb_Cristal = Messages("SystemMessage_Cristal");
-		e.SystemMessageOb_Lvup = Blank.Prefab("Popup_Lvup", null, typeof(UI_LV_Up));
+		e.SystemMessageOb_Lvup = Blank.Popup("Popup_Lvup", null, typeof(UI_LV_Up));
 		e.SystemMessageOb_Tutorial = new GameObject[14];
 		for (int i = 0; i < e.SystemMessageOb_Tutorial.Length; i++)
 		{
 			int type = i;
-			e.SystemMessageOb_Tutorial[i] = Blank.Prefab("Popup_Tutorial_" + i, go => go.GetComponent<UI_Tuto_Popup>().Type_This = type, typeof(UI_Tuto_Popup));
+			e.SystemMessageOb_Tutorial[i] = Blank.Popup("Popup_Tutorial_" + i, go => go.GetComponent<UI_Tuto_Popup>().Type_This = type, typeof(UI_Tuto_Popup));
 		}
-		e.OB_GET_Mergemon = Blank.Prefab("Popup_Get_Mergemon", null, typeof(UI_Get_Mergemon));
-		e.OB_GET_Mergemon_With_Egg = Blank.Prefab("Popup_Get_Mergemon_With_Egg", null, typeof(UI_Get_Mergemon));
-		e.OB_GET_Mergemon_With_Evol = Blank.Prefab("Popup_Get_Mergemon_With_Evol", null, typeof(UI_Get_Mergemon));
-		e.OB_GET_SKIN_DRAW = Blank.Prefab("Popup_Skin_Draw", null, typeof(Skin_Draw_Item));
-		e.OB_GET_SKIN_11X_DRAW = Blank.Prefab("Popup_Skin_Draw_11x", go =>
+		e.OB_GET_Mergemon = Blank.Popup("Popup_Get_Mergemon", null, typeof(UI_Get_Mergemon));
+		e.OB_GET_Mergemon_With_Egg = Blank.Popup("Popup_Get_Mergemon_With_Egg", null, typeof(UI_Get_Mergemon));
+		e.OB_GET_Mergemon_With_Evol = Blank.Popup("Popup_Get_Mergemon_With_Evol", null, typeof(UI_Get_Mergemon));
+		e.OB_GET_SKIN_DRAW = Blank.Popup("Popup_Skin_Draw", null, typeof(Skin_Draw_Item));
+		e.OB_GET_SKIN_11X_DRAW = Blank.Popup("Popup_Skin_Draw_11x", go =>
 		{
 			// Eleven cards, one a skin drawn.
 			GameObject[] cards = go.GetComponent<Draw_Skin_10X>().WEAPONOB = new GameObject[11];

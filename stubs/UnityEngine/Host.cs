@@ -22,6 +22,7 @@ namespace UnityEngine
 		static readonly List<Action> nextFrame = new List<Action>();
 		static int suspended;
 		static string pendingLevel;
+		static bool loaded;
 
 		/// <summary>Seconds of game time per frame at timeScale 1.</summary>
 		public static float FrameStep = 1f / 30f;
@@ -41,7 +42,7 @@ namespace UnityEngine
 			foreach (GameObject go in scene.ToArray()) DestroyNow(go);
 			scene.Clear(); behaviours.Clear(); coroutines.Clear(); destroyQueue.Clear(); touching.Clear();
 			Errors.Clear(); OpenedUrls.Clear(); nextFrame.Clear();
-			pendingLevel = null; LoadedLevel = ""; QuitRequested = false; FrameCount = 0; GameTime = 0f;
+			pendingLevel = null; loaded = false; LoadedLevel = ""; QuitRequested = false; FrameCount = 0; GameTime = 0f;
 			Time.timeScale = 1f; Time.deltaTime = 0f; Input.Clear();
 			PlayerPrefs.Open(prefsFolder);
 		}
@@ -68,7 +69,6 @@ namespace UnityEngine
 		{
 			for (int i = Mathf.CeilToInt(seconds / FrameStep); i > 0 && !QuitRequested; i--) Step();
 		}
-		public static void RunFrames(int frames) { for (; frames > 0 && !QuitRequested; frames--) Step(); }
 
 		/// <summary>One frame: Start, Update, triggers, coroutines, destroys, then a scene load.</summary>
 		public static void Step()
@@ -82,6 +82,7 @@ namespace UnityEngine
 			foreach (Action a in due)
 				try { a(); }
 				catch (Exception e) { Debug.LogException(e); }
+			loaded = false;
 			foreach (MonoBehaviour mb in behaviours.ToArray())
 				if (Live(mb) && !mb.started)
 				{
@@ -112,28 +113,69 @@ namespace UnityEngine
 		/// <summary>An NGUI tap: OnClick to the active object of that name.</summary>
 		public static bool Click(string objectName)
 		{
+			Settle();
 			GameObject go = GameObject.Find(objectName);
 			if (go == null) { Debug.LogError("No active object named " + objectName); return false; }
-			// NGUI's tap reaches no object whose collider is switched off.
-			Collider box = go.GetComponent<Collider>();
-			if (box == null || box.enabled) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-			Step();
+			Tap(go);
 			return true;
 		}
 
-		/// <summary>What a button wired to the object's METHOD does when tapped.</summary>
-		public static bool Press(string objectName, string method, object value)
+		/// <summary>
+		/// Taps the button on show that sends method (with that number, when given) to the object
+		/// named objectName; false, and nothing happens, when no such button is on show.
+		/// </summary>
+		public static bool Press(string objectName, string method, int? number)
 		{
-			GameObject go = GameObject.Find(objectName);
-			if (go == null) { Debug.LogError("No active object named " + objectName); return false; }
-			go.SendMessage(method, value, SendMessageOptions.RequireReceiver);
-			Step();
+			Settle();
+			MonoBehaviour button = Buttons().FirstOrDefault(b => Sends(b, out GameObject target, out string function, out int num)
+				&& target.name == objectName && function == method && (number == null || number == num));
+			if (button == null) return false;
+			Tap(button.gameObject);
 			return true;
 		}
+
+		/// <summary>
+		/// The buttons on show: each enabled component of an active object that sends a message
+		/// (a target and a function name), whose collider is not switched off.
+		/// </summary>
+		public static IEnumerable<MonoBehaviour> Buttons()
+		{
+			foreach (GameObject go in SceneObjects().Where(g => g.activeInHierarchy).ToArray())
+				if (go.GetComponent<Collider>() is not Collider box || box.enabled)
+					foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>())
+						if (mb.enabled && Sends(mb, out _, out _, out _)) yield return mb;
+		}
+
+		/// <summary>What a button sends: its function to its target (itself when none), with its number.</summary>
+		public static bool Sends(MonoBehaviour button, out GameObject target, out string function, out int num)
+		{
+			Type t = button.GetType();
+			target = t.GetField("target")?.GetValue(button) as GameObject;
+			if (target == null) target = button.gameObject;
+			function = t.GetField("functionName")?.GetValue(button) as string;
+			// The number a button sends is the first int it declares (num, Mon_Index, Rune_numb, ...).
+			FieldInfo number = null;
+			for (; number == null && t != typeof(MonoBehaviour); t = t.BaseType)
+				number = t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).FirstOrDefault(f => f.FieldType == typeof(int));
+			num = number == null ? 0 : (int)number.GetValue(button);
+			return !string.IsNullOrEmpty(function);
+		}
+
+		/// <summary>NGUI's tap reaches no object whose collider is switched off.</summary>
+		static void Tap(GameObject go)
+		{
+			Collider box = go.GetComponent<Collider>();
+			if (box == null || box.enabled) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			Step();
+		}
+
+		/// <summary>Input waits for the Start pass of a scene that has just loaded.</summary>
+		static void Settle() { while (loaded && !QuitRequested) Step(); }
 
 		/// <summary>Press at from, move to to over a few frames, release there.</summary>
 		public static void Drag(Vector3 from, Vector3 to)
 		{
+			Settle();
 			Input.mousePosition = from;
 			Input.buttonDown = true;
 			Step();
@@ -146,7 +188,7 @@ namespace UnityEngine
 			Step();
 		}
 
-		public static void Key(KeyCode key) { Input.keyDown = key; Step(); }
+		public static void Key(KeyCode key) { Settle(); Input.keyDown = key; Step(); }
 
 		/// <summary>The player leaves the game: pause and quit messages, then the prefs are written.</summary>
 		public static void Quit()
@@ -482,6 +524,7 @@ namespace UnityEngine
 			}
 			foreach (GameObject go in scene.ToArray())
 				if (go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
+			loaded = true;
 			LoadedLevel = builders.Keys.First(k => string.Equals(k, name, StringComparison.OrdinalIgnoreCase));
 			int first = behaviours.Count;
 			suspended++;
