@@ -3,29 +3,86 @@ using UnityEngine;
 public static partial class Lobby
 {
 	/// <summary>
-	/// The player info tabs (select_infor_top): stats, counters and honor, property, turret
-	/// effects and the honor ranks; the notice and the social objects. The tabs are
-	/// hidden in the scene: the lobby's SetUI shows the one picked.
+	/// The options (bottom tab 6) and player info (tab 7) pages, the layouts the options open
+	/// (2 exit, 3 review, 4 cloud save, 5 cloud load), the auto hatch and merge buttons, the
+	/// social objects and one fixed caption of each language script.
 	/// </summary>
 	static partial void Options()
 	{
-		GameObject[] infor = Object.FindObjectOfType<GameScript_Lobby_MMS>().UI_INVEN_INFOR;
+		GameScript_Lobby_MMS mms = Object.FindObjectOfType<GameScript_Lobby_MMS>();
+		Game_Option option = Blank.Fill(Object.FindObjectOfType<Game_Option>(), ("Sprite_Fps", 2), ("Language_Selected", 10));
+		GameObject o = option.gameObject, lobby = mms.gameObject;
+		// Options: 0 settings, 1 language, 2 account; each toggle on the sprite that shows its state.
+		PagedTabs(mms.UI_INVEN[6], mms.UI_INVEN_OPTION, mms.SPRITE_INVEN_OPTION, 3, lobby, "select_option_top");
+		GameObject settings = mms.UI_INVEN_OPTION[0], account = mms.UI_INVEN_OPTION[2];
+		foreach ((UISprite sprite, string function) in new[] { (option.Sprite_Trainer_Text, "Btn_TT"), (option.Sprite_OnOff_DamageText, "Btn_DT"),
+			(option.Sprite_OnOff_Bgm, "Btn_BGM"), (option.Sprite_OnOff_EffectSound, "Btn_EFFECTSOUND"), (option.Sprite_OnOff_NormalMM_Attack, "Btn_Notattack"),
+			(option.Sprite_OnOff_Effect2d, "Btn_Effect2d"), (option.Sprite_OnOff_TamingFast, "Btn_TamingFast"), (option.Sprite_OnOff_GoldEf, "Btn_GoldEf") })
+			Blank.Button<UIButtonMessageInt>(OnPage(sprite.gameObject, settings), o, function);
+		for (int fps = 0; fps < option.Sprite_Fps.Length; fps++) Blank.Button<UIButtonMessageInt>(OnPage(option.Sprite_Fps[fps].gameObject, settings), o, "Btn_Fps", fps);
+		Blank.Tap("Btn_Banner", settings, o, "toadsbanner");
+		for (int language = 0; language < option.Language_Selected.Length; language++)
+			Blank.Tap("Btn_Language_" + language, mms.UI_INVEN_OPTION[1], o, "BTN_LANGUAGE", language);
+		foreach (UILabel label in new[] { option.Label_UserName, option.Label_UserId, option.Label_Version }) OnPage(label.gameObject, account);
+		foreach (string function in new[] { "to_s_save", "to_s_load", "tofacebook", "tocommunity", "toleader", "toachieve", "toreset" })
+			Blank.Tap("Btn_" + function, account, o, function);
+		Blank.Tap("Btn_Exit", mms.UI_ALL[2], o, "toexit");
+		Blank.Tap("Btn_Exit_Cancel", mms.UI_ALL[2], o, "tox_exit");
+		Blank.Tap("Btn_Review", mms.UI_ALL[3], o, "toreview");
+		Blank.Tap("Btn_Cloud_Save", mms.UI_ALL[4], o, "tosave");
+		Blank.Tap("Btn_Cloud_Load", mms.UI_ALL[5], o, "toload");
+		for (int panel = 3; panel <= 5; panel++) Blank.Tap("Btn_X", mms.UI_ALL[panel], o, "tox");
+		// On the main screen: the auto hatch and merge buttons (shown from their unlock level) and the auto skill.
+		Blank.Tap("Btn_AutoHatch", option.BTNS_Auto_Make, o, "Btn_AutoHatch");
+		Blank.Tap("Btn_AutoMerge", option.BTNS_Auto_Make, o, "Btn_AutoMerge");
+		Blank.Button<UIButtonMessageInt>(option.Sprite_AutoSkill.gameObject, o, "BTN_SK_AUTO");
+
+		// Player info: stats, counters and honor, property, turret effects, the honor ranks.
+		GameObject[] infor = mms.UI_INVEN_INFOR;
+		PagedTabs(mms.UI_INVEN[7], infor, mms.SPRITE_INVEN_INFOR, 5, lobby, "select_infor_top");
 		Blank.Fill(infor[0].AddComponent<Lobby_Infor_Data>());
 		Blank.Fill(infor[1].AddComponent<Lobby_Infor_Detail>());
 		Blank.Fill(infor[2].AddComponent<Lobby_Infor_Data_Property>());
 		Blank.Fill(infor[3].AddComponent<Lobby_Turret_Sp_Infor>(), ("Label_Sp_Name", 16), ("Label_Sp_Value", 16));
 		for (int i = 1; i <= 15; i++)
 		{
-			GameObject row = new GameObject("Btn_Trainer_Honor_" + i);
-			row.transform.parent = infor[4].transform;
-			Btn_Trainer_Honor honor = row.AddComponent<Btn_Trainer_Honor>();
+			Btn_Trainer_Honor honor = Blank.Child("Btn_Trainer_Honor_" + i, infor[4].transform).AddComponent<Btn_Trainer_Honor>();
 			honor.Numb = i;
 			Blank.Fill(honor);
 		}
-		foreach (GameObject tab in infor) tab.SetActive(false);
 		Blank.Add<Lobby_Event>();
 		Blank.Add<Google_Login>();
 		Blank.Add<WORLDSCORE>();
 		Blank.Add<Social_GameCenter>();
+
+		// Fixed captions, written in their Start in the chosen language: bottom tab names and a title per language.
+		Caption<Language_Set_Csv>("Label_Bot_5", GameObject.Find("Btn_Bot_5"), c => c.CSVNUM = 15);
+		Caption<Language_Set_Csv_mix>("Label_Bot_4", GameObject.Find("Btn_Bot_4"), c => { c.F_CSV = 464; c.M_STRING = " / "; c.B_CSV = 465; });
+		Caption<Set_Csv_Added>("Label_Bot_8", Object.FindObjectOfType<Lobby_UI_Script>().BTN_BOT_COLLIDER_BATTLE.gameObject, c => c.CSVNUM = 507);
+		Blank.Add<Language_Active_Ob>();
+	}
+
+	/// <summary>
+	/// A bottom tab's sub-pages under its page, hidden until SetUI shows the one picked; the first
+	/// count are reached by tapping their tab sprite (which SetUI tints), sending function with the page.
+	/// </summary>
+	static void PagedTabs(GameObject page, GameObject[] pages, UISprite[] tabs, int count, GameObject lobby, string function)
+	{
+		foreach (GameObject sub in pages) OnPage(sub, page).SetActive(false);
+		for (int i = 0; i < count; i++) Blank.Button<UIButtonMessageInt>(OnPage(tabs[i].gameObject, page), lobby, function, i);
+	}
+
+	static GameObject OnPage(GameObject go, GameObject page)
+	{
+		go.transform.parent = page.transform;
+		return go;
+	}
+
+	/// <summary>A label named name under parent, its text set by the language script T.</summary>
+	static void Caption<T>(string name, GameObject parent, System.Action<T> set) where T : MonoBehaviour
+	{
+		GameObject label = Blank.Child(name, parent.transform);
+		label.AddComponent<UILabel>();
+		set(label.AddComponent<T>());
 	}
 }

@@ -6,24 +6,24 @@ using System.Text;
 using UnityEngine;
 
 /// <summary>
-/// The start: does the host's part. It builds the scenes, loads 0_Logo, runs frames and reads the
-/// player's input, one command a line (see README.md).
+/// The start: does the host's part. It builds the scenes, loads the first one (0_Logo), runs frames
+/// and reads the player's input, one command a line (see README.md).
 /// </summary>
 public static class Program
 {
 	public static void Main(string[] args)
 	{
 		string folder = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GAME_SAVE_DIR") ?? "save";
-		Start(folder);
+		Start(folder, args.Length > 1 ? args[1] : "0_Logo");
 		Run(Console.In, Console.Out);
 	}
 
-	/// <summary>A fresh world whose PlayerPrefs live in folder, started at 0_Logo.</summary>
-	public static void Start(string folder)
+	/// <summary>A fresh world whose PlayerPrefs live in folder, started at the first scene (the promo splash is 0_Promo).</summary>
+	public static void Start(string folder, string first = "0_Logo")
 	{
 		Host.Reset(folder);
 		Scenes.Register();
-		Host.Load("0_Logo");
+		Host.Load(first);
 		Host.Step();
 	}
 

@@ -13,16 +13,34 @@ public static class Scenes
 	public static void Register()
 	{
 		Host.Register("0_Logo", Logo);
-		Host.Register("0_Promo", () => Blank.Add<opernurl>(o => { o.Android_Game = true; o.NEXTSCENE = "0_Logo"; }));
+		Host.Register("0_Promo", Promo);
 		Host.Register(SelectMon, () => { Tables(); Areas(Blank.Add<Script_Select_Mon>(), m => m.Sprite_alpha_btn_go); });
-		Action toLobby = () => Blank.Add<loading_tolobby>(l => { l.Time_Next = 1f; l.NextScene = "Gameplay"; });
+		Action toLobby = () => Loading<loading_tolobby>(l => { l.Time_Next = 1f; l.NextScene = "Gameplay"; });
 		Host.Register("5_Loading_tolobby_move", toLobby);
 		Host.Register("5_Loading_tolobby", toLobby);
-		Host.Register("4_Loading_togame", () => Blank.Add<loading_togame>(l => { l.Time_Next = 1f; l.NextScene = Adventure; }));
-		Host.Register("8_Loading_toselectmap", () => Blank.Add<loading_tomapselect>(l => { l.Time_Next = 1f; l.NextScene = SelectArea; }));
+		Host.Register("4_Loading_togame", () => Loading<loading_togame>(l => { l.Time_Next = 1f; l.NextScene = Adventure; }));
+		Host.Register("8_Loading_toselectmap", () => Loading<loading_tomapselect>(l => { l.Time_Next = 1f; l.NextScene = SelectArea; }));
 		Host.Register(Adventure, global::Adventure.Build);
 		Host.Register(SelectArea, () => { Tables(); Areas(Blank.Add<Script_Select_Area>(), a => a.Sprite_alpha_btn_go); });
 		Host.Register("Gameplay", Lobby.Build);
+	}
+
+	/// <summary>A loading screen: its script, which moves on after Time_Next, and a tip.</summary>
+	static void Loading<T>(Action<T> set) where T : MonoBehaviour
+	{
+		Blank.Add(set);
+		Blank.Add<TipText>();
+	}
+
+	/// <summary>
+	/// The cross-promotion splash: the promoted game's picture opens its page, the close button
+	/// and the 15 s timer go on to 0_Logo.
+	/// </summary>
+	static void Promo()
+	{
+		opernurl promo = Blank.Add<opernurl>(o => { o.Android_Game = true; o.NEXTSCENE = "0_Logo"; });
+		Blank.Button<UIButtonMessageInt>(promo.uitexture.gameObject, promo.gameObject, "intoad");
+		Blank.Tap("Btn_Exit", promo.gameObject, promo.gameObject, "exitbtn");
 	}
 
 	/// <summary>The area buttons of a pick (1 to 5) and its go button, the sprite the pick dims.</summary>

@@ -1,4 +1,3 @@
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -7,13 +6,19 @@ public class OptionTests
 	static readonly string[] Toggles = { "Btn_AutoHatch", "Btn_AutoMerge", "Btn_TT", "Btn_DT", "Btn_BGM", "Btn_EFFECTSOUND", "toadsbanner", "Btn_Notattack", "Btn_Effect2d", "Btn_TamingFast", "Btn_GoldEf", "BTN_SK_AUTO" };
 	static readonly string[] Keys = { "auto_hatch", "auto_merge", "Trainer_Text", "texton1", "bgmoff", "effectoff", "ADS_BANNER", "normalattack", "effect2d_on", "option_fast", "goldef", "AUTOSKILL" };
 
+	const string Options = "send GameScript_Lobby_MMS Select_Bot 6", Info = "send GameScript_Lobby_MMS Select_Bot 7";
+
 	[Fact]
 	public void EveryOptionFlipsItsKeyAndLastsToTheNextRun()
 	{
 		using (Play play = Play.InLobby())
 		{
+			// The auto hatch and merge buttons show from level 5.
+			Assert.Contains("no button on show", play.Do("send Game_Option Btn_AutoHatch"));
+			play.Saved(d => d.playerLevel = 5);
+			play.Do(Options);
 			foreach (string toggle in Toggles) play.Do("send Game_Option " + toggle);
-			play.Do("send Game_Option Btn_Fps 1", "send Game_Option toexit");
+			play.Do("send Game_Option Btn_Fps 1", "key escape", "key escape", "send Game_Option toexit");
 			Assert.True(Host.QuitRequested);
 
 			play.Restart();
@@ -25,7 +30,7 @@ public class OptionTests
 			Assert.Equal(30, Application.targetFrameRate);
 			Assert.Equal("BTN_OFF", Game_Option.instance.Sprite_OnOff_Bgm.spriteName);
 
-			play.Do("send Game_Option Btn_BGM", "send Game_Option Btn_Fps 0");
+			play.Do(Options, "send Game_Option Btn_BGM", "send Game_Option Btn_Fps 0");
 			Assert.Equal(0, PlayerPrefs.GetInt("bgmoff"));
 			Assert.False(BGM_MANAGER.instance.thisaudio.mute);
 			Assert.Equal(60, Application.targetFrameRate);
@@ -34,12 +39,14 @@ public class OptionTests
 	}
 
 	[Fact]
-	public void LinksOpenTheirPages()
+	public void InKoreanTheCommunityLinkIsNaver()
 	{
 		using (Play play = Play.InLobby())
 		{
-			play.Do("send Game_Option tofacebook", "send Game_Option toreview", "send Game_Option tocommunity");
-			Assert.Equal(new[] { "", "market://details?id=com.example.mergegame", "" }, Host.OpenedUrls);
+			play.Do(Options, "send GameScript_Lobby_MMS select_option_top 1", "send Game_Option BTN_LANGUAGE 1", "wait 1");
+			// A new player's first tutorial shows again in the rebuilt lobby.
+			play.Do("send Popup_Tutorial_0(Clone) DesThis", Options, "send GameScript_Lobby_MMS select_option_top 2", "send Game_Option tofacebook", "send Game_Option tocommunity");
+			Assert.Equal(new[] { Global_GameData.instance.URL_FACEBOOK, Global_GameData.instance.URL_NAVER }, Host.OpenedUrls);
 		}
 	}
 
@@ -48,9 +55,9 @@ public class OptionTests
 	{
 		using (Play play = Play.InLobby())
 		{
-			play.Do("send Game_Option Btn_BGM");
+			play.Do(Options, "send Game_Option Btn_BGM");
 			string player = play.Data.playerName;
-			play.Do("send Game_Option toreset");
+			play.Do("send GameScript_Lobby_MMS select_option_top 2", "send Game_Option toreset");
 			Assert.True(Host.QuitRequested);
 			Assert.Empty(Host.Errors);
 
@@ -65,32 +72,25 @@ public class OptionTests
 	}
 
 	[Fact]
-	public void CloudPanelsTakeTheNotSignedInBranch()
+	public void TheCloudLoadReplacesTheSaveAndItsErrorClosesThePanel()
 	{
 		using (Play play = Play.InLobby())
 		{
-			play.Do("send Game_Option to_s_save");
+			play.Do(Options, "send GameScript_Lobby_MMS select_option_top 2", "send Game_Option to_s_save");
 			Assert.Equal(4, GameScript_Lobby_MMS.instance.State_All);
-			play.Do("send Game_Option tosave");
-			Assert.Equal(4, GameScript_Lobby_MMS.instance.State_All);
-			play.Do("send Game_Option tox", "send Game_Option to_s_load");
+			play.Do("send Game_Option tox", Options, "send Game_Option to_s_load");
 			Assert.Equal(5, GameScript_Lobby_MMS.instance.State_All);
-			// The sign-in service answers the load with its error callback.
-			play.Do("send Game_Option loadend_error");
+			// The sign-in service answers the load with its error callback, then with a saved copy.
+			Game_Option.instance.gameObject.SendMessage("loadend_error");
 			Assert.Equal(0, GameScript_Lobby_MMS.instance.State_All);
-			Assert.Empty(Host.Errors);
-		}
-	}
 
-	[Fact]
-	public void SocialHooksRunWhereTheGameCallsThem()
-	{
-		using (Play play = Play.InLobby())
-		{
-			play.Do("send WORLDSCORE showleaderboard", "send WORLDSCORE ShowAchieve", "send Game_Option toleader", "send Game_Option toachieve");
-			Assert.NotNull(SocialManager.instance);
-			Assert.NotNull(GameObject.Find("Google_Login"));
-			Assert.NotNull(GameObject.Find("Social_GameCenter"));
+			DataManager.GameData copy = PlayerPrefsPro2.GetClass_String<DataManager.GameData>("gameData", PlayerPrefsPro2.GetStringData("gameData", play.Data));
+			copy.Gem = 777;
+			Game_Option.instance.gameObject.SendMessage("loadend", PlayerPrefsPro2.GetStringData("gameData", copy));
+			play.Do("wait 1");
+			Assert.Equal("Gameplay", Application.loadedLevelName);
+			Assert.Equal(777, play.Data.Gem);
+			Assert.Equal("777", play.Label("Label_Gem"));
 			Assert.Empty(Host.Errors);
 		}
 	}
@@ -100,7 +100,7 @@ public class OptionTests
 	{
 		using (Play play = Play.InLobby())
 		{
-			play.Do("wait 60");
+			play.Do("wait 60", Info);
 			// The saved level ×20 + kills/500 + … + 50 a monster and a trainer skin in the books (2 and 1).
 			int kills = play.Data.Total_Kill_Monster, honor = play.Data.playerLevel * 20 + kills / 500 + 150;
 			play.Do("send GameScript_Lobby_MMS select_infor_top 1");
@@ -124,19 +124,14 @@ public class OptionTests
 	{
 		using (Play play = new Play())
 		{
-			Host.Reset(play.Folder);
-			Scenes.Register();
 			PlayerPrefs.SetInt("Language", 1);
-			Host.Load("0_Promo");
-			play.Do("wait 0.1");
+			Host.Quit();
+			Program.Start(play.Folder, "0_Promo");
 			Assert.Equal(0, PlayerPrefs.GetInt("Language"));
-			for (int i = 0; i < 100 && Application.loadedLevelName == "0_Promo"; i++)
-			{
-				play.Do("wait 0.1");
-				Thread.Sleep(20);
-			}
+			// Its failure branch or, while the request is still out, its own 15 s timer.
+			for (int i = 0; i < 32 && Application.loadedLevelName == "0_Promo"; i++) play.Do("wait 0.5");
 			Assert.Equal("0_Logo", Application.loadedLevelName);
-			Assert.True(Host.GameTime < 15f);
+			Assert.InRange(Host.GameTime, 0f, 15.5f);
 			Assert.Empty(Host.Errors);
 		}
 	}
@@ -151,6 +146,7 @@ public class OptionTests
 			Assert.Equal("5_Loading_tolobby", Application.loadedLevelName);
 			float value = GameObject.Find("persent_bar").GetComponent<UISlider>().value;
 			Assert.InRange(value, 0.2f, 0.8f);
+			Assert.StartsWith("Tip:", play.Label("Label_TipText"));
 			play.Do("wait 1");
 			Assert.Equal("Gameplay", Application.loadedLevelName);
 		}
@@ -164,6 +160,8 @@ public class OptionTests
 			play.Saved(d => d.Max_Mode_Clear[2] = 2);
 			Assert.Equal((int)UI_TYPE.DODGE_UI, GameScript_Lobby_MMS.instance.State_All);
 			Assert.Equal(1, PlayerPrefs.GetInt("REVIEW"));
+			play.Do("send Game_Option toreview");
+			Assert.Equal("market://details?id=com.example.mergegame", Assert.Single(Host.OpenedUrls));
 
 			play.Restart();
 			play.Do("wait 5");

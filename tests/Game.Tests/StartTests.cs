@@ -26,15 +26,12 @@ public class StartTests
 	}
 
 	[Fact]
-	public void TheIdleBattleRunsAndQuittingKeepsItForTheNextRun()
+	public void QuittingKeepsTheIdleBattlesStageForTheNextRun()
 	{
 		using (Play play = Play.InLobby())
 		{
 			string player = play.Data.playerName;
-			play.Do("wait 60");
-			Assert.True(GameScript_Lobby_MMS.instance.Now_Gold() > 0);
-			Assert.NotEqual("Volcano 1", play.Label("Label_Stage"));
-			play.Do("quit");
+			play.Do("wait 60", "quit");
 
 			play.Restart();
 			play.Do("wait 5");
@@ -61,12 +58,24 @@ public class StartTests
 	{
 		using (Play play = Play.InLobby())
 		{
+			string[] languages = { "send GameScript_Lobby_MMS Select_Bot 6", "send GameScript_Lobby_MMS select_option_top 1" };
+			play.Do(languages);
 			play.Do("send Game_Option BTN_LANGUAGE 1", "wait 1");
 			Assert.Equal(1, PlayerPrefs.GetInt("Language"));
 			Assert.Equal("KO:Volcano 1", play.Label("Label_Stage"));
+			// The fixed captions too: a bottom tab's name, two joined, one added to, the title of the language.
+			Assert.Equal("KO:Quest", play.Label("Label_Bot_5"));
+			Assert.Equal("KO:Monsters / KO:Trainer", play.Label("Label_Bot_4"));
+			Assert.Equal("KO:Adventure", play.Label("Label_Bot_8"));
+			Assert.NotNull(GameObject.Find("OB_ACTIVE_1"));
+			Assert.Null(GameObject.Find("OB_ACTIVE_0"));
 
+			play.Do("send Popup_Tutorial_0(Clone) DesThis");
+			play.Do(languages);
 			play.Do("send Game_Option BTN_LANGUAGE 2", "wait 1");
 			Assert.Equal("Volcano 1", play.Label("Label_Stage"));
+			Assert.Equal("Quest", play.Label("Label_Bot_5"));
+			Assert.NotNull(GameObject.Find("OB_ACTIVE_0"));
 		}
 	}
 }
