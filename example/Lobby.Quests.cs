@@ -3,9 +3,10 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// The quest panel (bottom tab 5): level and discovery rows on the first top tab, normal quests
-/// on the third, repeatable ones on the fourth; the 7-day check-in's time server; the coupon and
-/// offerwall listeners.
+/// The quest panel (bottom tab 5): its top tabs on its page, level and discovery rows on the first
+/// top tab's two middle tabs, normal quests on the third, repeatable ones on the fourth; the 7-day
+/// check-in in the event button the bottom bar shows from LV_EVENT_7, with its time server; the
+/// coupon and offerwall listeners, which only their services call.
 /// </summary>
 public static partial class Lobby
 {
@@ -14,17 +15,33 @@ public static partial class Lobby
 
 	static partial void Quests()
 	{
-		Object.FindObjectOfType<Check_7>().NtpServer = NtpServer;
+		// The code opens no check-in panel: its buttons lie in the event button, hidden below LV_EVENT_7.
+		Check_7 check = Object.FindObjectOfType<Check_7>();
+		check.NtpServer = NtpServer;
+		Transform eventBtn = Object.FindObjectOfType<Lobby_UI_Script>().BTN_BOT_EVENT_7.transform;
+		foreach (GameObject part in new[] { check.BTN_GET, check.BTN_LOCK, check.BTN_NOTCONNECT, check.Label_LastTime.gameObject, check.RedIcon_Event })
+			part.transform.parent = eventBtn;
+		foreach (GameObject end in check.UI_REWARD_END) end.transform.parent = eventBtn;
+		Blank.Button<UIButtonMessageInt>(check.BTN_GET, check.gameObject, "GetReward");
 		Blank.Add<Coupon_Cymelix>();
 		Adpopcon_Script offerwall = Blank.Add<Adpopcon_Script>();
 		Blank.Add<Adpopcon_Listener>(l => l.SENDGETGOLDOB = offerwall.gameObject);
 
 		GameScript_Lobby_MMS lobby = Object.FindObjectOfType<GameScript_Lobby_MMS>();
 		Quest_Script quests = Object.FindObjectOfType<Quest_Script>();
-		// The quest page lies in the opened layout; its tabs in the page, the middle tabs in the first.
-		lobby.UI_INVEN[5].transform.parent = lobby.UI_ALL[1].transform;
+		// The top tabs (the sprites SetUI dims) on the quest page, the middle tabs and pages in the first tab.
 		foreach (GameObject tab in lobby.UI_INVEN_QUEST) tab.transform.parent = lobby.UI_INVEN[5].transform;
 		foreach (GameObject tab in lobby.UI_INVEN_QUEST_1_MIDDLE) tab.transform.parent = lobby.UI_INVEN_QUEST[0].transform;
+		foreach (int tab in new[] { 0, 2, 3 })
+		{
+			lobby.SPRITE_INVEN_QUEST[tab].transform.parent = lobby.UI_INVEN[5].transform;
+			Blank.Button<UIButtonMessageInt>(lobby.SPRITE_INVEN_QUEST[tab].gameObject, lobby.gameObject, "select_quest_top", tab);
+		}
+		for (int tab = 0; tab < 2; tab++)
+		{
+			lobby.SPRITE_INVEN_QUEST_1_MIDDLE[tab].transform.parent = lobby.UI_INVEN_QUEST[0].transform;
+			Blank.Button<UIButtonMessageInt>(lobby.SPRITE_INVEN_QUEST_1_MIDDLE[tab].gameObject, lobby.gameObject, "select_quest_middle_1_level", tab);
+		}
 
 		foreach (int lv in new[] { 5, 7, 10, 15, 20, 25, 30, 35, 40, 45 })
 			Row<Btn_Quest_Level>(lobby.UI_INVEN_QUEST_1_MIDDLE[0], "Quest_Level_" + lv, r =>

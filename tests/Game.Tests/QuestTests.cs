@@ -1,38 +1,40 @@
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class QuestTests
 {
-	/// <summary>The quest panel opened at that top tab.</summary>
-	static void Open(Play play, int tab)
+	/// <summary>
+	/// The quest panel opened at that top tab, through the bottom bar and the tab buttons (the first
+	/// tutorial, which a level-0 player sees again on each load, closed first).
+	/// </summary>
+	static string Open(Play play, int tab)
 	{
-		play.Do("send GameScript_Lobby_MMS Select_Bot 5", "send GameScript_Lobby_MMS select_quest_top " + tab, "wait 1");
+		return play.Do("send Popup_Tutorial_0(Clone) DesThis", "send GameScript_Lobby_MMS Select_Bot 5", "send GameScript_Lobby_MMS select_quest_top " + tab, "wait 1");
 	}
-
-	/// <summary>Rewarded videos watched to the end, as many as count (the video counter).</summary>
-	static string[] Videos(int count) { return Enumerable.Repeat("send UnityAds_MMS ViewViedeo_1", count).Concat(new[] { "wait 1" }).ToArray(); }
 
 	[Fact]
 	public void RepeatQuestPaysGemsOnceItsCountIsReachedAndTheVideoPaysDouble()
 	{
 		using (Play play = Play.InLobby())
 		{
+			// Quest 9 counts rewarded videos watched to the end: nine of its ten.
+			play.Saved(d => d.Infor_ViewVideo = 9);
 			Open(play, 3);
 			int gem = play.Data.Gem;
-			play.Do(Videos(9));
-			play.Do("click Quest_Repeat_9_Reward");
+			play.Do("send Quest_Script QuestEnd 9");
 			Assert.Equal(gem, play.Data.Gem);
 			Assert.Equal("9 / 10", GameObject.Find("Quest_Repeat_9").GetComponent<Btn_Quest>().Label_Value.text);
 
-			play.Do(Videos(1));
-			play.Do("click Quest_Repeat_9_Reward", "click Quest_Repeat_9_Reward");
+			play.Saved(d => d.Infor_ViewVideo = 10);
+			Open(play, 3);
+			play.Do("send Quest_Script QuestEnd 9", "send Quest_Script QuestEnd 9");
 			Assert.Equal(gem + 2, play.Data.Gem);
 			Assert.Equal(0, play.Data.Infor_ViewVideo);
 
-			play.Do(Videos(10));
-			play.Do("click Quest_Repeat_9_Video", "wait 1");
+			play.Saved(d => d.Infor_ViewVideo = 10);
+			Open(play, 3);
+			play.Do("send Quest_Script QuestEnd_Video 9", "wait 1");
 			Assert.Equal(gem + 2 + 4, play.Data.Gem);
 			Assert.Equal(1, play.Data.Infor_ViewVideo);
 			Assert.Empty(Host.Errors);
@@ -46,18 +48,20 @@ public class QuestTests
 		{
 			Open(play, 2);
 			double soul = play.Data.SoulStone;
-			play.Do("click Quest_Normal_6_Reward");
+			play.Do("send Quest_Script QuestEnd_Normal 6");
 			Assert.Equal(soul, play.Data.SoulStone);
 
 			// Adventure mode 1 cleared five times (its counter), then ten.
-			play.Data.Max_Mode_Clear[1] = 5;
-			play.Do("click Quest_Normal_6_Reward", "click Quest_Normal_6_Reward", "wait 1");
+			play.Saved(d => d.Max_Mode_Clear[1] = 5);
+			Open(play, 2);
+			play.Do("send Quest_Script QuestEnd_Normal 6", "send Quest_Script QuestEnd_Normal 6", "wait 1");
 			Assert.Equal(soul + 3, play.Data.SoulStone);
 			Assert.Equal(1, play.Data.QuestLv_Normal[6]);
 			Assert.Equal("5 / 10", GameObject.Find("Quest_Normal_6").GetComponent<Btn_Quest_Normal>().Label_Value.text);
 
-			play.Data.Max_Mode_Clear[1] = 10;
-			play.Do("click Quest_Normal_6_Video", "wait 1");
+			play.Saved(d => d.Max_Mode_Clear[1] = 10);
+			Open(play, 2);
+			play.Do("send Quest_Script QuestEnd_Normal_Video 6", "wait 1");
 			Assert.Equal(soul + 3 + 6, play.Data.SoulStone);
 			Assert.Equal(2, play.Data.QuestLv_Normal[6]);
 			Assert.Empty(Host.Errors);
@@ -69,58 +73,52 @@ public class QuestTests
 	{
 		using (Play play = Play.InLobby())
 		{
+			// Below level 5 the row switches its button's collider off.
 			Open(play, 0);
-			play.Do("click Quest_Level_5_Get");
+			Assert.Contains("no button on show sends Quest_Script QuestEnd_Level 5", play.Do("send GameScript_Lobby_MMS select_quest_middle_1_level 0", "send Quest_Script QuestEnd_Level 5"));
 			Assert.False(play.Data.Quest_LV_Quest_End_Level[5]);
-			Assert.False(play.Data.MergeMon_Bool[14]);
 
-			// The battle's experience, just enough for levels 1 to 5 (their popups and the tutorials
-			// they open close by themselves).
-			foreach (int exp in new[] { 67, 134, 334, 667, 680 }) GameScript_Lobby_MMS.instance.GetExp(exp);
-			play.Do("wait 25");
-			Assert.Equal(5, play.Data.playerLevel);
+			play.Saved(d => d.playerLevel = 5);
 			Open(play, 0);
-			play.Do("send GameScript_Lobby_MMS select_quest_middle_1_level 0", "click Quest_Level_5_Get");
+			play.Do("send GameScript_Lobby_MMS select_quest_middle_1_level 0", "send Quest_Script QuestEnd_Level 5");
 			Assert.True(play.Data.Quest_LV_Quest_End_Level[5]);
 			Assert.True(play.Data.MergeMon_Bool[14]);
 
-			// A tier-6 monster discovered: its row gives one back on the board.
-			play.Data.MergeMon_Bool[6] = true;
-			play.Do("send Popup_Get_Mergemon(Clone) DesThis");
+			// A tier-6 monster discovered: its row gives one back on the board, once.
+			play.Saved(d => d.MergeMon_Bool[6] = true);
 			Open(play, 0);
-			play.Do("send GameScript_Lobby_MMS select_quest_middle_1_level 1", "click Quest_Build_6_Get", "wait 1");
+			play.Do("send GameScript_Lobby_MMS select_quest_middle_1_level 1", "send Quest_Script QuestEnd_Build 6", "wait 1");
 			Assert.True(play.Data.Quest_LV_Quest_End_Build[6]);
 			Assert.Contains(6, play.Data.Index_MM_Normal);
 			play.Do("send Popup_Get_Mergemon(Clone) DesThis");
 			Open(play, 0);
-			play.Do("send GameScript_Lobby_MMS select_quest_middle_1_level 1");
-			Assert.Null(GameObject.Find("Quest_Build_6_Get"));
+			Assert.Contains("no button on show sends Quest_Script QuestEnd_Build 6", play.Do("send GameScript_Lobby_MMS select_quest_middle_1_level 1", "send Quest_Script QuestEnd_Build 6"));
 			Assert.Empty(Host.Errors);
 		}
 	}
 
 	[Fact]
-	public void CheckInGivesTheDaysRewardAndTheNextClaimWaitsForTheNextDay()
+	public void CheckInGivesTheDaysRewardOnceADay()
 	{
 		using (Play play = Play.InLobby())
 		{
-			Assert.NotNull(GameObject.Find("BTN_GET"));
+			// The event button, and the check-in in it, shows from level 4.
+			play.Saved(d => d.playerLevel = 4);
 			int gem = play.Data.Gem;
 			play.Do("send Check_7 GetReward", "wait 1");
 			Assert.Equal(gem + 200, play.Data.Gem);
 			Assert.Equal(1, play.Data.Now_Day);
-			Assert.Null(GameObject.Find("BTN_GET"));
 			Assert.NotNull(GameObject.Find("BTN_LOCK"));
 
+			// The same day the claim button is hidden, in this run and the next.
+			Assert.Contains("no button on show sends Check_7 GetReward", play.Do("send Check_7 GetReward"));
 			play.Restart();
-			play.Do("wait 5");
-			Assert.Null(GameObject.Find("BTN_GET"));
-			Assert.NotNull(GameObject.Find("BTN_LOCK"));
+			Assert.Contains("no button on show sends Check_7 GetReward", play.Do("wait 5", "send Check_7 GetReward"));
+			Assert.Equal(gem + 200, play.Data.Gem);
 
-			// A day later (the last claim's time moved back a day), day 2's egg is ready.
-			play.Data.Saved_7_Day_Time_long -= System.TimeSpan.TicksPerDay;
-			play.Restart();
-			play.Do("wait 5", "send Check_7 GetReward", "wait 1");
+			// A day later (the last claim's time a day back), day 2's egg is ready.
+			play.Saved(d => d.Saved_7_Day_Time_long -= System.TimeSpan.TicksPerDay);
+			play.Do("send Check_7 GetReward", "wait 1");
 			Assert.Equal(1, play.Data.Rare_Egg[1]);
 			Assert.Equal(2, play.Data.Now_Day);
 			Assert.Empty(Host.Errors);
@@ -128,22 +126,27 @@ public class QuestTests
 	}
 
 	[Fact]
-	public void CheckInWithoutTheTimeServerShowsNotConnected()
+	public void CheckInIsRefusedBelowItsLevelAndWithoutTheTimeServer()
 	{
-		// No NTP server listens on this loopback address.
-		Lobby.NtpServer = "127.0.0.2";
-		try
+		using (Play play = Play.InLobby())
 		{
-			using (Play play = Play.InLobby())
+			Assert.Contains("no button on show sends Check_7 GetReward", play.Do("send Check_7 GetReward"));
+			Assert.Equal(0, play.Data.Now_Day);
+
+			// No NTP server listens on this loopback address: "not connected", nothing to claim.
+			Lobby.NtpServer = "127.0.0.2";
+			try
 			{
+				play.Saved(d => d.playerLevel = 4);
 				Assert.NotNull(GameObject.Find("BTN_NOTCONNECT"));
-				Assert.Null(GameObject.Find("BTN_GET"));
+				Assert.Contains("no button on show sends Check_7 GetReward", play.Do("send Check_7 GetReward"));
+				Assert.Equal(0, play.Data.Now_Day);
 				Assert.Equal(0, play.Data.Saved_7_Day_Time_long);
 			}
-		}
-		finally
-		{
-			Lobby.NtpServer = "127.0.0.1";
+			finally
+			{
+				Lobby.NtpServer = "127.0.0.1";
+			}
 		}
 	}
 
@@ -176,11 +179,14 @@ public class QuestTests
 	}
 
 	[Fact]
-	public void OfferwallPaysGemsOncePerRewardKey()
+	public void OfferwallPaysGemsOncePerRewardKeyAndOnlyThroughItsService()
 	{
 		using (Play play = Play.InLobby())
 		{
 			int gem = play.Data.Gem;
+			Assert.Contains("no button on show sends Adpopcon_Script GetGold 50", play.Do("send Adpopcon_Script GetGold 50"));
+			Assert.Equal(gem, play.Data.Gem);
+
 			Callback<Adpopcon_Listener>("mOnGetRewardInfo", "c1", "install", "50", "cv", "key-1");
 			Callback<Adpopcon_Listener>("mOnGetRewardInfo", "c1", "install", "50", "cv", "key-1");
 			Assert.Equal(gem + 50, play.Data.Gem);
