@@ -1,38 +1,140 @@
+using System;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 /// <summary>
-/// The shop's part of the lobby: its buttons wired to Shop_Script as the panel's buttons are, the
-/// magic shop's five offer rows, and the chest that lands on the battle field.
+/// The shop page (bottom tab 3): its top tabs (0 gems, 1 items, 2 monsters, 3 mileage; the item,
+/// monster and magic shop tabs are Lobby_UI_Script's locked ones), each with its middle tabs and
+/// the buttons and rows they show, wired to Shop_Script as the page's buttons are; and the chest
+/// that lands on the battle field.
 /// </summary>
 public static partial class Lobby
 {
 	static partial void Shop()
 	{
-		Shop_Script shop = UnityEngine.Object.FindObjectOfType<Shop_Script>();
-		// One button per product of Init_Inapp.
-		Blank.Fill(shop, ("BTN_ONEBUY", 17), ("BTN_ONEBUY_BUYED", 17));
-		for (int i = 0; i < shop.BTN_ONEBUY.Length; i++) Blank.Button<UIButtonMessageInt>(shop.BTN_ONEBUY[i], shop.gameObject, "purchase_inapp", i);
-		for (int i = 0; i < 5; i++) Blank.Button<UIButtonMessageInt>(shop.BTN_GOALPACK_GET[i], shop.gameObject, "get_reward_goalpack", i);
-		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_FREE_0[0], shop.gameObject, "tofree_gem");
-		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_FREE_3[0], shop.gameObject, "tofree_video", 3);
-		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_FREE_4[0], shop.gameObject, "tofree_video", 4);
-		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_SKIN_VIDEO[0], shop.gameObject, "tobuy_skin_video");
-		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_SKIN_GOLD[0], shop.gameObject, "tobuy_skin_gold");
-		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_SKIN_GOLD_11X[0], shop.gameObject, "tobuy_skin_gold_11x");
-		Blank.Button<UIButtonMessageInt>(shop.BTN_BUY_MAGICSHOP_RESET[0], shop.gameObject, "toreset_magicshop");
+		Shop_Script shop = Object.FindObjectOfType<Shop_Script>();
+		GameScript_Lobby_MMS mms = Object.FindObjectOfType<GameScript_Lobby_MMS>();
+		Lobby_UI_Script bar = Object.FindObjectOfType<Lobby_UI_Script>();
+		GameObject lobby = mms.gameObject, s = shop.gameObject;
 
+		// The tabs: each top page in the shop page, each middle page in its top page. The tabs that
+		// have no lock are buttons of their page.
+		GameObject[][] middles = { mms.UI_INVEN_SHOP_1_GEMSHOP, mms.UI_INVEN_SHOP_2_ITEMSHOP, mms.UI_INVEN_SHOP_3_MM, mms.UI_INVEN_SHOP_4_Mileage };
+		int[] tabs = { 4, 3, 2, 3 };
+		foreach (GameObject top in mms.UI_INVEN_SHOP) Put(top, mms.UI_INVEN[3]);
+		for (int t = 0; t < middles.Length; t++)
+		{
+			foreach (GameObject middle in middles[t]) Put(middle, mms.UI_INVEN_SHOP[t]);
+			for (int m = 0; m < tabs[t]; m++) Blank.Tap("Btn_Shop_" + t + "_Tab_" + m, mms.UI_INVEN_SHOP[t], lobby, "select_shop_" + (t + 1) + "_middle", m);
+		}
+		Blank.Tap("Btn_Shop_Tab_0", mms.UI_INVEN[3], lobby, "select_shop_top", 0);
+		Blank.Button<UIButtonMessageInt>(Put(bar.BTN_TAP_COLLIDER_SHOP_ITEM.gameObject, mms.UI_INVEN[3]), lobby, "select_shop_top", 1);
+		Blank.Button<UIButtonMessageInt>(Put(bar.BTN_TAP_COLLIDER_SHOP_MONSTER.gameObject, mms.UI_INVEN[3]), lobby, "select_shop_top", 2);
+		Blank.Tap("Btn_Shop_Tab_3", mms.UI_INVEN[3], lobby, "select_shop_top", 3);
+		Blank.Button<UIButtonMessageInt>(Put(bar.BTN_TAP_COLLIDER_MAGICSHOP.gameObject, mms.UI_INVEN_SHOP[1]), lobby, "select_shop_2_middle", 3);
+
+		// Gem shop: 0 the gem packs (bought again and again), 1 the goal pack and its rewards,
+		// 2 the other packs (each bought once), 3 the free gem and the videos.
+		GameObject[] gems = mms.UI_INVEN_SHOP_1_GEMSHOP;
+		Blank.Fill(shop, ("BTN_ONEBUY", 17), ("BTN_ONEBUY_BUYED", 17));
+		for (int i = 0; i < shop.BTN_ONEBUY.Length; i++)
+		{
+			GameObject page = gems[i < 4 ? 0 : i == 7 ? 1 : 2];
+			Blank.Button<UIButtonMessageInt>(Put(shop.BTN_ONEBUY[i], page), s, "purchase_inapp", i);
+			Put(shop.BTN_ONEBUY_BUYED[i], page);
+		}
+		// The goal pack's rewards open at the levels of the game's level milestones (5 to 25).
+		shop.GOAL_LV = new[] { 5, 10, 15, 20, 25 };
+		for (int i = 0; i < shop.GOAL_LV.Length; i++)
+		{
+			Blank.Button<UIButtonMessageInt>(Put(shop.BTN_GOALPACK_GET[i], gems[1]), s, "get_reward_goalpack", i);
+			Put(shop.BTN_GOALPACK_GET_END[i], gems[1]);
+			Put(shop.BTN_GOALPACK_LOCKED[i], gems[1]);
+		}
+		Timed(s, shop.BTN_BUY_FREE_0, shop.LABEL_TIME_FREE_0, gems[3], "tofree_gem");
+		Timed(s, shop.BTN_BUY_FREE_3, shop.LABEL_TIME_FREE_3, gems[3], "tofree_video", 3);
+		Timed(s, shop.BTN_BUY_FREE_4, shop.LABEL_TIME_FREE_4, gems[3], "tofree_video", 4);
+
+		// Item shop: 0 the skin draws, 1 the tickets, 3 the magic shop (2 shows the draw odds).
+		GameObject[] items = mms.UI_INVEN_SHOP_2_ITEMSHOP;
+		Timed(s, shop.BTN_BUY_SKIN_VIDEO, shop.LABEL_TIME_SKIN_VIDEO, items[0], "tobuy_skin_video");
+		Timed(s, shop.BTN_BUY_SKIN_GOLD, shop.LABEL_TIME_SKIN_GOLD, items[0], "tobuy_skin_gold");
+		Timed(s, shop.BTN_BUY_SKIN_GOLD_11X, shop.LABEL_TIME_SKIN_GOLD_11X, items[0], "tobuy_skin_gold_11x");
+		// The inspector's prices of the dimming scripts are DataBaseScript's (Get_Price_Skin_*).
+		On<Btn_Check_Gold>(shop.BTN_BUY_SKIN_GOLD_11X[0], c => c.NeedGold = 1000000);
+		On<Btn_Check_Box>(Blank.Tap("Btn_Skin_Gift", items[0], s, "tobuy_skin_gift"), c => c.Needbox = 1);
+		foreach (int n in new[] { 1, 11 })
+		{
+			GameObject gem = Blank.Tap(n == 1 ? "Btn_Skin_Gem" : "Btn_Skin_Gem_11x", items[0], s, n == 1 ? "tobuy_skin_gem" : "tobuy_skin_gem_11x");
+			On<Btn_Check_Gem>(gem, c => c.NeedGem = n == 1 ? 200 : 2000);
+			On<Btn_Get_Mileage>(gem, c => c.NeedGem = n == 1 ? 200 : 2000);
+		}
+		for (int n = 1; n <= 5; n++)
+		{
+			int numb = n;
+			ShopRow<Btn_Shop_Ticket>(items[1], "Shop_Ticket_" + n, r =>
+			{
+				r.Numb = numb;
+				r.Btn_Buy = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Buy_Ticket_" + numb, r.transform), s, "tobuy_ticket");
+			});
+		}
+		Put(shop.UI_ONOFF_MAGICSHOP, items[3]);
+		Timed(s, shop.BTN_BUY_MAGICSHOP_RESET, shop.LABEL_TIME_MAGICSHOP_RESET, items[3], "toreset_magicshop");
 		// Slot 0 is free, 1 and 2 cost gold, 3 and 4 gems; a row tells its Buy button its slot.
 		string[] buy = { "tobuy_ms_free", "tobuy_ms_gold", "tobuy_ms_gold", "tobuy_ms_gem", "tobuy_ms_gem" };
 		for (int i = 0; i < buy.Length; i++)
 		{
 			int slot = i;
-			Blank.Add<Btn_Shop_MagicShop>(row =>
+			ShopRow<Btn_Shop_MagicShop>(shop.UI_ONOFF_MAGICSHOP, "MagicShop_" + slot, r =>
 			{
-				row.transform.parent = shop.UI_ONOFF_MAGICSHOP.transform;
-				row.Numb = slot;
-				row.Btn_Buy = Blank.Button<UIButtonMessageInt>(Blank.Child("MagicShop_Buy_" + slot, row.transform), shop.gameObject, buy[slot]);
+				r.Numb = slot;
+				r.Btn_Buy = Blank.Button<UIButtonMessageInt>(Blank.Child("MagicShop_Buy_" + slot, r.transform), s, buy[slot]);
 			});
 		}
+
+		// Monster shop: 0 the board tiers the material price table names (8 to 11) for gems, sold
+		// once the player has made that tier; 1 each collection monster for crystals of its rarity.
+		// The mileage shop: 0 the gift box and the crystals, 1 and 2 the same monsters for mileage.
+		GameObject[] mons = mms.UI_INVEN_SHOP_3_MM, mileage = mms.UI_INVEN_SHOP_4_Mileage;
+		for (int i = 8; i < 12; i++)
+		{
+			int t = i;
+			ShopRow<Btn_MM_Shop_Mat>(mons[0], "MM_Shop_Mat_" + t, r =>
+			{
+				r.Index_ = t;
+				r.OB_STAR = Star(r);
+				r.Collider_Buy = Buy(r.Btn_Buy = Blank.Child("Btn_Buy_Mat_" + t, r.transform), s, "buy_mat_mergemon");
+			});
+			ShopRow<Btn_MM_Shop_Mat_Mileage>(mileage[1], "MM_Shop_Mat_Mileage_" + t, r =>
+			{
+				r.Index_ = t;
+				r.OB_STAR = Star(r);
+				r.Collider_Buy = Buy(r.Btn_Buy = Blank.Child("Btn_Buy_Mat_Mileage_" + t, r.transform), s, "buy_mat_mergemon_mileage");
+			});
+		}
+		for (int i = 12; i < 39; i++)
+		{
+			int m = i;
+			ShopRow<Btn_MM_Shop>(mons[1], "MM_Shop_" + m, r =>
+			{
+				r.Index_ = m;
+				r.OB_STAR = Star(r);
+				r.Collider_Buy = Buy(r.Btn_Buy = Blank.Child("Btn_Buy_Rare_" + m, r.transform), s, "buy_rare_mergemon");
+			});
+			ShopRow<Btn_MM_Shop_Mileage>(mileage[2], "MM_Shop_Mileage_" + m, r =>
+			{
+				r.Index_ = m;
+				r.OB_STAR = Star(r);
+				r.Collider_Buy = Buy(r.Btn_Buy = Blank.Child("Btn_Buy_Rare_Mileage_" + m, r.transform), s, "buy_rare_mergemon_mileage");
+			});
+		}
+		// Prices: Get_Mileage_Price_Skinbox and Get_Mileage_Price_Cristal.
+		On<Btn_Check_Mileage>(Blank.Tap("Btn_Mileage_Box", mileage[0], s, "tobuy_m_skinbox"), c => c.NeedGem = 300);
+		foreach ((int kind, int price) in new[] { (3, 100), (4, 800), (5, 7000) })
+			On<Btn_Check_Mileage>(Blank.Tap("Btn_Mileage_Cristal_" + kind, mileage[0], s, "tobuy_m_cristal", kind), c => c.NeedGem = price);
+
+		// The evolve panel's soul stone "+" leads to the monster book, where duplicates become soul stones.
+		On<Button_ToPlus>(Blank.Child("Btn_ToPlus_SoulStone", mms.Evol_OB_Can.transform), p => p.STATE_TOGO = Button_ToPlus.State_Toshop.SOULSTONE);
 
 		// The chest lands at a random x over ten units of the field, above the fighters.
 		GameObject chest = shop.Free_Chest_Ob;
@@ -42,5 +144,60 @@ public static partial class Lobby
 		chest.transform.localPosition = Vector3.zero;
 		chest.AddComponent<Collider2D>().size = new Vector2(2f, 2f);
 		Blank.Fill(chest.AddComponent<Item_Lobby_Chest>(), ("OB_CHEST", 4));
+	}
+
+	/// <summary>Moves go under page, so that it is on show only when the page is.</summary>
+	static GameObject Put(GameObject go, GameObject page)
+	{
+		go.transform.parent = page.transform;
+		return go;
+	}
+
+	/// <summary>
+	/// A timed offer on page: its button (buttons[0], wired to function), the sign shown while its
+	/// timer runs (buttons[1]) and the timer's label.
+	/// </summary>
+	static void Timed(GameObject shop, GameObject[] buttons, UILabel timer, GameObject page, string function, int num = 0)
+	{
+		Blank.Button<UIButtonMessageInt>(Put(buttons[0], page), shop, function, num);
+		Put(buttons[1], page);
+		Put(timer.gameObject, page);
+	}
+
+	/// <summary>A shop row named name on page, its references filled.</summary>
+	static T ShopRow<T>(GameObject page, string name, Action<T> set) where T : MonoBehaviour
+	{
+		return Blank.Add<T>(r =>
+		{
+			r.name = name;
+			r.transform.parent = page.transform;
+			set(r);
+		});
+	}
+
+	/// <summary>A script of the game on button, set as the inspector sets it.</summary>
+	static T On<T>(GameObject button, Action<T> set) where T : MonoBehaviour
+	{
+		T c = button.AddComponent<T>();
+		set(c);
+		return Blank.Fill(c);
+	}
+
+	/// <summary>A monster row's stars: the row messages them by rarity (RequireReceiver).</summary>
+	static GameObject Star(Component row)
+	{
+		GameObject star = Blank.Child("OB_STAR", row.transform);
+		Blank.Fill(star.AddComponent<Set_Star_Grade>(), ("Sprite_Star", 5));
+		return star;
+	}
+
+	/// <summary>
+	/// A monster row's buy button: sends function to the shop with the monster the row hands it
+	/// (GetNumb_); the row switches its collider off while the price is out of reach.
+	/// </summary>
+	static Collider Buy(GameObject button, GameObject shop, string function)
+	{
+		Blank.Button<UIButtonMessageInt>(button, shop, function);
+		return button.AddComponent<Collider>();
 	}
 }

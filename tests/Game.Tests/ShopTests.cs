@@ -1,22 +1,47 @@
+using System;
 using System.Linq;
 using UnityEngine;
+using Random = UnityEngine.Random;
 using Xunit;
 
 public class ShopTests
 {
 	static GameScript_Lobby_MMS Lobby { get { return GameScript_Lobby_MMS.instance; } }
 
-	/// <summary>A player in the lobby who has come by 10000 gold and gems, and what save gives.</summary>
-	static Play Rich(System.Action<DataManager.GameData> save = null)
+	/// <summary>
+	/// A player of level 5, where the shop and its magic shop are open, back in the lobby with what
+	/// save gives.
+	/// </summary>
+	static Play Player(Action<DataManager.GameData> save = null)
 	{
 		Play play = Play.InLobby();
 		play.Saved(d =>
+		{
+			d.playerLevel = 5;
+			save?.Invoke(d);
+		});
+		return play;
+	}
+
+	/// <summary>A player who has come by 10000 gold and gems, and what save gives.</summary>
+	static Play Rich(Action<DataManager.GameData> save = null)
+	{
+		return Player(d =>
 		{
 			d.Gold += 10000;
 			d.Gem += 10000;
 			save?.Invoke(d);
 		});
-		return play;
+	}
+
+	/// <summary>
+	/// Opens the shop at its top tab and middle tab (a purchase closes it), then taps what lines
+	/// send; returns the output.
+	/// </summary>
+	static string At(Play play, int top, int middle, params string[] lines)
+	{
+		return play.Do(new[] { "send GameScript_Lobby_MMS Select_Bot 3", "send GameScript_Lobby_MMS select_shop_top " + top,
+			"send GameScript_Lobby_MMS select_shop_" + (top + 1) + "_middle " + middle }.Concat(lines).ToArray());
 	}
 
 	/// <summary>The clock has run that timer out: the next frame ends it as its last second would.</summary>
@@ -30,10 +55,10 @@ public class ShopTests
 	[Fact]
 	public void AGemPackIsRefusedByBillingAndOnlyAMadePaymentGrantsIt()
 	{
-		using (Play play = Play.InLobby())
+		using (Play play = Player())
 		{
 			int gem = Lobby.Now_Gem();
-			play.Do("click BTN_ONEBUY_1", "wait 1");
+			At(play, 0, 0, "send Shop_Script purchase_inapp 1", "wait 1");
 			Assert.Equal(gem, Lobby.Now_Gem());
 			Assert.Equal(0, play.Data.INAPP[1]);
 
@@ -46,22 +71,23 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void GoalPackRewardsWaitForTheGoalPack()
+	public void GoalPackRewardsWaitForTheGoalPackAndTheirLevel()
 	{
-		using (Play play = Play.InLobby())
+		using (Play play = Player())
 		{
 			int gem = Lobby.Now_Gem(), gift = Lobby.Now_Gift(0);
-			play.Do("click BTN_GOALPACK_GET_0", "wait 1");
+			At(play, 0, 1, "send Shop_Script get_reward_goalpack 0", "wait 1");
 			Assert.Equal(gem, Lobby.Now_Gem());
 			Assert.False(play.Data.GOALPACK_END[0]);
 
 			GameObject.Find("Shop_Script").SendMessage("BuySuccess", "7");
-			Assert.False(Shown("BTN_ONEBUY_7"));
-			play.Do("click BTN_GOALPACK_GET_0", "wait 1");
+			At(play, 0, 1, "send Shop_Script get_reward_goalpack 0", "wait 1");
 			Assert.Equal(gem + 200, play.Data.Gem);
 			Assert.Equal(gift + 1, play.Data.Gift[0]);
 			Assert.True(play.Data.GOALPACK_END[0]);
-			Assert.False(Shown("BTN_GOALPACK_GET_0"));
+			// Bought once; the next reward waits for level 10.
+			Assert.Contains("no button on show sends Shop_Script get_reward_goalpack 1", At(play, 0, 1, "send Shop_Script get_reward_goalpack 1"));
+			Assert.False(Shown("BTN_ONEBUY_7") || Shown("BTN_GOALPACK_GET_0"));
 			Assert.Empty(Host.Errors);
 		}
 	}
@@ -69,18 +95,18 @@ public class ShopTests
 	[Fact]
 	public void TheFreeGemWaitsFifteenMinutesAcrossRuns()
 	{
-		using (Play play = Play.InLobby())
+		using (Play play = Player())
 		{
 			int gem = Lobby.Now_Gem();
 			double gold = Lobby.Now_Gold();
-			play.Do("click BTN_BUY_FREE_0_0", "wait 1");
+			At(play, 0, 3, "send Shop_Script tofree_gem", "wait 1");
 			Assert.Equal(gem + 5, play.Data.Gem);
 			Assert.True(play.Data.Gold > gold);
-			Assert.False(Shown("BTN_BUY_FREE_0_0"));
 			Assert.StartsWith("14:5", play.Label("LABEL_TIME_FREE_0"));
 
 			play.Restart();
 			play.Do("wait 5");
+			At(play, 0, 3);
 			Assert.False(Shown("BTN_BUY_FREE_0_0"));
 			Elapse(BuffMark.Free_Buy_0);
 			play.Do("wait 1");
@@ -118,17 +144,19 @@ public class ShopTests
 	[Fact]
 	public void RewardedVideosPayOutWhenTheyEnd()
 	{
-		using (Play play = Play.InLobby())
+		using (Play play = Player())
 		{
 			int gem = Lobby.Now_Gem(), skins = Skins(play);
 			double ruby = Lobby.Now_Ruby();
-			play.Do("click BTN_BUY_FREE_3_0", "click BTN_BUY_FREE_4_0", "click BTN_BUY_SKIN_VIDEO_0", "wait 1");
+			At(play, 0, 3, "send Shop_Script tofree_video 3", "send Shop_Script tofree_video 4", "wait 1");
+			Assert.False(Shown("BTN_BUY_FREE_3_0") || Shown("BTN_BUY_FREE_4_0"));
+			At(play, 1, 0, "send Shop_Script tobuy_skin_video", "wait 1");
 			Assert.Equal(gem + 15, Lobby.Now_Gem());
 			Assert.Equal(ruby + 10, Lobby.Now_Ruby());
 			Assert.Equal(skins + 1, Skins(play));
 			Assert.Equal(3, play.Data.Infor_ViewVideo);
 			Assert.True(Shown("Popup_Skin_Draw(Clone)"));
-			Assert.False(Shown("BTN_BUY_FREE_3_0") || Shown("BTN_BUY_FREE_4_0") || Shown("BTN_BUY_SKIN_VIDEO_0"));
+			Assert.Contains("no button on show", At(play, 1, 0, "send Shop_Script tobuy_skin_video"));
 			Assert.Empty(Host.Errors);
 		}
 	}
@@ -136,14 +164,16 @@ public class ShopTests
 	[Fact]
 	public void MonstersAreBoughtWithGemsMileageOrCrystals()
 	{
-		using (Play play = Rich(d => { d.Mileage = 1000; d.Cristal[3] = 50; }))
+		using (Play play = Rich(d => { d.Mileage = 1000; d.Cristal[3] = 50; d.MergeMon_Bool[8] = d.MergeMon_Bool[9] = true; }))
 		{
-			play.Do("send Shop_Script buy_mat_mergemon 8", "send Shop_Script buy_mat_mergemon_mileage 9", "wait 1");
+			// Each bought monster shows its popup, which the player closes.
+			At(play, 2, 0, "send Shop_Script buy_mat_mergemon 8", "send Popup_Get_Mergemon(Clone) DesThis");
+			At(play, 3, 1, "send Shop_Script buy_mat_mergemon_mileage 9", "send Popup_Get_Mergemon(Clone) DesThis", "wait 1");
 			Assert.True(Shown("Mergemon_8(Clone)") && Shown("Mergemon_9(Clone)"));
 			Assert.Equal(10000 - 200, play.Data.Gem);
 			Assert.Equal(1000 + 10 - 300, play.Data.Mileage);
 
-			play.Do("send Shop_Script buy_rare_mergemon 13", "wait 1");
+			At(play, 2, 1, "send Shop_Script buy_rare_mergemon 13", "wait 1");
 			Assert.True(play.Data.MergeMon_Bool[13]);
 			Assert.Equal(0, play.Data.Cristal[3]);
 			Assert.Empty(Host.Errors);
@@ -151,15 +181,14 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void MonstersAreRefusedWithoutTheirPrice()
+	public void MonsterRowsShutTheirButtonWithoutThePrice()
 	{
-		using (Play play = Play.InLobby())
+		using (Play play = Player(d => d.MergeMon_Bool[8] = true))
 		{
-			play.Do("send Shop_Script buy_mat_mergemon 8", "send Shop_Script buy_mat_mergemon_mileage 8",
-				"send Shop_Script buy_rare_mergemon 13", "send Shop_Script buy_rare_mergemon_mileage 13", "wait 1");
-			Assert.False(Shown("Mergemon_8(Clone)"));
+			string said = At(play, 2, 0, "send Shop_Script buy_mat_mergemon 8") + At(play, 2, 1, "send Shop_Script buy_rare_mergemon 13")
+				+ At(play, 3, 1, "send Shop_Script buy_mat_mergemon_mileage 8") + At(play, 3, 2, "send Shop_Script buy_rare_mergemon_mileage 13");
+			Assert.Equal(4, said.Split("no button on show").Length - 1);
 			Assert.False(play.Data.MergeMon_Bool[13]);
-			Assert.Equal(0, play.Data.Gem);
 			Assert.Empty(Host.Errors);
 		}
 	}
@@ -171,12 +200,12 @@ public class ShopTests
 		{
 			int[] tickets = play.Data.Ticket.ToArray();
 			int tower = play.Data.Ticket_Tower, gift = Lobby.Now_Gift(0);
-			for (int i = 1; i <= 5; i++) play.Do("send Shop_Script tobuy_ticket " + i);
+			At(play, 1, 1, Enumerable.Range(1, 5).Select(i => "send Shop_Script tobuy_ticket " + i).ToArray());
 			Assert.Equal(10000 - 420, play.Data.Gem);
 			Assert.Equal(tickets.Select(t => t + 1), play.Data.Ticket.Take(4));
 			Assert.Equal(tower + 1, play.Data.Ticket_Tower);
 
-			play.Do("send Shop_Script tobuy_m_skinbox", "send Shop_Script tobuy_m_cristal 3");
+			At(play, 3, 0, "send Shop_Script tobuy_m_skinbox", "send Shop_Script tobuy_m_cristal 3");
 			Assert.Equal(gift + 1, play.Data.Gift[0]);
 			Assert.Equal(10, play.Data.Cristal[3]);
 			Assert.Equal(400 + 20 - 400, play.Data.Mileage);
@@ -192,10 +221,10 @@ public class ShopTests
 	[Fact]
 	public void TicketsAreRefusedWithoutGems()
 	{
-		using (Play play = Play.InLobby())
+		using (Play play = Player())
 		{
 			int[] tickets = play.Data.Ticket.ToArray();
-			play.Do("send Shop_Script tobuy_ticket 1", "wait 1");
+			At(play, 1, 1, "send Shop_Script tobuy_ticket 1", "wait 1");
 			Assert.Equal(tickets, play.Data.Ticket);
 			Assert.Equal(0, Lobby.Now_Gem());
 		}
@@ -207,7 +236,7 @@ public class ShopTests
 		using (Play play = Rich())
 		{
 			double soulstone = play.Data.SoulStone;
-			play.Do("click MagicShop_Buy_0", "click MagicShop_Buy_1", "click MagicShop_Buy_3", "wait 1");
+			At(play, 1, 3, "send Shop_Script tobuy_ms_free 0", "send Shop_Script tobuy_ms_gold 1", "send Shop_Script tobuy_ms_gem 3", "wait 1");
 			Assert.Equal(soulstone + 10, play.Data.SoulStone);
 			Assert.Equal(1, play.Data.Cristal[3]);
 			Assert.Equal(10000 - 10, play.Data.Gem);
@@ -215,7 +244,7 @@ public class ShopTests
 			Assert.False(Shown("MagicShop_Buy_0") || Shown("MagicShop_Buy_1") || Shown("MagicShop_Buy_3"));
 
 			int[] offers = play.Data.Magic_Shop_Index.ToArray();
-			play.Do("click BTN_BUY_MAGICSHOP_RESET_0", "wait 1");
+			play.Do("send Shop_Script toreset_magicshop", "wait 1");
 			Assert.NotEqual(offers, play.Data.Magic_Shop_Index);
 			Assert.DoesNotContain(true, play.Data.Magic_Shop_Buyed);
 			Assert.True(Shown("MagicShop_Buy_0") && Shown("MagicShop_Buy_3"));
@@ -234,17 +263,22 @@ public class ShopTests
 		using (Play play = Rich(d => d.Gold = 1000000))
 		{
 			int skins = Skins(play);
-			play.Do("click BTN_BUY_SKIN_GOLD_0", "send Shop_Script tobuy_skin_gift", "send Shop_Script tobuy_skin_gem", "wait 1");
+			// Each draw shows the skin drawn, in a popup the player closes.
+			foreach (string draw in new[] { "tobuy_skin_gold", "tobuy_skin_gift", "tobuy_skin_gem" })
+				At(play, 1, 0, "send Shop_Script " + draw, "wait 1", "send Popup_Skin_Draw(Clone) DesThis");
 			Assert.Equal(skins + 3, Skins(play));
 			Assert.Equal(0, play.Data.Gift[0]);
 			Assert.Equal(10000 - 200, play.Data.Gem);
-			Assert.StartsWith("no.", play.Label("Label_No"));
 
-			play.Do("send Shop_Script tobuy_skin_gem_11x", "click BTN_BUY_SKIN_GOLD_11X_0", "wait 1");
+			At(play, 1, 0, "send Shop_Script tobuy_skin_gem_11x", "wait 1");
+			Assert.StartsWith("no.", play.Label("Label_No"));
+			play.Do("send Popup_Skin_Draw_11x(Clone) DesThis");
+			At(play, 1, 0, "send Shop_Script tobuy_skin_gold_11x", "wait 1");
 			Assert.Equal(skins + 25, Skins(play));
 			Assert.Equal(10000 - 2200, play.Data.Gem);
 			Assert.True(play.Data.Gold < 1000000);
 			Assert.True(Shown("Popup_Skin_Draw_11x(Clone)"));
+			At(play, 1, 0);
 			Assert.False(Shown("BTN_BUY_SKIN_GOLD_0") || Shown("BTN_BUY_SKIN_GOLD_11X_0"));
 			Assert.Empty(Host.Errors);
 		}
@@ -253,14 +287,55 @@ public class ShopTests
 	[Fact]
 	public void SkinDrawsAreRefusedWithoutGemsGiftsOrGold()
 	{
-		using (Play play = Play.InLobby())
+		using (Play play = Player(d => d.Gift[0] = 0))
 		{
-			play.Do("send Shop_Script tobuy_skin_gift");
 			int skins = Skins(play);
-			play.Do("send Shop_Script tobuy_skin_gift", "send Shop_Script tobuy_skin_gem", "send Shop_Script tobuy_skin_gem_11x",
-				"click BTN_BUY_SKIN_GOLD_11X_0", "wait 1");
+			At(play, 1, 0, "send Shop_Script tobuy_skin_gift", "send Shop_Script tobuy_skin_gem", "send Shop_Script tobuy_skin_gem_11x",
+				"send Shop_Script tobuy_skin_gold_11x", "wait 1");
 			Assert.Equal(skins, Skins(play));
 			Assert.Empty(Host.Errors);
+		}
+	}
+
+	// Refusals: what the shop's buttons do not let a player do.
+
+	[Fact]
+	public void BuySuccessHasNoButton()
+	{
+		using (Play play = Player())
+		{
+			Assert.Contains("no button on show sends Shop_Script BuySuccess 1", At(play, 0, 0, "send Shop_Script BuySuccess 1"));
+			Assert.Equal(0, play.Data.Gem);
+		}
+	}
+
+	[Fact]
+	public void TheFreeGemIsRefusedInsideItsLock()
+	{
+		using (Play play = Player())
+		{
+			Assert.Contains("no button on show sends Shop_Script tofree_gem", At(play, 0, 3, "send Shop_Script tofree_gem", "send Shop_Script tofree_gem"));
+			Assert.Equal(5, play.Data.Gem);
+		}
+	}
+
+	[Fact]
+	public void TheShopIsLockedAtLevelZero()
+	{
+		using (Play play = Play.InLobby())
+		{
+			Assert.Contains("no button on show sends GameScript_Lobby_MMS Select_Bot 3", play.Do("send GameScript_Lobby_MMS Select_Bot 3"));
+			Assert.False(Shown("UI_INVEN_SHOP_0"));
+		}
+	}
+
+	[Fact]
+	public void ATierNotYetMadeIsNotSold()
+	{
+		using (Play play = Rich())
+		{
+			Assert.Contains("no button on show sends Shop_Script buy_mat_mergemon 8", At(play, 2, 0, "send Shop_Script buy_mat_mergemon 8"));
+			Assert.Equal(10000, play.Data.Gem);
 		}
 	}
 }
