@@ -62,12 +62,12 @@ public static partial class Lobby
 		Timed(s, shop.BTN_BUY_SKIN_GOLD_11X, shop.LABEL_TIME_SKIN_GOLD_11X, items[0], "tobuy_skin_gold_11x");
 		// The inspector's prices of the dimming scripts are DataBaseScript's (Get_Price_Skin_*).
 		On<Btn_Check_Gold>(shop.BTN_BUY_SKIN_GOLD_11X[0], c => c.NeedGold = 1000000);
-		On<Btn_Check_Box>(Blank.Tap("Btn_Skin_Gift", items[0], s, "tobuy_skin_gift"), c => c.Needbox = 1);
-		foreach (int n in new[] { 1, 11 })
+		On<Btn_Check_Box>(Blank.Tap("Btn_Skin_Gift", items[0], s, "tobuy_skin_gift"), c => c.Box_Type = 0);
+		foreach ((string name, string function, int price) in new[] { ("Btn_Skin_Gem", "tobuy_skin_gem", 200), ("Btn_Skin_Gem_11x", "tobuy_skin_gem_11x", 2000) })
 		{
-			GameObject gem = Blank.Tap(n == 1 ? "Btn_Skin_Gem" : "Btn_Skin_Gem_11x", items[0], s, n == 1 ? "tobuy_skin_gem" : "tobuy_skin_gem_11x");
-			On<Btn_Check_Gem>(gem, c => c.NeedGem = n == 1 ? 200 : 2000);
-			On<Btn_Get_Mileage>(gem, c => c.NeedGem = n == 1 ? 200 : 2000);
+			GameObject gem = Blank.Tap(name, items[0], s, function);
+			On<Btn_Check_Gem>(gem, c => c.NeedGem = price);
+			On<Btn_Get_Mileage>(gem, c => c.NeedGem = price);
 		}
 		for (int n = 1; n <= 5; n++)
 		{
