@@ -17,11 +17,12 @@ public static partial class Lobby
 		Scenes.Tables();
 		Blank.Add<ItemManager>(Prefabs);
 		Blank.Add<EffectManager_Game>();
-		Blank.Add<UIEF_W_Script>();
+		Blank.Add<UIEF_W_Script>(Messages);
 		Blank.Add<Unlock_Lv_Manager>(Unlocks);
 		Blank.Add<SocialManager>();
 		Blank.Add<UnityAds_MMS>();
-		Blank.Add<FullAD_Ingame>();
+		// The banner and the full-screen ad of every third lobby visit.
+		Blank.Add<FullAD_Ingame>(ads => { ads.gameObject.AddComponent<Admob_Main>(); ads.gameObject.AddComponent<Admob_Full>(); });
 		Blank.Add<Shop_Script>();
 		Blank.Add<GameScript_Lobby_Battle>(b =>
 		{
@@ -40,6 +41,7 @@ public static partial class Lobby
 		goldBox.transform.position = new Vector3(-8f, 18f, 0f);
 		goldBox.AddComponent<Collider2D>().isTrigger = true;
 		Frame();
+		Battle();
 		Monsters();
 		Shop();
 		Quests();
@@ -69,6 +71,34 @@ public static partial class Lobby
 		Blank.Button<UIButtonMessageInt>(bar.BTN_BOT_COLLIDER_BATTLE.gameObject, lobby, "Select_Bot", 8);
 		Blank.Button<UIButtonMessageInt>(bar.BTN_BOT_RETURN, lobby, "Select_Bot", 9);
 		foreach (int tab in new[] { 4, 5, 6, 7 }) Blank.Tap("Btn_Bot_" + tab, root, lobby, "Select_Bot", tab);
+	}
+
+	/// <summary>
+	/// The board's and the battle's buttons: the fast move on the rush button's collider (unlocked
+	/// at LV_RUSH), each team monster's skill on its skill bar (shown while the slot holds one),
+	/// and the auto hatch and merge toggles in their group (shown from LV_AUTO_MAKE).
+	/// </summary>
+	static void Battle()
+	{
+		GameScript_Lobby_Battle battle = UnityEngine.Object.FindObjectOfType<GameScript_Lobby_Battle>();
+		Game_Option option = UnityEngine.Object.FindObjectOfType<Game_Option>();
+		Blank.Button<UIButtonMessageInt>(UnityEngine.Object.FindObjectOfType<Lobby_UI_Script>().BTN_TAP_COLLIDER_RUSH.gameObject, battle.gameObject, "Move_Skill");
+		for (int i = 0; i < 6; i++) Blank.Button<UIButtonMessageInt>(battle.OB_MM_RARE_SKILL[i], battle.gameObject, "to_mm_skill", i);
+		Blank.Tap("Btn_AutoHatch", option.BTNS_Auto_Make, option.gameObject, "Btn_AutoHatch");
+		Blank.Tap("Btn_AutoMerge", option.BTNS_Auto_Make, option.gameObject, "Btn_AutoMerge");
+	}
+
+	/// <summary>
+	/// The two timed message lines: each label (the first with its backdrop) lies in the object
+	/// the script shows while its timer runs.
+	/// </summary>
+	static void Messages(UIEF_W_Script ef)
+	{
+		ef.OB_InforText_Up = Blank.Child("OB_InforText_Up", ef.transform);
+		ef.Label_Infor_up = Blank.Child("Label_Infor_up", ef.OB_InforText_Up.transform).AddComponent<UILabel>();
+		ef.Sprite_Infor_up = Blank.Child("Sprite_Infor_up", ef.OB_InforText_Up.transform).AddComponent<UISprite>();
+		ef.OB_InforText_Up_tr = Blank.Child("OB_InforText_Up_tr", ef.transform);
+		ef.Label_Infor_up_tr = Blank.Child("Label_Infor_up_tr", ef.OB_InforText_Up_tr.transform).AddComponent<UILabel>();
 	}
 
 	/// <summary>

@@ -165,28 +165,41 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void TappingATeamMonsterWithItsSkillChargedUsesTheSkill()
+	public void TappingATeamMonsterOrItsSkillButtonWithTheSkillChargedUsesTheSkill()
 	{
 		using (Play play = Play.InLobby())
 		{
 			// Stage 10's boss holds the wave long enough for the skill to charge (10 s).
 			Saved(play, d => { d.Now_Stage = 10; d.Max_Stage[1] = 10; });
-			Player_Mergemon fox = null;
-			for (int s = 0; s < 60 && (fox == null || fox.SKILL_P_STREAM < fox.SKILL_P_PERSENT || !GameScript_Lobby_Battle.instance.InBattle || !GameScript_Lobby_MMS.instance.UI_ACTIVE); s++)
-			{
-				play.Do("wait 0.5");
-				GameObject team = GameScript_Lobby_Battle.instance.INS_OB_IN_PLAYERMM_RARE[0];
-				fox = team ? team.GetComponent<Player_Mergemon>() : null;
-			}
-			Assert.Equal("", play.Label("Label_Infor_up_tr"));
+			Player_Mergemon fox = Charged(play);
+			Assert.Null(GameObject.Find("Label_Infor_up_tr"));
 
 			// Tapped on its back edge, behind the shots it fires forward.
 			Vector3 at = fox.transform.position;
 			play.Do(string.Format(System.Globalization.CultureInfo.InvariantCulture, "drag {0} {1} {0} {1}", at.x - 0.4f, at.y));
 			Assert.True(fox.SKILL_P_STREAM < fox.SKILL_P_PERSENT);
 			Assert.Equal("Ember Fox '[0088FF]Fire Burst'[-]!!!", play.Label("Label_Infor_up_tr"));
+
+			// The skill bar of each team slot is its button; an empty slot shows none.
+			Assert.Contains("no button on show", play.Do("send GameScript_Lobby_Battle to_mm_skill 5"));
+			fox = Charged(play);
+			Assert.Equal("", play.Do("send GameScript_Lobby_Battle to_mm_skill 0"));
+			Assert.True(fox.SKILL_P_STREAM < fox.SKILL_P_PERSENT);
 			Assert.Empty(Host.Errors);
 		}
+	}
+
+	/// <summary>Runs the battle until the first team monster's skill is charged and the board is on show.</summary>
+	static Player_Mergemon Charged(Play play)
+	{
+		Player_Mergemon fox = null;
+		for (int s = 0; s < 60 && (fox == null || fox.SKILL_P_STREAM < fox.SKILL_P_PERSENT || !GameScript_Lobby_Battle.instance.InBattle || !GameScript_Lobby_MMS.instance.UI_ACTIVE); s++)
+		{
+			play.Do("wait 0.5");
+			GameObject team = GameScript_Lobby_Battle.instance.INS_OB_IN_PLAYERMM_RARE[0];
+			fox = team ? team.GetComponent<Player_Mergemon>() : null;
+		}
+		return fox;
 	}
 
 	[Fact]
@@ -218,8 +231,8 @@ public class BoardTests
 	{
 		using (Play play = Play.InLobby())
 		{
-			Saved(play, d => d.Max_Stage[1] = 40);
-			int tickets = GameScript_Lobby_MMS.instance.Now_Ticket_Fast();
+			Saved(play, d => { d.playerLevel = 4; d.Max_Stage[1] = 40; });
+			int tickets = GameScript_Lobby_MMS.instance.Now_Ticket_Fast(), visits = PlayerPrefs.GetInt("ads_num");
 			play.Do("wait 2", "send GameScript_Lobby_Battle Move_Skill");
 			Assert.Equal(tickets - 1, play.Data.Ticket_FastMove);
 			int stage = play.Data.Now_Stage;
@@ -228,23 +241,45 @@ public class BoardTests
 			Assert.Equal("Gameplay", Application.loadedLevelName);
 			Assert.Equal("Volcano " + stage, play.Label("Label_Stage"));
 			Assert.Equal((tickets - 1) + " / 2", play.Label("Label_Ticket_FastMove"));
+			// Each lobby visit counts towards the full-screen ad of every third one.
+			Assert.Equal((visits + 1) % 3, PlayerPrefs.GetInt("ads_num"));
 			Assert.Empty(Host.Errors);
 		}
 	}
 
 	[Fact]
-	public void FastMoveIsRefusedWithoutATicketOrWithTheBestStageTooClose()
+	public void FastMoveIsLockedBelowItsLevelAndRefusedWithoutATicketOrWithTheBestStageTooClose()
 	{
 		using (Play play = Play.InLobby())
 		{
+			Assert.Contains("no button on show", play.Do("wait 2", "send GameScript_Lobby_Battle Move_Skill"));
+
+			Saved(play, d => d.playerLevel = 4);
+			int tickets = GameScript_Lobby_MMS.instance.Now_Ticket_Fast();
 			play.Do("wait 2", "send GameScript_Lobby_Battle Move_Skill");
 			Assert.Equal("Best stage is too close", play.Label("Label_Infor_up"));
-			Assert.Equal(1, GameScript_Lobby_MMS.instance.Now_Ticket_Fast());
+			Assert.Equal(tickets, GameScript_Lobby_MMS.instance.Now_Ticket_Fast());
+			// The message goes after 4 s.
+			Assert.DoesNotContain("Label_Infor_up", play.Do("wait 4.5", "screen"));
 
 			Saved(play, d => { d.Max_Stage[1] = 40; d.Ticket_FastMove = 0; d.Ticket_FastMove_Time = 1000; });
+			int stage = GameScript_Lobby_Battle.instance.NowStage;
 			play.Do("wait 2", "send GameScript_Lobby_Battle Move_Skill", "wait 1");
-			Assert.Equal(1, GameScript_Lobby_Battle.instance.NowStage);
+			Assert.Equal(stage, GameScript_Lobby_Battle.instance.NowStage);
 			Assert.Equal(0, GameScript_Lobby_MMS.instance.Now_Ticket_Fast());
+		}
+	}
+
+	[Fact]
+	public void InputRightAfterALoadWaitsForTheStartPass()
+	{
+		using (Play play = Play.InLobby())
+		{
+			play.Restart();
+			Assert.Equal("", play.Do("wait 3", "send GameScript_Lobby_MMS Select_Bot 4"));
+			Assert.Empty(Host.Errors);
+			Assert.Equal(4, GameScript_Lobby_MMS.instance.State_UI);
+			Assert.True(GameScript_Lobby_MMS.instance.UI_INVEN[4].activeInHierarchy);
 		}
 	}
 
