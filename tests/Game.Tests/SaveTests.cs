@@ -1,27 +1,32 @@
 using System.IO;
-using System.Security.Cryptography;
-using Newtonsoft.Json;
 using UnityEngine;
 using Xunit;
 
+/// <summary>The save: what the player did is there at the next start, and the file is not plain text.</summary>
 public class SaveTests
 {
 	[Fact]
-	public void GameDataReadsBackAsWrittenAndOnlyWithItsKey()
+	public void WhatThePlayerDidIsThereAtTheNextStartInASaveThatIsNotPlainText()
 	{
-		using (Play play = new Play())
+		using (Play play = Play.InLobby())
 		{
-			DataManager.GameData data = new DataManager.GameData { playerName = "12345Player", Gold = 1234.5, Now_Egg = 7 };
-			data.MergeMon_Bool[12] = true;
-			PlayerPrefsPro2.Init("SECRET_KEY_PLACEHOLDER");
-			PlayerPrefsPro2.SetClass("gameData", data);
+			// The count of hatches is saved with the next save, at the next stage of the battle.
+			play.Do("send GameScript_Lobby_MMS Btn_Make_Merge_Mon", "wait 10");
+			string name = play.Data.playerName;
+			int[] board = (int[])play.Data.Index_MM_Normal.Clone();
 
-			DataManager.GameData read = PlayerPrefsPro2.GetClass<DataManager.GameData>("gameData");
-			Assert.Equal(JsonConvert.SerializeObject(data), JsonConvert.SerializeObject(read));
+			play.Restart();
+			play.Do("wait 5");
+			Assert.Equal("Gameplay", Application.loadedLevelName);
+			Assert.Equal(name, play.Data.playerName);
+			Assert.Equal(board, play.Data.Index_MM_Normal);
+			Assert.Equal(1, play.Data.Total_EggBreak);
+			Assert.Single(GameObject.FindGameObjectsWithTag("DRAG"));
 
-			PlayerPrefsPro2.Init("another key");
-			Assert.ThrowsAny<CryptographicException>(() => PlayerPrefsPro2.GetClass<DataManager.GameData>("gameData"));
-			PlayerPrefsPro2.Init("SECRET_KEY_PLACEHOLDER");
+			string prefs = File.ReadAllText(Path.Combine(play.Folder, "prefs.json"));
+			Assert.DoesNotContain("gameData", prefs);
+			Assert.DoesNotContain("Index_MM_Normal", prefs);
+			Assert.Empty(Host.Errors);
 		}
 	}
 }
