@@ -84,7 +84,8 @@ public static partial class Lobby
 		GameScript_Lobby_Battle battle = UnityEngine.Object.FindObjectOfType<GameScript_Lobby_Battle>();
 		GameScript_Lobby_MMS mms = UnityEngine.Object.FindObjectOfType<GameScript_Lobby_MMS>();
 		Game_Option option = UnityEngine.Object.FindObjectOfType<Game_Option>();
-		Blank.Button<UIButtonMessageInt>(UnityEngine.Object.FindObjectOfType<Lobby_UI_Script>().BTN_TAP_COLLIDER_RUSH.gameObject, battle.gameObject, "Move_Skill");
+		Lobby_UI_Script bar = UnityEngine.Object.FindObjectOfType<Lobby_UI_Script>();
+		Blank.Button<UIButtonMessageInt>(bar.BTN_TAP_COLLIDER_RUSH.gameObject, battle.gameObject, "Move_Skill");
 		for (int i = 0; i < 6; i++) Blank.Button<UIButtonMessageInt>(battle.OB_MM_RARE_SKILL[i], battle.gameObject, "to_mm_skill", i);
 		for (int i = 1; i < 6; i++) Blank.Button<UIButtonMessageInt>(mms.BTN_TRAINER_SKILL[i], mms.gameObject, "touse_skill", i);
 		Blank.Tap("Btn_AutoHatch", option.BTNS_Auto_Make, option.gameObject, "Btn_AutoHatch");

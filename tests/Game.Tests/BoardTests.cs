@@ -248,7 +248,7 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void FastMoveIsLockedBelowItsLevelAndRefusedWithoutATicketOrWithTheBestStageTooClose()
+	public void FastMoveIsLockedBelowItsLevelAndRefusedWithAPageOpenWithoutATicketOrWithTheBestStageTooClose()
 	{
 		using (Play play = Play.InLobby())
 		{
@@ -262,7 +262,14 @@ public class BoardTests
 			// The message goes after 4 s.
 			Assert.DoesNotContain("Label_Infor_up", play.Do("wait 4.5", "screen"));
 
-			Saved(play, d => { d.Max_Stage[1] = 40; d.Ticket_FastMove = 0; d.Ticket_FastMove_Time = 1000; });
+			Saved(play, d => d.Max_Stage[1] = 40);
+			tickets = GameScript_Lobby_MMS.instance.Now_Ticket_Fast();
+			play.Do("wait 2", "send GameScript_Lobby_MMS Select_Bot 4", "send GameScript_Lobby_Battle Move_Skill");
+			Assert.Equal("Wait for the battle", play.Label("Label_Infor_up"));
+			Assert.True(GameScript_Lobby_Battle.instance.InBattle && GameScript_Lobby_MMS.instance.State_All == 1);
+			Assert.Equal(tickets, GameScript_Lobby_MMS.instance.Now_Ticket_Fast());
+
+			Saved(play, d => { d.Ticket_FastMove = 0; d.Ticket_FastMove_Time = 1000; });
 			int stage = GameScript_Lobby_Battle.instance.NowStage;
 			play.Do("wait 2", "send GameScript_Lobby_Battle Move_Skill", "wait 1");
 			Assert.Equal(stage, GameScript_Lobby_Battle.instance.NowStage);
