@@ -1,11 +1,10 @@
-// Stand-in for the DamageEffect asset: Blink records the flash it would draw.
+// Stand-in for the DamageEffect asset: Blink draws nothing.
 using UnityEngine;
 
 namespace DamageEffect
 {
 	public class DamageEffectScript : MonoBehaviour
 	{
-		public float lastBlinkDuration;
-		public void Blink(float delay, float duration) { lastBlinkDuration = duration; }
+		public void Blink(float delay, float duration) { }
 	}
 }

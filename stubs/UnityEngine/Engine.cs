@@ -1,6 +1,6 @@
 // Stand-in for Unity's engine services the game calls: Application and scene loading, Time,
 // Input, PlayerPrefs kept in a file, Camera, 2D colliders and raycasts, WWW (a real HTTP GET),
-// Debug; sound, animation and drawing components only record their last call.
+// Debug; sound, animation and drawing components do nothing.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,8 +18,8 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		/// <summary>The device language; the host may set it before the game starts.</summary>
-		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+		/// <summary>The device language.</summary>
+		public static SystemLanguage systemLanguage { get; } = SystemLanguage.English;
 		public static string loadedLevelName { get { return Host.LoadedLevel; } }
 		public static int targetFrameRate { get; set; } = -1;
 		public static void LoadLevel(string name) { Host.LoadLevel(name); }
@@ -39,7 +39,7 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; set; } = 720;
+		public static int width { get; } = 720;
 	}
 
 	public sealed class QualitySettings
@@ -221,16 +221,14 @@ namespace UnityEngine
 	{
 		public AudioClip clip { get; set; }
 		public bool mute { get; set; }
-		public AudioClip lastPlayed;
-		public void Play() { lastPlayed = clip; }
-		public void PlayOneShot(AudioClip clip) { lastPlayed = clip; }
+		public void Play() { }
+		public void PlayOneShot(AudioClip clip) { }
 	}
 
 	public class Animator : Behaviour
 	{
-		public string lastCall;
-		public void SetBool(string name, bool value) { lastCall = name + "=" + value; }
-		public void SetTrigger(string name) { lastCall = name; }
+		public void SetBool(string name, bool value) { }
+		public void SetTrigger(string name) { }
 	}
 
 	public sealed class AnimationState
@@ -241,9 +239,8 @@ namespace UnityEngine
 	public sealed class Animation : Behaviour, IEnumerable
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public string lastPlayed;
-		public bool Play() { lastPlayed = ""; return true; }
-		public bool Play(string animation, PlayMode mode) { lastPlayed = animation; return true; }
+		public bool Play() { return true; }
+		public bool Play(string animation, PlayMode mode) { return true; }
 		public AnimationState this[string name]
 		{
 			get
