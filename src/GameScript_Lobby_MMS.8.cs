@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -9,7 +10,8 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 {
 	/// <summary>
 	/// Set when the team or the board got a new monster; Check_Changed_Monster restarts the wave
-	/// with the new lineup once the lobby is back on the main screen.
+	/// with the new lineup once the lobby is back on the main screen. Cleared when a wave is set,
+	/// as that wave reads the lineups.
 	/// </summary>
 	bool Changed_Mon;
 
@@ -77,8 +79,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 
 	public void Plus_Ruby(double ruby_)
 	{
-		RUBY += ruby_;
-		SetUI_Material();
+		GetRuby_NotSave(ruby_);
 	}
 
 	public void Plus_Mileage(int mileage_)
@@ -89,8 +90,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 
 	public void Plus_Soulstone(double soulstone_)
 	{
-		SOULSTONE += soulstone_;
-		SetUI_Material();
+		GetSoulstone_NotSave(soulstone_);
 	}
 
 	/// <summary>
@@ -160,6 +160,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 	/// </summary>
 	public void Now_Set_Stage(int stage_)
 	{
+		Changed_Mon = false;
 		NOW_STAGE = stage_;
 		SetUI_View_Stage_Text();
 	}
@@ -189,7 +190,9 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 
 	/// <summary>
 	/// Auto merge, from the Game_Option timer: the first board monster that has a twin of its tier
-	/// merges with its nearest twin. One merge a call, and none while the player holds a monster.
+	/// merges with its nearest twin, where it stands. A monster still moving (from the egg point or
+	/// to its spot) leaves the merge to its twin, or to a later call when both move. One merge a
+	/// call, and none while the player holds a monster.
 	/// </summary>
 	public void toauto_mix()
 	{
@@ -201,8 +204,14 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 			{
 				if (Index_MM_Normal[i] != 0 && Index_MM_Normal[i] == Index_MM_Normal[j])
 				{
-					OB_MM_Normal_Merge[i].GetComponent<M_Merge>().Merge_Auto();
-					return;
+					M_Merge m = OB_MM_Normal_Merge[i].GetComponent<M_Merge>();
+					if (m.Moving)
+						m = OB_MM_Normal_Merge[j].GetComponent<M_Merge>();
+					if (!m.Moving)
+					{
+						m.Merge_Auto();
+						return;
+					}
 				}
 			}
 		}
@@ -215,19 +224,31 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 
 	/// <summary>
 	/// Runs when a panel or popup closes. A running wave is restarted through WaitGoStage, which
-	/// reads the lineups fresh; a wave that is not running yet picks them up when it is next set.
+	/// reads the lineups fresh. A wave still spawning has already copied the old lineups, so the
+	/// change stays pending until its spawn ends; a wave set meanwhile reads the new ones.
 	/// </summary>
 	public void Check_Changed_Monster()
 	{
 		if (Changed_Mon && State_All == 0)
 		{
-			Changed_Mon = false;
 			if (GameScript_Lobby_Battle.instance.InBattle)
 			{
+				Changed_Mon = false;
 				GameScript_Lobby_Battle.instance.InBattle = false;
 				DataStreamManager.instance.InBattle = false;
 				GameScript_Lobby_Battle.instance.StartCoroutine("WaitGoStage", NOW_STAGE);
 			}
+			else
+			{
+				StartCoroutine("Wait_Changed_Monster");
+			}
 		}
+	}
+
+	IEnumerator Wait_Changed_Monster()
+	{
+		while (!GameScript_Lobby_Battle.instance.InBattle)
+			yield return null;
+		Check_Changed_Monster();
 	}
 }

@@ -90,7 +90,7 @@ public class Player_Hero_Lobby : MonoBehaviour {
 		
 		
 		// Fixed ultimate payload: damage 1000, pass value 5, never flagged critical.
-		float[] Send_Damage_Vari = new float[5];
+		int[] Send_Damage_Vari = new int[3];
 		Send_Damage_Vari[0] = 1000;
 		Send_Damage_Vari[1] = 5;
 		Send_Damage_Vari[2] = 0;
@@ -166,7 +166,7 @@ public class Player_Hero_Lobby : MonoBehaviour {
 		}
 		
 		// Receivers of SET_DAMAGE read this array as damage, PASS_NUM, then a 0/1 critical flag.
-		float[] Send_Damage_Vari = new float[5];
+		int[] Send_Damage_Vari = new int[3];
 		Send_Damage_Vari[0] = Send_Damage;
 		Send_Damage_Vari[1] = PASS_NUM;
 		Send_Damage_Vari[2] = Critical_Bool;
