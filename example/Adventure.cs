@@ -1,4 +1,5 @@
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 /// <summary>
 /// The adventure scene "6_Game_Adv": the battle of one stage of a mode (explore, golem, ruins,
@@ -20,8 +21,8 @@ public static class Adventure
 		Blank.Add<UIEF_Battle_Script>();
 		Blank.Add<UnityAds_MMS>();
 		Blank.Add<SocialManager>();
-		Blank.Add<GameScript_Adv_MMS>();
-		Blank.Add<GameScript_Adv_Battle>(b =>
+		GameScript_Adv_MMS adv = Blank.Add<GameScript_Adv_MMS>();
+		GameScript_Adv_Battle battle = Blank.Add<GameScript_Adv_Battle>(b =>
 		{
 			b.Pos_P_MM = Blank.Point("Pos_P_MM", -5f, 0f);
 			b.Pos_E_MM = b.Pos_E_MM_Tower = Blank.Point("Pos_E_MM", 5f, 0f);
@@ -36,16 +37,124 @@ public static class Adventure
 		GameObject hand = new GameObject("Hand_player") { tag = "HandCollider" };
 		hand.transform.position = new Vector3(-8f, 3f, 0f);
 		hand.AddComponent<Collider2D>().isTrigger = true;
+		Buttons(adv, battle);
 	}
 
 	/// <summary>
-	/// The lobby's side: the return panel, showing the reward of a return from the stage reached
-	/// and its button, locked below the least stage. Called at the end of Lobby.Build.
+	/// The battle's buttons, each on the screen State_UI shows it on: in play the pause, the
+	/// trainer skills (one a learnt skill), the team's skills and the auto skill (shown with the
+	/// premium pack, INAPP[4]); the pause's resume; the result screens' exits, the bag's shown
+	/// only when a board monster was caught; the taming offer, its eggs (the dimmed ones refuse
+	/// themselves), the video try (shown when the free tries are spent) and giving up. The clear
+	/// screen's caption is one of the game's language captions.
+	/// </summary>
+	static void Buttons(GameScript_Adv_MMS adv, GameScript_Adv_Battle battle)
+	{
+		GameObject a = adv.gameObject;
+		Blank.Tap("Btn_Pause", adv.UI_GAME, a, "topause");
+		for (int i = 1; i < 6; i++) Blank.Button<UIButtonMessageInt>(Under(adv.BTN_TRAINER_SKILL[i], adv.UI_GAME), a, "touse_skill", i);
+		for (int i = 0; i < 6; i++) Blank.Button<UIButtonMessageInt>(Under(battle.OB_MM_RARE_SKILL[i], adv.UI_GAME), battle.gameObject, "to_mm_skill", i);
+		Blank.Button<UIButtonMessageInt>(Under(adv.BTN_AUTOSKILL, adv.UI_GAME), a, "BTN_SK_AUTO");
+		Blank.Tap("Btn_Resume", adv.UI_PAUSE, a, "toresume");
+		Blank.Tap("Btn_Exit_Clear", adv.UI_CLEAR, a, "toexit");
+		Blank.Tap("Btn_Exit_Over", adv.UI_OVER, a, "toexit");
+		Blank.Button<UIButtonMessageInt>(Under(adv.BTN_TOBAG, adv.UI_CLEAR), a, "toexit_bag").SetActive(false);
+		Blank.Tap("Btn_Taming", adv.UI_TAMING_CHECK, a, "togo_taming");
+		Blank.Tap("Btn_Giveup_Taming", adv.UI_TAMING_CHECK, a, "togiveup_taming");
+		Blank.Button<UIButtonMessageInt>(Under(adv.Sprite_Btn_Taming_Free.gameObject, adv.UI_TAMING_ING), a, "togo_taming_normal");
+		Blank.Button<UIButtonMessageInt>(Under(adv.Sprite_Btn_Taming_Gem.gameObject, adv.UI_TAMING_ING), a, "togo_taming_gem");
+		Blank.Button<UIButtonMessageInt>(Under(adv.BTN_VIDEO_PLUS_TAMING, adv.UI_TAMING_ING), a, "ToVideo_Taming_Plus");
+		Blank.Tap("Btn_Giveup", adv.UI_TAMING_ING, a, "togiveup_taming");
+		GameObject caption = Blank.Child("Label_Clear_Caption", adv.UI_CLEAR.transform);
+		caption.AddComponent<UILabel>();
+		caption.AddComponent<Language_Set_Csv_InGame>().CSVNUM = 5;
+	}
+
+	/// <summary>
+	/// The lobby's side. The adventure page (bottom tab 8): its mode tabs (0 explore; 1 golem,
+	/// 2 ruins, 3 event and 4 tower are Lobby_UI_Script's locked ones); explore, golem and ruins list
+	/// a stage row a line of their table, ten a middle page, each row opening its enter button up to
+	/// one past the best clear (its collider off without a ticket); the golem and ruins ticket
+	/// buttons; the event's go; the tower's difficulty tabs, arrows and go. The return page (9):
+	/// the panel, saved hidden so that the game's opening fills it, whose return buttons the game
+	/// hides below the least stage. Called at the end of Lobby.Build.
 	/// </summary>
 	public static void InLobby()
 	{
-		// Named apart from the lobby's own gold counter.
-		Blank.Add<Lobby_Return_Data>(r => r.Label_Gold = new GameObject("Label_Return_Gold").AddComponent<UILabel>());
+		GameScript_Lobby_MMS mms = Object.FindObjectOfType<GameScript_Lobby_MMS>();
+		Lobby_UI_Script bar = Object.FindObjectOfType<Lobby_UI_Script>();
+		GameObject lobby = mms.gameObject;
+		GameObject[] tabs = mms.UI_INVEN_BATTLE;
+		foreach (GameObject tab in tabs) Under(tab, mms.UI_INVEN[8]);
+		Blank.Tap("Btn_Battle_Tab_0", mms.UI_INVEN[8], lobby, "select_battle_top", 0);
+		BoxCollider[] locked = { bar.BTN_TAP_COLLIDER_BATTLE_GOLEM, bar.BTN_TAP_COLLIDER_BATTLE_DRAGON, bar.BTN_TAP_COLLIDER_BATTLE_EVENT, bar.BTN_TAP_COLLIDER_BATTLE_TOWER };
+		for (int t = 1; t < 5; t++) Blank.Button<UIButtonMessageInt>(Under(locked[t - 1].gameObject, mms.UI_INVEN[8]), lobby, "select_battle_top", t);
+
+		Rows<Btn_Adv_0>(lobby, 0, tabs[0], mms.UI_INVEN_BATTLE_1_MIDDLE, "togo_explore");
+		Rows<Btn_Adv_1>(lobby, 1, tabs[1], mms.UI_INVEN_BATTLE_2_MIDDLE, "togo_golem");
+		Rows<Btn_Adv_2>(lobby, 2, tabs[2], mms.UI_INVEN_BATTLE_3_MIDDLE, "togo_nazaric");
+		// With a ticket the buy button gives way to the full one; buying opens the shop's tickets.
+		foreach (int t in new[] { 1, 2 })
+			Blank.Add<Btn_Check_Ticket_Btn>(c =>
+			{
+				c.name = "Ticket_Check_" + t;
+				c.transform.parent = tabs[t].transform;
+				c.Type_Ticket = t;
+				c.UI_BTN_BUY = Blank.Tap("Btn_Ticket_Buy_" + t, c.gameObject, lobby, "toticket");
+			});
+		// The event has no table: one stage.
+		Blank.Tap("Btn_Event_Go", tabs[3], lobby, "togo_event", 1);
+		foreach (GameObject page in mms.UI_INVEN_BATTLE_5_MIDDLE) Under(page, tabs[4]);
+		for (int d = 0; d < mms.NowStage_Tower.Length; d++) Blank.Button<UIButtonMessageInt>(Under(mms.OB_TOWER_BTN[d], tabs[4]), lobby, "select_battle_top_5", d);
+		Blank.Button<UIButtonMessageInt>(Under(mms.OB_TOWER_BTN_LEFT, tabs[4]), lobby, "toleft_tower");
+		Blank.Button<UIButtonMessageInt>(Under(mms.OB_TOWER_BTN_RIGHT, tabs[4]), lobby, "toright_tower");
+		Blank.Button<UIButtonMessageInt>(Under(mms.OB_TOWER_BTN_GO, tabs[4]), lobby, "togo_tower");
+
+		GameObject back = mms.UI_INVEN[9];
+		back.SetActive(false);
+		Blank.Add<Lobby_Return_Data>(r =>
+		{
+			r.transform.parent = back.transform;
+			// Named apart from the lobby's own gold counter.
+			r.Label_Gold = Blank.Child("Label_Return_Gold", r.transform).AddComponent<UILabel>();
+			r.BTN_RETURN = Blank.Button<UIButtonMessageInt>(Blank.Child("BTN_RETURN", r.transform), lobby, "togo_Return");
+			// The doubled return sits beside the return, in the group the lock hides.
+			r.Sprite_Btn_2x_Return = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Return_2x", r.BTN_RETURN.transform), lobby, "togo_Return_2x").AddComponent<UISprite>();
+		});
+	}
+
+	/// <summary>
+	/// A mode's stage rows, one a line of its table (Adv_mode), ten a middle page of its tab, with
+	/// the page tabs (select_battle_top_N, N the tab's middle array). The row hands its stage to its
+	/// enter button through GetNumb_, and switches the button's collider.
+	/// </summary>
+	static void Rows<T>(GameObject lobby, int mode, GameObject tab, GameObject[] pages, string go) where T : MonoBehaviour
+	{
+		int stages = Blank.Csv("Adv_" + mode).text.Trim().Split('\n').Length - 1;
+		// The pages are saved hidden (the rows read the tables, loaded in the Start pass); the
+		// lobby's SetUI shows the one it is on.
+		foreach (GameObject page in pages) Under(page, tab).SetActive(false);
+		for (int p = 0; p * 10 < stages; p++) Blank.Tap("Btn_Adv_" + mode + "_Page_" + p, tab, lobby, "select_battle_top_" + (mode + 1), p);
+		for (int stage = 1; stage <= stages; stage++)
+		{
+			int s = stage;
+			Blank.Add<T>(row =>
+			{
+				row.name = typeof(T).Name + "_" + s;
+				row.transform.parent = pages[(s - 1) / 10].transform;
+				GameObject enter = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Enter_" + mode + "_" + s, row.transform), lobby, go);
+				dynamic r = row;
+				r.stage = s;
+				r.BTN_ENTER = enter;
+				r.Collider_EnterBtn = enter.AddComponent<BoxCollider>();
+			});
+		}
+	}
+
+	static GameObject Under(GameObject go, GameObject page)
+	{
+		go.transform.parent = page.transform;
+		return go;
 	}
 
 	/// <summary>The monster to tame: one look a monster index, the one shown set by Set_Ob_Enemy.</summary>
