@@ -151,6 +151,7 @@ public static class Adventure
 		}
 	}
 
+	/// <summary>Puts go under page, so that it is on show only when the page is.</summary>
 	static GameObject Under(GameObject go, GameObject page)
 	{
 		go.transform.parent = page.transform;
