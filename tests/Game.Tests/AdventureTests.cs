@@ -37,9 +37,10 @@ public class AdventureTests
 	{
 		play.Do("send GameScript_Lobby_MMS Select_Bot 8", "send GameScript_Lobby_MMS select_battle_top " + tab);
 		play.Do(open.Select(o => "send GameScript_Lobby_MMS " + o).ToArray());
-		play.Do("send GameScript_Lobby_MMS " + go);
+		// Seeded once the loading screen has drawn its tip.
+		play.Do("send GameScript_Lobby_MMS " + go, "wait 0.5");
 		Random.InitState(seed);
-		play.Do("wait 6");
+		play.Do("wait 5.5");
 	}
 
 	[Fact]
