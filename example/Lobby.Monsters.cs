@@ -1,61 +1,283 @@
+using System;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// The monster panels: the level-up rows of the board tiers, the monster and skin book cells, the
-/// skin collection page, the tap effects of the upgrade buttons and the trainer skills that the
-/// battles spawn.
+/// The monster panels of bottom tabs 0 (monsters), 1 (labs and trainer skills), 2 (skins) and 4
+/// (books): their pages under the tab's page, the game's row and cell scripts under their pages
+/// (they hold the locks, caps and prices and hand their number to their buttons), the buttons the
+/// game names wired on those objects, the tap effects of the upgrade buttons and the trainer skills
+/// that the battles spawn.
 /// </summary>
 public static partial class Lobby
 {
 	static partial void Monsters()
 	{
-		GameObject lobby = GameObject.Find("GameScript_Lobby_MMS");
-		// One row a board tier; its upgrade button sends the row's tier to the lobby.
+		GameScript_Lobby_MMS mms = UnityEngine.Object.FindObjectOfType<GameScript_Lobby_MMS>();
+		Lobby_UI_Script bar = UnityEngine.Object.FindObjectOfType<Lobby_UI_Script>();
+		GameObject lobby = mms.gameObject;
+		// The lab effects are indexed by lab number (up to 64).
+		UIEF_W_Script effects = Blank.Fill(UnityEngine.Object.FindObjectOfType<UIEF_W_Script>(), ("EF_UPGRADE_LAB", 65));
+		for (int i = 0; i < effects.UI_EFFECT.Length; i++) effects.UI_EFFECT[i] = Blank.Effect("UI_Effect_" + i);
+		for (int i = 1; i < 6; i++) Blank.Button<UIButtonMessageInt>(mms.BTN_TRAINER_SKILL[i], lobby, "touse_skill", i);
+
+		MonsterPages(mms, bar, lobby);
+		LabPages(mms, bar, lobby);
+		SkinPages(mms, lobby);
+		BookPages(mms, lobby);
+	}
+
+	/// <summary>
+	/// Monsters (UI_INVEN[0]): top tabs 0 the board tiers' level-up rows and the warehouse, 1 the team
+	/// with the monster cells by element and the selected monster's buttons, 2 its stat upgrades and
+	/// evolution, 4 its runes (the rune tab is locked by level: its collider is switched off).
+	/// </summary>
+	static void MonsterPages(GameScript_Lobby_MMS mms, Lobby_UI_Script bar, GameObject lobby)
+	{
+		GameObject[] top = mms.UI_INVEN_MERGEMON;
+		Pages(mms.UI_INVEN[0], top);
+		Tabs(mms.UI_INVEN[0], mms.SPRITE_INVEN_MERGEMON, lobby, "select_mergemon_top", 2);
 		for (int tier = 1; tier < 12; tier++)
 		{
 			int t = tier;
 			Blank.Add<Btn_Lvup_MM_Normal>(row =>
 			{
 				row.name = "Btn_Lvup_MM_Normal_" + t;
+				row.transform.parent = top[0].transform;
 				row.Index_ = t;
 				row.Btn_Upgrade = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Upgrade_Lvup_" + t, row.transform), lobby, "tolvup_mm_normal");
 			});
 		}
+		Pages(top[0], mms.UI_INVEN_MERGEMON_WAREHOUSE);
+		Tabs(top[0], mms.SPRITE_INVEN_MERGEMON_WAREHOUSE, lobby, "select_mergemon_warehouse", 2);
+		for (int tier = 1; tier < 12; tier++)
+			Row<Btn_Warehouse_MM_Normal>(mms.UI_INVEN_MERGEMON_WAREHOUSE[0], "Warehouse_Normal_" + tier, r => { r.Index_ = tier; r.Btn_Get = Get(r, lobby, "towarehouse_get"); });
+		for (int egg = 0; egg < 6; egg++)
+			Row<Btn_Warehouse_MM_Rare>(mms.UI_INVEN_MERGEMON_WAREHOUSE[1], "Warehouse_Rare_" + egg, r => { r.Index_ = egg; r.Btn_Get = Get(r, lobby, "towarehouse_get_rare"); });
 
-		// The book pages: a cell a monster and a skin, whose buttons send the cell's number. The
-		// pages are saved hidden; the lobby's SetUI shows the one it is on.
-		GameScript_Lobby_MMS mms = lobby.GetComponent<GameScript_Lobby_MMS>();
-		mms.UI_INVEN_BOOK[0].SetActive(false);
-		mms.UI_INVEN_BOOK[1].SetActive(false);
-		mms.UI_INVEN_SKIN[2].SetActive(false);
+		// The team: an open slot's collider takes the tap, a locked slot's lock leads to the labs.
+		Pages(top[1], mms.UI_INVEN_MERGEMON_TEAM_SELECT);
+		for (int i = 0; i < 6; i++)
+		{
+			Blank.Button<UIButtonMessageInt>(On(top[1], mms.TEAM_COLLIDER_LOCK_[i].gameObject), lobby, "select_mergemon_team", i);
+			Blank.Button<UIButtonMessageInt>(On(top[1], mms.TEAM_OB_LOCK_[i]), lobby, "tounlock_team_inven");
+		}
+		Pages(top[1], mms.UI_INVEN_MERGEMON_IN_INVEN);
+		Tabs(top[1], mms.SPRITE_INVEN_MERGEMON_IN_INVEN, lobby, "select_mergemon_bot", 5);
+		string[][] monsters = Table("Mergemon");
+		for (int mon = 12; mon < monsters.Length; mon++)
+			Row<BTN_Mergemon_Inven>(mms.UI_INVEN_MERGEMON_IN_INVEN[int.Parse(monsters[mon][6]) - 1], "Mergemon_Inven_" + mon, c =>
+			{
+				c.Mon_Index = mon;
+				c.target = lobby;
+				c.functionName = "toselect_mm";
+			});
+		Wire(top[1], lobby, (mms.SELECTED_BTN_EQUIP, "toequip_mmr"), (mms.SELECTED_BTN_UNEQUIP, "toeunquip_mmr"), (mms.SELECTED_BTN_UPGRADE, "toupgrade_mmr"),
+			(mms.SELECTED_BTN_LVUP, "tolvup_mm"), (mms.SELECTED_BTN_TOLOCK, "tolock_mergemon"), (mms.SELECTED_BTN_TOUNLOCK, "tounlock_mergemon"));
+		On(top[1], mms.SELECTED_BTN_EQUIPED);
+		On(top[1], mms.SELECTED_BTN_MAXLV);
+
+		// Upgrade: the six stat rows (a slot opens with the grade: +1 and +2 at grade 1, one more a
+		// grade), rebuilt when the game toggles their panel; evolution; the rune tab.
+		On(top[2], mms.UI_ONOFF_PLUS);
+		for (int slot = 1; slot <= 6; slot++)
+			Row<Btn_Upgrade_Mergemon>(mms.UI_ONOFF_PLUS, "Upgrade_Plus_" + slot, r =>
+			{
+				r.Numb = slot;
+				r.Value_Need_star = Math.Max(1, slot - 1);
+				r.UI_ACTIVE = Blank.Child("UI_ACTIVE", r.transform);
+				r.Btn_Upgrade = Blank.Button<UIButtonMessageInt>(Blank.Child(r.name + "_Btn", r.UI_ACTIVE.transform), lobby, "upgrade_plus");
+			});
+		Blank.Button<UIButtonMessageInt>(On(On(top[2], mms.Evol_OB_Can), mms.Evol_Sprite_Btn.gameObject), lobby, "toevolve");
+		Blank.Button<UIButtonMessageInt>(On(top[2], bar.BTN_TAP_COLLIDER_RUNE.gameObject), lobby, "select_mergemon_top", 4);
+
+		// Runes: a page a rune type (cell 0 the rune the monster wears, 1..49 the bag), the
+		// selected rune's buttons, popup 1 asks before overwriting a worn rune, popup 2 upgrades.
+		Blank.Button<UIButtonMessageInt>(On(top[4], mms.SPRITE_INVEN_MERGEMON[2].gameObject), lobby, "select_mergemon_top", 2);
+		Pages(top[4], mms.UI_INVEN_RUNE);
+		GameObject[][] cells = { mms.All_Rune_Inven_1 = new GameObject[50], mms.All_Rune_Inven_2 = new GameObject[50], mms.All_Rune_Inven_3 = new GameObject[50], mms.All_Rune_Inven_4 = new GameObject[50] };
+		for (int type = 0; type < 4; type++)
+		{
+			Blank.Button<UIButtonMessageInt>(On(top[4], mms.Sprite_Btn_Rune_Selected_Type_Middle[type].gameObject), lobby, "select_rune_top", type);
+			for (int n = 0; n < cells[type].Length; n++)
+				cells[type][n] = Row<BTN_Rune_Inven>(mms.UI_INVEN_RUNE[type], "Rune_Inven_" + (type + 1) + "_" + n, c =>
+				{
+					c.Rune_numb = n;
+					c.Rune_Type = type + 1;
+					c.target = lobby;
+					c.functionName = "toselect_rune";
+				});
+		}
+		Wire(top[4], lobby, (mms.BTN_Selected_Rune_TOLOCK, "tolock_rune"), (mms.BTN_Selected_Rune_TOUNLOCK, "tounlock_rune"), (mms.BTN_Selected_Rune_UNEQUIP, "tounequip_rune"),
+			(mms.BTN_Selected_Rune_EQUIP, "toequip_rune"), (mms.BTN_Selected_Rune_SELL, "tosell_rune"));
+		On(top[4], mms.BTN_Selected_Rune_EQUIPED);
+		On(top[4], mms.BTN_Selected_Rune_MAX);
+		Blank.Button<UIButtonMessageInt>(On(top[4], mms.BTN_Selected_Rune_UPGRADE), lobby, "toselect_rune_popup", 2);
+		Pages(top[4], mms.UI_INVEN_RUNE_POPUP);
+		Blank.Tap("Btn_Rune_Overwrite", mms.UI_INVEN_RUNE_POPUP[1], lobby, "toequip_rune_overwrite");
+		Wire(mms.UI_INVEN_RUNE_POPUP[2], lobby, (mms.BTN_Selected_Rune_UPGRADE_POPUP, "toupgrade_rune"));
+		On(mms.UI_INVEN_RUNE_POPUP[2], mms.BTN_Selected_Rune_MAX_POPUP);
+		for (int p = 1; p < 3; p++) Blank.Tap("Btn_Rune_Popup_Close", mms.UI_INVEN_RUNE_POPUP[p], lobby, "toselect_rune_popup", 0);
+	}
+
+	/// <summary>
+	/// Labs and trainer skills (UI_INVEN[1]): tab 0 the lab building (its pages: the hatchery
+	/// basics, their gem upgrades, the hatch labs whose each level opens the next), 1 the training
+	/// book, 2 the trainer skills, 3 the fast move labs. Tabs 1 to 3 are locked by level. A row shows
+	/// its Upgrade button below its cap (and, for the hatch labs, once the lab before is high enough).
+	/// </summary>
+	static void LabPages(GameScript_Lobby_MMS mms, Lobby_UI_Script bar, GameObject lobby)
+	{
+		GameObject[] tab = mms.UI_INVEN_TRAINER, building = mms.UI_INVEN_TRAINER_1_Lab, rush = mms.UI_INVEN_TRAINER_4_Lab_Rush;
+		Pages(mms.UI_INVEN[1], tab);
+		Tabs(mms.UI_INVEN[1], mms.SPRITE_INVEN_TRAINER, lobby, "select_trainer_top", 1);
+		BoxCollider[] locked = { bar.BTN_TAP_COLLIDER_TRAINBOOK, bar.BTN_TAP_COLLIDER_SKILL, bar.BTN_TAP_COLLIDER_RUSH };
+		for (int i = 0; i < locked.Length; i++) Blank.Button<UIButtonMessageInt>(On(mms.UI_INVEN[1], locked[i].gameObject), lobby, "select_trainer_top", i + 1);
+
+		Pages(tab[0], building);
+		Tabs(tab[0], mms.SPRITE_INVEN_TRAINER_1_Lab, lobby, "select_trainer_top_1_Lab", 3);
+		foreach (int lab in new[] { 0, 1, 2, 3 }) Lab<Btn_Upgrade_Lab_1>(building[0], lab, lobby, "toupgrade_lab_1_gold", r => r.Gold_Bool = true);
+		foreach (int lab in new[] { 5, 6 }) Lab<Btn_Upgrade_Lab_1>(building[0], lab, lobby, "toupgrade_lab_1");
+		foreach (int lab in new[] { 20, 21, 22, 23, 25, 26 }) Lab<Btn_Upgrade_Lab_2>(building[1], lab, lobby, "toupgrade_lab_2");
+		Lab<Btn_Upgrade_Lab_1>(building[2], 4, lobby, "toupgrade_lab_1");
+		Lab<Btn_Upgrade_Lab_2>(building[2], 24, lobby, "toupgrade_lab_2");
+		for (int lab = 40; lab <= 45; lab++) Lab<Btn_Upgrade_Lab_3>(building[2], lab, lobby, "toupgrade_lab_3");
+
+		for (int lab = 51; lab <= 54; lab++) Lab<Btn_Upgrade_Lab_1>(tab[1], lab, lobby, "toupgrade_lab_1");
+		for (int lab = 61; lab <= 64; lab++) Lab<Btn_Upgrade_Lab_2>(tab[1], lab, lobby, "toupgrade_lab_2");
+
+		// A skill is learned once the skill before it has the level its row reads.
+		for (int skill = 1; skill <= 5; skill++)
+			Row<Btn_Skill_Lab>(tab[2], "Skill_Lab_" + skill, r =>
+			{
+				r.Numb = skill;
+				r.Btn_Learn = Blank.Button<UIButtonMessageInt>(Blank.Child(r.name + "_Learn", r.transform), lobby, "tolearn_skill");
+				r.Btn_Upgrade = Blank.Button<UIButtonMessageInt>(Blank.Child(r.name + "_Upgrade", r.transform), lobby, "toupgrade_skill");
+			});
+
+		Pages(tab[3], rush);
+		Tabs(tab[3], mms.SPRITE_INVEN_TRAINER_4_Lab_Rush, lobby, "select_trainer_top_4_Lab", 2);
+		Row<Btn_Frame_Rush>(tab[3], "Frame_Rush", r => { });
+		for (int lab = 7; lab <= 10; lab++) Lab<Btn_Upgrade_Lab_1>(rush[0], lab, lobby, "toupgrade_lab_1");
+		for (int lab = 27; lab <= 30; lab++) Lab<Btn_Upgrade_Lab_2>(rush[1], lab, lobby, "toupgrade_lab_2");
+	}
+
+	/// <summary>
+	/// Skins (UI_INVEN[2]): tab 0 the skins by star with the selected skin's Equip button (shown for
+	/// an owned skin only), tab 1 the mix of four skins of a star, tab 2 the collection bonuses.
+	/// </summary>
+	static void SkinPages(GameScript_Lobby_MMS mms, GameObject lobby)
+	{
+		GameObject[] tab = mms.UI_INVEN_SKIN;
+		Pages(mms.UI_INVEN[2], tab);
+		Tabs(mms.UI_INVEN[2], mms.SPRITE_INVEN_SKIN, lobby, "select_skin_top", 3);
+		Pages(tab[0], mms.UI_INVEN_SKIN_1_Skin);
+		Tabs(tab[0], mms.SPRITE_INVEN_SKIN_1_Skin, lobby, "select_skin_top_1_skin", 5);
+		string[][] skins = Table("Skin");
+		for (int skin = 1; skin < skins.Length; skin++)
+			Row<BTN_Skin_Inven>(mms.UI_INVEN_SKIN_1_Skin[int.Parse(skins[skin][3]) - 1], "Skin_Inven_" + skin, c =>
+			{
+				c.Skin_Index = skin;
+				c.target = lobby;
+				c.functionName = "toselect_skin";
+			});
+		Wire(tab[0], lobby, (mms.BTN_OB_SKIN_SELECTED_EQUIP, "toequip_skin"));
+		On(tab[0], mms.BTN_OB_SKIN_SELECTED_EQUIPPED);
+		On(tab[0], mms.BTN_OB_SKIN_SELECTED_LOCKED);
+
+		Tabs(tab[1], mms.SPRITE_INVEN_SKIN_2_star, lobby, "select_skin_top_2_skin_star", 5);
+		Pages(tab[1], mms.UI_INVEN_SKIN_2_mix);
+		Tabs(tab[1], mms.SPRITE_INVEN_SKIN_2_mix, lobby, "select_skin_top_2_skin_mix", 2);
+		Blank.Tap("Btn_Into_Skinmix", mms.UI_INVEN_SKIN_2_mix[0], lobby, "to_into_skinmix");
+		Blank.Button<UIButtonMessageInt>(On(mms.UI_INVEN_SKIN_2_mix[0], mms.Sprite_Btn_Mix_4x.gameObject), lobby, "tomix_skin_4x");
+
+		tab[2].SetActive(false);
+		Blank.Add<Lobby_Skin_Data>(data => data.transform.parent = tab[2].transform);
+	}
+
+	/// <summary>
+	/// Books (UI_INVEN[4]): tab 0 a cell a monster (its reward button shows for an owned monster
+	/// not yet paid, its info button otherwise), tab 1 a cell a skin, tab 2 a monster's page with
+	/// its paging buttons (hidden at the ends) and the soul conversion (off while it is locked).
+	/// </summary>
+	static void BookPages(GameScript_Lobby_MMS mms, GameObject lobby)
+	{
+		GameObject[] tab = mms.UI_INVEN_BOOK;
+		Pages(mms.UI_INVEN[4], tab);
+		Tabs(mms.UI_INVEN[4], mms.SPRITE_INVEN_BOOK, lobby, "select_book_top", 3);
 		for (int mon = 12; mon < 39; mon++)
-		{
-			int m = mon;
-			Blank.Add<Lobby_Mergemon_Book>(cell =>
+			Row<Lobby_Mergemon_Book>(tab[0], "Book_Mergemon_" + mon, cell =>
 			{
-				cell.name = "Book_Mergemon_" + m;
-				cell.transform.parent = mms.UI_INVEN_BOOK[0].transform;
-				cell.Numb = m;
-				cell.OB_BOOK_INFOR = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Book_Infor_" + m, cell.transform), lobby, "toinfor_book");
-				cell.OB_BOOK_GETGEM = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Book_Gem_" + m, cell.transform), lobby, "togetgem_book");
+				cell.Numb = mon;
+				cell.OB_BOOK_INFOR = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Book_Infor_" + mon, cell.transform), lobby, "toinfor_book");
+				cell.OB_BOOK_GETGEM = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Book_Gem_" + mon, cell.transform), lobby, "togetgem_book");
 			});
-		}
 		for (int skin = 1; skin < 51; skin++)
-		{
-			int k = skin;
-			Blank.Add<Lobby_Skin_Book>(cell =>
+			Row<Lobby_Skin_Book>(tab[1], "Book_Skin_" + skin, cell =>
 			{
-				cell.name = "Book_Skin_" + k;
-				cell.transform.parent = mms.UI_INVEN_BOOK[1].transform;
-				cell.Numb = k;
-				cell.OB_BOOK_GETGEM = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Book_Skin_Gem_" + k, cell.transform), lobby, "togetgem_book_skin");
+				cell.Numb = skin;
+				cell.OB_BOOK_GETGEM = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Book_Skin_Gem_" + skin, cell.transform), lobby, "togetgem_book_skin");
 			});
-		}
-		// The skin collection page: the bonuses of the completed collections.
-		Blank.Add<Lobby_Skin_Data>(data => data.transform.parent = mms.UI_INVEN_SKIN[2].transform);
+		Row<Lobby_Mergemon_Book_Infor>(tab[2], "Book_Mergemon_Infor", page =>
+		{
+			page.BTN_LEFT = Blank.Button<UIButtonMessageInt>(Blank.Child("BTN_LEFT", page.transform), lobby, "toleft_book_mm");
+			page.BTN_RIGHT = Blank.Button<UIButtonMessageInt>(Blank.Child("BTN_RIGHT", page.transform), lobby, "toright_book_mm");
+			page.OB_UI_SOULSTONE = Blank.Child("OB_UI_SOULSTONE", page.transform);
+			page.UI_CONVERSION_ON = Blank.Child("UI_CONVERSION_ON", page.OB_UI_SOULSTONE.transform);
+			page.Btn_Sprite_Conversion = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Conversion", page.UI_CONVERSION_ON.transform), lobby, "toconversion").AddComponent<UISprite>();
+		});
+	}
 
-		UIEF_W_Script effects = Object.FindObjectOfType<UIEF_W_Script>();
-		for (int i = 0; i < effects.UI_EFFECT.Length; i++) effects.UI_EFFECT[i] = Blank.Effect("UI_Effect_" + i);
+	/// <summary>Sub-pages under their page, hidden until the game's SetUI shows the one it is on.</summary>
+	static void Pages(GameObject page, GameObject[] subPages)
+	{
+		foreach (GameObject sub in subPages)
+		{
+			sub.transform.parent = page.transform;
+			sub.SetActive(false);
+		}
+	}
+
+	/// <summary>The first count tab buttons of a page: the sprites the game tints, each sending its index.</summary>
+	static void Tabs(GameObject page, UISprite[] sprites, GameObject lobby, string function, int count)
+	{
+		for (int i = 0; i < count; i++) Blank.Button<UIButtonMessageInt>(On(page, sprites[i].gameObject), lobby, function, i);
+	}
+
+	/// <summary>The object the game names, moved onto page.</summary>
+	static GameObject On(GameObject page, GameObject go)
+	{
+		go.transform.parent = page.transform;
+		return go;
+	}
+
+	/// <summary>The buttons the game names, on page, each sending its function.</summary>
+	static void Wire(GameObject page, GameObject lobby, params (GameObject button, string function)[] buttons)
+	{
+		foreach ((GameObject button, string function) in buttons) Blank.Button<UIButtonMessageInt>(On(page, button), lobby, function);
+	}
+
+	/// <summary>A lab row of its number; its Upgrade button gets the number from the row.</summary>
+	static void Lab<T>(GameObject page, int lab, GameObject lobby, string function, Action<T> set = null) where T : MonoBehaviour
+	{
+		Row<T>(page, "Lab_" + lab, r =>
+		{
+			typeof(T).GetField("Numb").SetValue(r, lab);
+			typeof(T).GetField("Btn_Upgrade").SetValue(r, Blank.Button<UIButtonMessageInt>(Blank.Child("Lab_" + lab + "_Upgrade", r.transform), lobby, function));
+			set?.Invoke(r);
+		});
+	}
+
+	/// <summary>A warehouse row's Get button, numbered by the row.</summary>
+	static GameObject Get(MonoBehaviour row, GameObject lobby, string function)
+	{
+		return Blank.Button<UIButtonMessageInt>(Blank.Child(row.name + "_Get", row.transform), lobby, function);
+	}
+
+	/// <summary>The rows of a table (CSV) without its header, as cells.</summary>
+	static string[][] Table(string name)
+	{
+		return Blank.Csv(name).text.Trim().Split('\n').Skip(1).Select(l => l.Trim().Split(',')).ToArray();
 	}
 
 	/// <summary>
