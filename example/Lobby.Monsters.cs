@@ -66,7 +66,7 @@ public static partial class Lobby
 		Tabs(top[1], mms.SPRITE_INVEN_MERGEMON_IN_INVEN, lobby, "select_mergemon_bot", 5);
 		string[][] monsters = Table("Mergemon");
 		for (int mon = 12; mon < monsters.Length; mon++)
-			Row<BTN_Mergemon_Inven>(mms.UI_INVEN_MERGEMON_IN_INVEN[int.Parse(monsters[mon][6]) - 1], "Mergemon_Inven_" + mon, c =>
+			Cell<BTN_Mergemon_Inven>(mms.UI_INVEN_MERGEMON_IN_INVEN[int.Parse(monsters[mon][6]) - 1], "Mergemon_Inven_" + mon, c =>
 			{
 				c.Mon_Index = mon;
 				c.target = lobby;
@@ -100,7 +100,7 @@ public static partial class Lobby
 		{
 			Blank.Button<UIButtonMessageInt>(On(top[4], mms.Sprite_Btn_Rune_Selected_Type_Middle[type].gameObject), lobby, "select_rune_top", type);
 			for (int n = 0; n < cells[type].Length; n++)
-				cells[type][n] = Row<BTN_Rune_Inven>(mms.UI_INVEN_RUNE[type], "Rune_Inven_" + (type + 1) + "_" + n, c =>
+				cells[type][n] = Cell<BTN_Rune_Inven>(mms.UI_INVEN_RUNE[type], "Rune_Inven_" + (type + 1) + "_" + n, c =>
 				{
 					c.Rune_numb = n;
 					c.Rune_Type = type + 1;
@@ -175,7 +175,7 @@ public static partial class Lobby
 		Tabs(tab[0], mms.SPRITE_INVEN_SKIN_1_Skin, lobby, "select_skin_top_1_skin", 5);
 		string[][] skins = Table("Skin");
 		for (int skin = 1; skin < skins.Length; skin++)
-			Row<BTN_Skin_Inven>(mms.UI_INVEN_SKIN_1_Skin[int.Parse(skins[skin][3]) - 1], "Skin_Inven_" + skin, c =>
+			Cell<BTN_Skin_Inven>(mms.UI_INVEN_SKIN_1_Skin[int.Parse(skins[skin][3]) - 1], "Skin_Inven_" + skin, c =>
 			{
 				c.Skin_Index = skin;
 				c.target = lobby;
@@ -206,14 +206,14 @@ public static partial class Lobby
 		Pages(mms.UI_INVEN[4], tab);
 		Tabs(mms.UI_INVEN[4], mms.SPRITE_INVEN_BOOK, lobby, "select_book_top", 3);
 		for (int mon = 12; mon < 39; mon++)
-			Row<Lobby_Mergemon_Book>(tab[0], "Book_Mergemon_" + mon, cell =>
+			Cell<Lobby_Mergemon_Book>(tab[0], "Book_Mergemon_" + mon, cell =>
 			{
 				cell.Numb = mon;
 				cell.OB_BOOK_INFOR = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Book_Infor_" + mon, cell.transform), lobby, "toinfor_book");
 				cell.OB_BOOK_GETGEM = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Book_Gem_" + mon, cell.transform), lobby, "togetgem_book");
 			});
 		for (int skin = 1; skin < 51; skin++)
-			Row<Lobby_Skin_Book>(tab[1], "Book_Skin_" + skin, cell =>
+			Cell<Lobby_Skin_Book>(tab[1], "Book_Skin_" + skin, cell =>
 			{
 				cell.Numb = skin;
 				cell.OB_BOOK_GETGEM = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Book_Skin_Gem_" + skin, cell.transform), lobby, "togetgem_book_skin");
@@ -255,6 +255,17 @@ public static partial class Lobby
 	static void Wire(GameObject page, GameObject lobby, params (GameObject button, string function)[] buttons)
 	{
 		foreach ((GameObject button, string function) in buttons) Blank.Button<UIButtonMessageInt>(On(page, button), lobby, function);
+	}
+
+	/// <summary>A cell under page (a monster, rune or skin, or a book entry): its two frame sprites.</summary>
+	static GameObject Cell<T>(GameObject page, string name, Action<T> set) where T : MonoBehaviour
+	{
+		GameObject cell = new GameObject(name);
+		T c = cell.AddComponent<T>();
+		set(c);
+		Blank.Fill(c, ("Sprite_Flame", 2));
+		cell.transform.parent = page.transform;
+		return cell;
 	}
 
 	/// <summary>A lab row of its number; its Upgrade button gets the number from the row.</summary>
