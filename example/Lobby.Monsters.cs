@@ -38,16 +38,11 @@ public static partial class Lobby
 		Pages(mms.UI_INVEN[0], top);
 		Tabs(mms.UI_INVEN[0], mms.SPRITE_INVEN_MERGEMON, lobby, "select_mergemon_top", 2);
 		for (int tier = 1; tier < 12; tier++)
-		{
-			int t = tier;
-			Blank.Add<Btn_Lvup_MM_Normal>(row =>
+			Row<Btn_Lvup_MM_Normal>(top[0], "Btn_Lvup_MM_Normal_" + tier, r =>
 			{
-				row.name = "Btn_Lvup_MM_Normal_" + t;
-				row.transform.parent = top[0].transform;
-				row.Index_ = t;
-				row.Btn_Upgrade = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Upgrade_Lvup_" + t, row.transform), lobby, "tolvup_mm_normal");
+				r.Index_ = tier;
+				r.Btn_Upgrade = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Upgrade_Lvup_" + tier, r.transform), lobby, "tolvup_mm_normal");
 			});
-		}
 		Pages(top[0], mms.UI_INVEN_MERGEMON_WAREHOUSE);
 		Tabs(top[0], mms.SPRITE_INVEN_MERGEMON_WAREHOUSE, lobby, "select_mergemon_warehouse", 2);
 		for (int tier = 1; tier < 12; tier++)
