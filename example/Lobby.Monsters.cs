@@ -19,7 +19,6 @@ public static partial class Lobby
 		// The lab effects are indexed by lab number (up to 64).
 		UIEF_W_Script effects = Blank.Fill(UnityEngine.Object.FindObjectOfType<UIEF_W_Script>(), ("EF_UPGRADE_LAB", 65));
 		for (int i = 0; i < effects.UI_EFFECT.Length; i++) effects.UI_EFFECT[i] = Blank.Effect("UI_Effect_" + i);
-		for (int i = 1; i < 6; i++) Blank.Button<UIButtonMessageInt>(mms.BTN_TRAINER_SKILL[i], lobby, "touse_skill", i);
 
 		MonsterPages(mms, bar, lobby);
 		LabPages(mms, bar, lobby);

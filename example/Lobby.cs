@@ -74,8 +74,8 @@ public static partial class Lobby
 	}
 
 	/// <summary>
-	/// The board's and the battle's buttons: the fast move on the rush button's collider (unlocked
-	/// at LV_RUSH), each team monster's skill on its skill bar (shown while the slot holds one),
+	/// The board's and the battle's buttons: the fast move on the rush button (shown from
+	/// LV_RUSH), each team monster's skill on its skill bar (shown while the slot holds one),
 	/// and the trainer skills 1..5 (shown once learned).
 	/// </summary>
 	static void Battle()
@@ -83,7 +83,7 @@ public static partial class Lobby
 		GameScript_Lobby_Battle battle = UnityEngine.Object.FindObjectOfType<GameScript_Lobby_Battle>();
 		GameScript_Lobby_MMS mms = UnityEngine.Object.FindObjectOfType<GameScript_Lobby_MMS>();
 		Lobby_UI_Script bar = UnityEngine.Object.FindObjectOfType<Lobby_UI_Script>();
-		Blank.Button<UIButtonMessageInt>(bar.BTN_TAP_COLLIDER_RUSH.gameObject, battle.gameObject, "Move_Skill");
+		Blank.Button<UIButtonMessageInt>(bar.BTN_SKILL_RUSH, battle.gameObject, "Move_Skill");
 		for (int i = 0; i < 6; i++) Blank.Button<UIButtonMessageInt>(battle.OB_MM_RARE_SKILL[i], battle.gameObject, "to_mm_skill", i);
 		for (int i = 1; i < 6; i++) Blank.Button<UIButtonMessageInt>(mms.BTN_TRAINER_SKILL[i], mms.gameObject, "touse_skill", i);
 	}
