@@ -52,18 +52,18 @@ public static class Adventure
 	{
 		GameObject a = adv.gameObject;
 		Blank.Tap("Btn_Pause", adv.UI_GAME, a, "topause");
-		for (int i = 1; i < 6; i++) Blank.Button<UIButtonMessageInt>(Under(adv.BTN_TRAINER_SKILL[i], adv.UI_GAME), a, "touse_skill", i);
-		for (int i = 0; i < 6; i++) Blank.Button<UIButtonMessageInt>(Under(battle.OB_MM_RARE_SKILL[i], adv.UI_GAME), battle.gameObject, "to_mm_skill", i);
-		Blank.Button<UIButtonMessageInt>(Under(adv.BTN_AUTOSKILL, adv.UI_GAME), a, "BTN_SK_AUTO");
+		for (int i = 1; i < 6; i++) Blank.Button<UIButtonMessageInt>(Blank.Under(adv.BTN_TRAINER_SKILL[i], adv.UI_GAME), a, "touse_skill", i);
+		for (int i = 0; i < 6; i++) Blank.Button<UIButtonMessageInt>(Blank.Under(battle.OB_MM_RARE_SKILL[i], adv.UI_GAME), battle.gameObject, "to_mm_skill", i);
+		Blank.Button<UIButtonMessageInt>(Blank.Under(adv.BTN_AUTOSKILL, adv.UI_GAME), a, "BTN_SK_AUTO");
 		Blank.Tap("Btn_Resume", adv.UI_PAUSE, a, "toresume");
 		Blank.Tap("Btn_Exit_Clear", adv.UI_CLEAR, a, "toexit");
 		Blank.Tap("Btn_Exit_Over", adv.UI_OVER, a, "toexit");
-		Blank.Button<UIButtonMessageInt>(Under(adv.BTN_TOBAG, adv.UI_CLEAR), a, "toexit_bag").SetActive(false);
+		Blank.Button<UIButtonMessageInt>(Blank.Under(adv.BTN_TOBAG, adv.UI_CLEAR), a, "toexit_bag").SetActive(false);
 		Blank.Tap("Btn_Taming", adv.UI_TAMING_CHECK, a, "togo_taming");
 		Blank.Tap("Btn_Giveup_Taming", adv.UI_TAMING_CHECK, a, "togiveup_taming");
-		Blank.Button<UIButtonMessageInt>(Under(adv.Sprite_Btn_Taming_Free.gameObject, adv.UI_TAMING_ING), a, "togo_taming_normal");
-		Blank.Button<UIButtonMessageInt>(Under(adv.Sprite_Btn_Taming_Gem.gameObject, adv.UI_TAMING_ING), a, "togo_taming_gem");
-		Blank.Button<UIButtonMessageInt>(Under(adv.BTN_VIDEO_PLUS_TAMING, adv.UI_TAMING_ING), a, "ToVideo_Taming_Plus");
+		Blank.Button<UIButtonMessageInt>(Blank.Under(adv.Sprite_Btn_Taming_Free.gameObject, adv.UI_TAMING_ING), a, "togo_taming_normal");
+		Blank.Button<UIButtonMessageInt>(Blank.Under(adv.Sprite_Btn_Taming_Gem.gameObject, adv.UI_TAMING_ING), a, "togo_taming_gem");
+		Blank.Button<UIButtonMessageInt>(Blank.Under(adv.BTN_VIDEO_PLUS_TAMING, adv.UI_TAMING_ING), a, "ToVideo_Taming_Plus");
 		Blank.Tap("Btn_Giveup", adv.UI_TAMING_ING, a, "togiveup_taming");
 		GameObject caption = Blank.Child("Label_Clear_Caption", adv.UI_CLEAR.transform);
 		caption.AddComponent<UILabel>();
@@ -85,14 +85,14 @@ public static class Adventure
 		Lobby_UI_Script bar = Object.FindObjectOfType<Lobby_UI_Script>();
 		GameObject lobby = mms.gameObject;
 		GameObject[] tabs = mms.UI_INVEN_BATTLE;
-		foreach (GameObject tab in tabs) Under(tab, mms.UI_INVEN[8]);
-		Blank.Tap("Btn_Battle_Tab_0", mms.UI_INVEN[8], lobby, "select_battle_top", 0);
+		foreach (GameObject tab in tabs) Blank.Under(tab, mms.UI_INVEN[8]);
+		Blank.Button<UIButtonMessageInt>(Blank.Under(mms.SPRITE_INVEN_BATTLE[0].gameObject, mms.UI_INVEN[8]), lobby, "select_battle_top", 0);
 		BoxCollider[] locked = { bar.BTN_TAP_COLLIDER_BATTLE_GOLEM, bar.BTN_TAP_COLLIDER_BATTLE_DRAGON, bar.BTN_TAP_COLLIDER_BATTLE_EVENT, bar.BTN_TAP_COLLIDER_BATTLE_TOWER };
-		for (int t = 1; t < 5; t++) Blank.Button<UIButtonMessageInt>(Under(locked[t - 1].gameObject, mms.UI_INVEN[8]), lobby, "select_battle_top", t);
+		for (int t = 1; t < 5; t++) Blank.Button<UIButtonMessageInt>(Blank.Under(locked[t - 1].gameObject, mms.UI_INVEN[8]), lobby, "select_battle_top", t);
 
-		Rows<Btn_Adv_0>(lobby, 0, tabs[0], mms.UI_INVEN_BATTLE_1_MIDDLE, "togo_explore");
-		Rows<Btn_Adv_1>(lobby, 1, tabs[1], mms.UI_INVEN_BATTLE_2_MIDDLE, "togo_golem");
-		Rows<Btn_Adv_2>(lobby, 2, tabs[2], mms.UI_INVEN_BATTLE_3_MIDDLE, "togo_nazaric");
+		Rows<Btn_Adv_0>(lobby, 0, tabs[0], mms.UI_INVEN_BATTLE_1_MIDDLE, mms.SPRITE_INVEN_BATTLE_1_MIDDLE, "togo_explore");
+		Rows<Btn_Adv_1>(lobby, 1, tabs[1], mms.UI_INVEN_BATTLE_2_MIDDLE, mms.SPRITE_INVEN_BATTLE_2_MIDDLE, "togo_golem");
+		Rows<Btn_Adv_2>(lobby, 2, tabs[2], mms.UI_INVEN_BATTLE_3_MIDDLE, mms.SPRITE_INVEN_BATTLE_3_MIDDLE, "togo_nazaric");
 		// With a ticket the buy button gives way to the full one; buying opens the shop's tickets.
 		foreach (int t in new[] { 1, 2 })
 			Blank.Add<Btn_Check_Ticket_Btn>(c =>
@@ -104,11 +104,11 @@ public static class Adventure
 			});
 		// The event has no table: one stage.
 		Blank.Tap("Btn_Event_Go", tabs[3], lobby, "togo_event", 1);
-		foreach (GameObject page in mms.UI_INVEN_BATTLE_5_MIDDLE) Under(page, tabs[4]);
-		for (int d = 0; d < mms.NowStage_Tower.Length; d++) Blank.Button<UIButtonMessageInt>(Under(mms.OB_TOWER_BTN[d], tabs[4]), lobby, "select_battle_top_5", d);
-		Blank.Button<UIButtonMessageInt>(Under(mms.OB_TOWER_BTN_LEFT, tabs[4]), lobby, "toleft_tower");
-		Blank.Button<UIButtonMessageInt>(Under(mms.OB_TOWER_BTN_RIGHT, tabs[4]), lobby, "toright_tower");
-		Blank.Button<UIButtonMessageInt>(Under(mms.OB_TOWER_BTN_GO, tabs[4]), lobby, "togo_tower");
+		foreach (GameObject page in mms.UI_INVEN_BATTLE_5_MIDDLE) Blank.Under(page, tabs[4]);
+		for (int d = 0; d < mms.NowStage_Tower.Length; d++) Blank.Button<UIButtonMessageInt>(Blank.Under(mms.OB_TOWER_BTN[d], tabs[4]), lobby, "select_battle_top_5", d);
+		Blank.Button<UIButtonMessageInt>(Blank.Under(mms.OB_TOWER_BTN_LEFT, tabs[4]), lobby, "toleft_tower");
+		Blank.Button<UIButtonMessageInt>(Blank.Under(mms.OB_TOWER_BTN_RIGHT, tabs[4]), lobby, "toright_tower");
+		Blank.Button<UIButtonMessageInt>(Blank.Under(mms.OB_TOWER_BTN_GO, tabs[4]), lobby, "togo_tower");
 
 		GameObject back = mms.UI_INVEN[9];
 		back.SetActive(false);
@@ -125,16 +125,16 @@ public static class Adventure
 
 	/// <summary>
 	/// A mode's stage rows, one a line of its table (Adv_mode), ten a middle page of its tab, with
-	/// the page tabs (select_battle_top_N, N the tab's middle array). The row hands its stage to its
+	/// the page tabs on the sprites the game tints (select_battle_top_N, N the tab's middle array). The row hands its stage to its
 	/// enter button through GetNumb_, and switches the button's collider.
 	/// </summary>
-	static void Rows<T>(GameObject lobby, int mode, GameObject tab, GameObject[] pages, string go) where T : MonoBehaviour
+	static void Rows<T>(GameObject lobby, int mode, GameObject tab, GameObject[] pages, UISprite[] pageTabs, string go) where T : MonoBehaviour
 	{
 		int stages = Blank.Csv("Adv_" + mode).text.Trim().Split('\n').Length - 1;
 		// The pages are saved hidden (the rows read the tables, loaded in the Start pass); the
 		// lobby's SetUI shows the one it is on.
-		foreach (GameObject page in pages) Under(page, tab).SetActive(false);
-		for (int p = 0; p * 10 < stages; p++) Blank.Tap("Btn_Adv_" + mode + "_Page_" + p, tab, lobby, "select_battle_top_" + (mode + 1), p);
+		Blank.Pages(tab, pages);
+		Blank.Tabs(tab, pageTabs, lobby, "select_battle_top_" + (mode + 1), (stages + 9) / 10);
 		for (int stage = 1; stage <= stages; stage++)
 		{
 			int s = stage;
@@ -149,13 +149,6 @@ public static class Adventure
 				r.Collider_EnterBtn = enter.AddComponent<BoxCollider>();
 			});
 		}
-	}
-
-	/// <summary>Puts go under page, so that it is on show only when the page is.</summary>
-	static GameObject Under(GameObject go, GameObject page)
-	{
-		go.transform.parent = page.transform;
-		return go;
 	}
 
 	/// <summary>The monster to tame: one look a monster index, the one shown set by Set_Ob_Enemy.</summary>

@@ -70,6 +70,25 @@ public static class Blank
 		return Button<UIButtonMessageInt>(Child(name, panel.transform), target, function, num);
 	}
 
+	/// <summary>Moves go under page, so that it is on show only when the page is.</summary>
+	public static GameObject Under(GameObject go, GameObject page)
+	{
+		go.transform.parent = page.transform;
+		return go;
+	}
+
+	/// <summary>Sub-pages under their page, hidden until the game's SetUI shows the one it is on.</summary>
+	public static void Pages(GameObject page, GameObject[] subPages)
+	{
+		foreach (GameObject sub in subPages) Under(sub, page).SetActive(false);
+	}
+
+	/// <summary>The first count tab buttons of a page: the sprites the game tints, each sending its index.</summary>
+	public static void Tabs(GameObject page, UISprite[] sprites, GameObject target, string function, int count)
+	{
+		for (int i = 0; i < count; i++) Button<UIButtonMessageInt>(Under(sprites[i].gameObject, page), target, function, i);
+	}
+
 	/// <summary>A popup prefab whose close button, Btn_Close, sends DesThis to the popup.</summary>
 	public static GameObject Popup(string name, Action<GameObject> setup, Type component)
 	{

@@ -34,30 +34,30 @@ public static partial class Lobby
 	static void MonsterPages(GameScript_Lobby_MMS mms, Lobby_UI_Script bar, GameObject lobby)
 	{
 		GameObject[] top = mms.UI_INVEN_MERGEMON;
-		Pages(mms.UI_INVEN[0], top);
-		Tabs(mms.UI_INVEN[0], mms.SPRITE_INVEN_MERGEMON, lobby, "select_mergemon_top", 2);
+		Blank.Pages(mms.UI_INVEN[0], top);
+		Blank.Tabs(mms.UI_INVEN[0], mms.SPRITE_INVEN_MERGEMON, lobby, "select_mergemon_top", 2);
 		for (int tier = 1; tier < 12; tier++)
 			Row<Btn_Lvup_MM_Normal>(top[0], "Btn_Lvup_MM_Normal_" + tier, r =>
 			{
 				r.Index_ = tier;
 				r.Btn_Upgrade = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Upgrade_Lvup_" + tier, r.transform), lobby, "tolvup_mm_normal");
 			});
-		Pages(top[0], mms.UI_INVEN_MERGEMON_WAREHOUSE);
-		Tabs(top[0], mms.SPRITE_INVEN_MERGEMON_WAREHOUSE, lobby, "select_mergemon_warehouse", 2);
+		Blank.Pages(top[0], mms.UI_INVEN_MERGEMON_WAREHOUSE);
+		Blank.Tabs(top[0], mms.SPRITE_INVEN_MERGEMON_WAREHOUSE, lobby, "select_mergemon_warehouse", 2);
 		for (int tier = 1; tier < 12; tier++)
 			Row<Btn_Warehouse_MM_Normal>(mms.UI_INVEN_MERGEMON_WAREHOUSE[0], "Warehouse_Normal_" + tier, r => { r.Index_ = tier; r.Btn_Get = Get(r, lobby, "towarehouse_get"); });
 		for (int egg = 0; egg < 6; egg++)
 			Row<Btn_Warehouse_MM_Rare>(mms.UI_INVEN_MERGEMON_WAREHOUSE[1], "Warehouse_Rare_" + egg, r => { r.Index_ = egg; r.Btn_Get = Get(r, lobby, "towarehouse_get_rare"); });
 
 		// The team: an open slot's collider takes the tap, a locked slot's lock leads to the labs.
-		Pages(top[1], mms.UI_INVEN_MERGEMON_TEAM_SELECT);
+		Blank.Pages(top[1], mms.UI_INVEN_MERGEMON_TEAM_SELECT);
 		for (int i = 0; i < 6; i++)
 		{
-			Blank.Button<UIButtonMessageInt>(On(top[1], mms.TEAM_COLLIDER_LOCK_[i].gameObject), lobby, "select_mergemon_team", i);
-			Blank.Button<UIButtonMessageInt>(On(top[1], mms.TEAM_OB_LOCK_[i]), lobby, "tounlock_team_inven");
+			Blank.Button<UIButtonMessageInt>(Blank.Under(mms.TEAM_COLLIDER_LOCK_[i].gameObject, top[1]), lobby, "select_mergemon_team", i);
+			Blank.Button<UIButtonMessageInt>(Blank.Under(mms.TEAM_OB_LOCK_[i], top[1]), lobby, "tounlock_team_inven");
 		}
-		Pages(top[1], mms.UI_INVEN_MERGEMON_IN_INVEN);
-		Tabs(top[1], mms.SPRITE_INVEN_MERGEMON_IN_INVEN, lobby, "select_mergemon_bot", 5);
+		Blank.Pages(top[1], mms.UI_INVEN_MERGEMON_IN_INVEN);
+		Blank.Tabs(top[1], mms.SPRITE_INVEN_MERGEMON_IN_INVEN, lobby, "select_mergemon_bot", 5);
 		string[][] monsters = Table("Mergemon");
 		for (int mon = 12; mon < monsters.Length; mon++)
 			Cell<BTN_Mergemon_Inven>(mms.UI_INVEN_MERGEMON_IN_INVEN[int.Parse(monsters[mon][6]) - 1], "Mergemon_Inven_" + mon, c =>
@@ -68,12 +68,12 @@ public static partial class Lobby
 			});
 		Wire(top[1], lobby, (mms.SELECTED_BTN_EQUIP, "toequip_mmr"), (mms.SELECTED_BTN_UNEQUIP, "toeunquip_mmr"), (mms.SELECTED_BTN_UPGRADE, "toupgrade_mmr"),
 			(mms.SELECTED_BTN_LVUP, "tolvup_mm"), (mms.SELECTED_BTN_TOLOCK, "tolock_mergemon"), (mms.SELECTED_BTN_TOUNLOCK, "tounlock_mergemon"));
-		On(top[1], mms.SELECTED_BTN_EQUIPED);
-		On(top[1], mms.SELECTED_BTN_MAXLV);
+		Blank.Under(mms.SELECTED_BTN_EQUIPED, top[1]);
+		Blank.Under(mms.SELECTED_BTN_MAXLV, top[1]);
 
 		// Upgrade: the six stat rows (a slot opens with the grade: +1 and +2 at grade 1, one more a
 		// grade), rebuilt when the game toggles their panel; evolution; the rune tab.
-		On(top[2], mms.UI_ONOFF_PLUS);
+		Blank.Under(mms.UI_ONOFF_PLUS, top[2]);
 		for (int slot = 1; slot <= 6; slot++)
 			Row<Btn_Upgrade_Mergemon>(mms.UI_ONOFF_PLUS, "Upgrade_Plus_" + slot, r =>
 			{
@@ -82,17 +82,17 @@ public static partial class Lobby
 				r.UI_ACTIVE = Blank.Child("UI_ACTIVE", r.transform);
 				r.Btn_Upgrade = Blank.Button<UIButtonMessageInt>(Blank.Child(r.name + "_Btn", r.UI_ACTIVE.transform), lobby, "upgrade_plus");
 			});
-		Blank.Button<UIButtonMessageInt>(On(On(top[2], mms.Evol_OB_Can), mms.Evol_Sprite_Btn.gameObject), lobby, "toevolve");
-		Blank.Button<UIButtonMessageInt>(On(top[2], bar.BTN_TAP_COLLIDER_RUNE.gameObject), lobby, "select_mergemon_top", 4);
+		Blank.Button<UIButtonMessageInt>(Blank.Under(mms.Evol_Sprite_Btn.gameObject, Blank.Under(mms.Evol_OB_Can, top[2])), lobby, "toevolve");
+		Blank.Button<UIButtonMessageInt>(Blank.Under(bar.BTN_TAP_COLLIDER_RUNE.gameObject, top[2]), lobby, "select_mergemon_top", 4);
 
 		// Runes: a page a rune type (cell 0 the rune the monster wears, 1..49 the bag), the
 		// selected rune's buttons, popup 1 asks before overwriting a worn rune, popup 2 upgrades.
-		Blank.Button<UIButtonMessageInt>(On(top[4], mms.SPRITE_INVEN_MERGEMON[2].gameObject), lobby, "select_mergemon_top", 2);
-		Pages(top[4], mms.UI_INVEN_RUNE);
+		Blank.Button<UIButtonMessageInt>(Blank.Under(mms.SPRITE_INVEN_MERGEMON[2].gameObject, top[4]), lobby, "select_mergemon_top", 2);
+		Blank.Pages(top[4], mms.UI_INVEN_RUNE);
 		GameObject[][] cells = { mms.All_Rune_Inven_1 = new GameObject[50], mms.All_Rune_Inven_2 = new GameObject[50], mms.All_Rune_Inven_3 = new GameObject[50], mms.All_Rune_Inven_4 = new GameObject[50] };
 		for (int type = 0; type < 4; type++)
 		{
-			Blank.Button<UIButtonMessageInt>(On(top[4], mms.Sprite_Btn_Rune_Selected_Type_Middle[type].gameObject), lobby, "select_rune_top", type);
+			Blank.Button<UIButtonMessageInt>(Blank.Under(mms.Sprite_Btn_Rune_Selected_Type_Middle[type].gameObject, top[4]), lobby, "select_rune_top", type);
 			for (int n = 0; n < cells[type].Length; n++)
 				cells[type][n] = Cell<BTN_Rune_Inven>(mms.UI_INVEN_RUNE[type], "Rune_Inven_" + (type + 1) + "_" + n, c =>
 				{
@@ -104,13 +104,13 @@ public static partial class Lobby
 		}
 		Wire(top[4], lobby, (mms.BTN_Selected_Rune_TOLOCK, "tolock_rune"), (mms.BTN_Selected_Rune_TOUNLOCK, "tounlock_rune"), (mms.BTN_Selected_Rune_UNEQUIP, "tounequip_rune"),
 			(mms.BTN_Selected_Rune_EQUIP, "toequip_rune"), (mms.BTN_Selected_Rune_SELL, "tosell_rune"));
-		On(top[4], mms.BTN_Selected_Rune_EQUIPED);
-		On(top[4], mms.BTN_Selected_Rune_MAX);
-		Blank.Button<UIButtonMessageInt>(On(top[4], mms.BTN_Selected_Rune_UPGRADE), lobby, "toselect_rune_popup", 2);
-		Pages(top[4], mms.UI_INVEN_RUNE_POPUP);
+		Blank.Under(mms.BTN_Selected_Rune_EQUIPED, top[4]);
+		Blank.Under(mms.BTN_Selected_Rune_MAX, top[4]);
+		Blank.Button<UIButtonMessageInt>(Blank.Under(mms.BTN_Selected_Rune_UPGRADE, top[4]), lobby, "toselect_rune_popup", 2);
+		Blank.Pages(top[4], mms.UI_INVEN_RUNE_POPUP);
 		Blank.Tap("Btn_Rune_Overwrite", mms.UI_INVEN_RUNE_POPUP[1], lobby, "toequip_rune_overwrite");
 		Wire(mms.UI_INVEN_RUNE_POPUP[2], lobby, (mms.BTN_Selected_Rune_UPGRADE_POPUP, "toupgrade_rune"));
-		On(mms.UI_INVEN_RUNE_POPUP[2], mms.BTN_Selected_Rune_MAX_POPUP);
+		Blank.Under(mms.BTN_Selected_Rune_MAX_POPUP, mms.UI_INVEN_RUNE_POPUP[2]);
 		for (int p = 1; p < 3; p++) Blank.Tap("Btn_Rune_Popup_Close", mms.UI_INVEN_RUNE_POPUP[p], lobby, "toselect_rune_popup", 0);
 	}
 
@@ -123,13 +123,13 @@ public static partial class Lobby
 	static void LabPages(GameScript_Lobby_MMS mms, Lobby_UI_Script bar, GameObject lobby)
 	{
 		GameObject[] tab = mms.UI_INVEN_TRAINER, building = mms.UI_INVEN_TRAINER_1_Lab, rush = mms.UI_INVEN_TRAINER_4_Lab_Rush;
-		Pages(mms.UI_INVEN[1], tab);
-		Tabs(mms.UI_INVEN[1], mms.SPRITE_INVEN_TRAINER, lobby, "select_trainer_top", 1);
+		Blank.Pages(mms.UI_INVEN[1], tab);
+		Blank.Tabs(mms.UI_INVEN[1], mms.SPRITE_INVEN_TRAINER, lobby, "select_trainer_top", 1);
 		BoxCollider[] locked = { bar.BTN_TAP_COLLIDER_TRAINBOOK, bar.BTN_TAP_COLLIDER_SKILL, bar.BTN_TAP_COLLIDER_RUSH };
-		for (int i = 0; i < locked.Length; i++) Blank.Button<UIButtonMessageInt>(On(mms.UI_INVEN[1], locked[i].gameObject), lobby, "select_trainer_top", i + 1);
+		for (int i = 0; i < locked.Length; i++) Blank.Button<UIButtonMessageInt>(Blank.Under(locked[i].gameObject, mms.UI_INVEN[1]), lobby, "select_trainer_top", i + 1);
 
-		Pages(tab[0], building);
-		Tabs(tab[0], mms.SPRITE_INVEN_TRAINER_1_Lab, lobby, "select_trainer_top_1_Lab", 3);
+		Blank.Pages(tab[0], building);
+		Blank.Tabs(tab[0], mms.SPRITE_INVEN_TRAINER_1_Lab, lobby, "select_trainer_top_1_Lab", 3);
 		foreach (int lab in new[] { 0, 1, 2, 3 }) Lab<Btn_Upgrade_Lab_1>(building[0], lab, lobby, "toupgrade_lab_1_gold", r => r.Gold_Bool = true);
 		foreach (int lab in new[] { 5, 6 }) Lab<Btn_Upgrade_Lab_1>(building[0], lab, lobby, "toupgrade_lab_1");
 		foreach (int lab in new[] { 20, 21, 22, 23, 25, 26 }) Lab<Btn_Upgrade_Lab_2>(building[1], lab, lobby, "toupgrade_lab_2");
@@ -149,8 +149,8 @@ public static partial class Lobby
 				r.Btn_Upgrade = Blank.Button<UIButtonMessageInt>(Blank.Child(r.name + "_Upgrade", r.transform), lobby, "toupgrade_skill");
 			});
 
-		Pages(tab[3], rush);
-		Tabs(tab[3], mms.SPRITE_INVEN_TRAINER_4_Lab_Rush, lobby, "select_trainer_top_4_Lab", 2);
+		Blank.Pages(tab[3], rush);
+		Blank.Tabs(tab[3], mms.SPRITE_INVEN_TRAINER_4_Lab_Rush, lobby, "select_trainer_top_4_Lab", 2);
 		Row<Btn_Frame_Rush>(tab[3], "Frame_Rush", r => { });
 		for (int lab = 7; lab <= 10; lab++) Lab<Btn_Upgrade_Lab_1>(rush[0], lab, lobby, "toupgrade_lab_1");
 		for (int lab = 27; lab <= 30; lab++) Lab<Btn_Upgrade_Lab_2>(rush[1], lab, lobby, "toupgrade_lab_2");
@@ -163,10 +163,10 @@ public static partial class Lobby
 	static void SkinPages(GameScript_Lobby_MMS mms, GameObject lobby)
 	{
 		GameObject[] tab = mms.UI_INVEN_SKIN;
-		Pages(mms.UI_INVEN[2], tab);
-		Tabs(mms.UI_INVEN[2], mms.SPRITE_INVEN_SKIN, lobby, "select_skin_top", 3);
-		Pages(tab[0], mms.UI_INVEN_SKIN_1_Skin);
-		Tabs(tab[0], mms.SPRITE_INVEN_SKIN_1_Skin, lobby, "select_skin_top_1_skin", 5);
+		Blank.Pages(mms.UI_INVEN[2], tab);
+		Blank.Tabs(mms.UI_INVEN[2], mms.SPRITE_INVEN_SKIN, lobby, "select_skin_top", 3);
+		Blank.Pages(tab[0], mms.UI_INVEN_SKIN_1_Skin);
+		Blank.Tabs(tab[0], mms.SPRITE_INVEN_SKIN_1_Skin, lobby, "select_skin_top_1_skin", 5);
 		string[][] skins = Table("Skin");
 		for (int skin = 1; skin < skins.Length; skin++)
 			Cell<BTN_Skin_Inven>(mms.UI_INVEN_SKIN_1_Skin[int.Parse(skins[skin][3]) - 1], "Skin_Inven_" + skin, c =>
@@ -176,14 +176,14 @@ public static partial class Lobby
 				c.functionName = "toselect_skin";
 			});
 		Wire(tab[0], lobby, (mms.BTN_OB_SKIN_SELECTED_EQUIP, "toequip_skin"));
-		On(tab[0], mms.BTN_OB_SKIN_SELECTED_EQUIPPED);
-		On(tab[0], mms.BTN_OB_SKIN_SELECTED_LOCKED);
+		Blank.Under(mms.BTN_OB_SKIN_SELECTED_EQUIPPED, tab[0]);
+		Blank.Under(mms.BTN_OB_SKIN_SELECTED_LOCKED, tab[0]);
 
-		Tabs(tab[1], mms.SPRITE_INVEN_SKIN_2_star, lobby, "select_skin_top_2_skin_star", 5);
-		Pages(tab[1], mms.UI_INVEN_SKIN_2_mix);
-		Tabs(tab[1], mms.SPRITE_INVEN_SKIN_2_mix, lobby, "select_skin_top_2_skin_mix", 2);
+		Blank.Tabs(tab[1], mms.SPRITE_INVEN_SKIN_2_star, lobby, "select_skin_top_2_skin_star", 5);
+		Blank.Pages(tab[1], mms.UI_INVEN_SKIN_2_mix);
+		Blank.Tabs(tab[1], mms.SPRITE_INVEN_SKIN_2_mix, lobby, "select_skin_top_2_skin_mix", 2);
 		Blank.Tap("Btn_Into_Skinmix", mms.UI_INVEN_SKIN_2_mix[0], lobby, "to_into_skinmix");
-		Blank.Button<UIButtonMessageInt>(On(mms.UI_INVEN_SKIN_2_mix[0], mms.Sprite_Btn_Mix_4x.gameObject), lobby, "tomix_skin_4x");
+		Blank.Button<UIButtonMessageInt>(Blank.Under(mms.Sprite_Btn_Mix_4x.gameObject, mms.UI_INVEN_SKIN_2_mix[0]), lobby, "tomix_skin_4x");
 
 		tab[2].SetActive(false);
 		Blank.Add<Lobby_Skin_Data>(data => data.transform.parent = tab[2].transform);
@@ -197,8 +197,8 @@ public static partial class Lobby
 	static void BookPages(GameScript_Lobby_MMS mms, GameObject lobby)
 	{
 		GameObject[] tab = mms.UI_INVEN_BOOK;
-		Pages(mms.UI_INVEN[4], tab);
-		Tabs(mms.UI_INVEN[4], mms.SPRITE_INVEN_BOOK, lobby, "select_book_top", 3);
+		Blank.Pages(mms.UI_INVEN[4], tab);
+		Blank.Tabs(mms.UI_INVEN[4], mms.SPRITE_INVEN_BOOK, lobby, "select_book_top", 3);
 		for (int mon = 12; mon < 39; mon++)
 			Cell<Lobby_Mergemon_Book>(tab[0], "Book_Mergemon_" + mon, cell =>
 			{
@@ -222,44 +222,16 @@ public static partial class Lobby
 		});
 	}
 
-	/// <summary>Sub-pages under their page, hidden until the game's SetUI shows the one it is on.</summary>
-	static void Pages(GameObject page, GameObject[] subPages)
-	{
-		foreach (GameObject sub in subPages)
-		{
-			sub.transform.parent = page.transform;
-			sub.SetActive(false);
-		}
-	}
-
-	/// <summary>The first count tab buttons of a page: the sprites the game tints, each sending its index.</summary>
-	static void Tabs(GameObject page, UISprite[] sprites, GameObject lobby, string function, int count)
-	{
-		for (int i = 0; i < count; i++) Blank.Button<UIButtonMessageInt>(On(page, sprites[i].gameObject), lobby, function, i);
-	}
-
-	/// <summary>The object the game names, moved onto page.</summary>
-	static GameObject On(GameObject page, GameObject go)
-	{
-		go.transform.parent = page.transform;
-		return go;
-	}
-
 	/// <summary>The buttons the game names, on page, each sending its function.</summary>
 	static void Wire(GameObject page, GameObject lobby, params (GameObject button, string function)[] buttons)
 	{
-		foreach ((GameObject button, string function) in buttons) Blank.Button<UIButtonMessageInt>(On(page, button), lobby, function);
+		foreach ((GameObject button, string function) in buttons) Blank.Button<UIButtonMessageInt>(Blank.Under(button, page), lobby, function);
 	}
 
 	/// <summary>A cell under page (a monster, rune or skin, or a book entry): its two frame sprites.</summary>
 	static GameObject Cell<T>(GameObject page, string name, Action<T> set) where T : MonoBehaviour
 	{
-		GameObject cell = new GameObject(name);
-		T c = cell.AddComponent<T>();
-		set(c);
-		Blank.Fill(c, ("Sprite_Flame", 2));
-		cell.transform.parent = page.transform;
-		return cell;
+		return Row(page, name, set, ("Sprite_Flame", 2));
 	}
 
 	/// <summary>A lab row of its number; its Upgrade button gets the number from the row.</summary>

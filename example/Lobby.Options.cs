@@ -13,17 +13,18 @@ public static partial class Lobby
 		Game_Option option = Blank.Fill(Object.FindObjectOfType<Game_Option>(), ("Sprite_Fps", 2), ("Language_Selected", 10));
 		GameObject o = option.gameObject, lobby = mms.gameObject;
 		// Options: 0 settings, 1 language, 2 account; each toggle on the sprite that shows its state.
-		PagedTabs(mms.UI_INVEN[6], mms.UI_INVEN_OPTION, mms.SPRITE_INVEN_OPTION, 3, lobby, "select_option_top");
+		Blank.Pages(mms.UI_INVEN[6], mms.UI_INVEN_OPTION);
+		Blank.Tabs(mms.UI_INVEN[6], mms.SPRITE_INVEN_OPTION, lobby, "select_option_top", 3);
 		GameObject settings = mms.UI_INVEN_OPTION[0], account = mms.UI_INVEN_OPTION[2];
 		foreach ((UISprite sprite, string function) in new[] { (option.Sprite_Trainer_Text, "Btn_TT"), (option.Sprite_OnOff_DamageText, "Btn_DT"),
 			(option.Sprite_OnOff_Bgm, "Btn_BGM"), (option.Sprite_OnOff_EffectSound, "Btn_EFFECTSOUND"), (option.Sprite_OnOff_NormalMM_Attack, "Btn_Notattack"),
 			(option.Sprite_OnOff_Effect2d, "Btn_Effect2d"), (option.Sprite_OnOff_TamingFast, "Btn_TamingFast"), (option.Sprite_OnOff_GoldEf, "Btn_GoldEf") })
-			Blank.Button<UIButtonMessageInt>(OnPage(sprite.gameObject, settings), o, function);
-		for (int fps = 0; fps < option.Sprite_Fps.Length; fps++) Blank.Button<UIButtonMessageInt>(OnPage(option.Sprite_Fps[fps].gameObject, settings), o, "Btn_Fps", fps);
+			Blank.Button<UIButtonMessageInt>(Blank.Under(sprite.gameObject, settings), o, function);
+		for (int fps = 0; fps < option.Sprite_Fps.Length; fps++) Blank.Button<UIButtonMessageInt>(Blank.Under(option.Sprite_Fps[fps].gameObject, settings), o, "Btn_Fps", fps);
 		Blank.Tap("Btn_Banner", settings, o, "toadsbanner");
 		for (int language = 0; language < option.Language_Selected.Length; language++)
 			Blank.Tap("Btn_Language_" + language, mms.UI_INVEN_OPTION[1], o, "BTN_LANGUAGE", language);
-		foreach (UILabel label in new[] { option.Label_UserName, option.Label_UserId, option.Label_Version }) OnPage(label.gameObject, account);
+		foreach (UILabel label in new[] { option.Label_UserName, option.Label_UserId, option.Label_Version }) Blank.Under(label.gameObject, account);
 		foreach (string function in new[] { "to_s_save", "to_s_load", "tofacebook", "tocommunity", "toleader", "toachieve", "toreset" })
 			Blank.Tap("Btn_" + function, account, o, function);
 		Blank.Tap("Btn_Exit", mms.UI_ALL[2], o, "toexit");
@@ -39,7 +40,8 @@ public static partial class Lobby
 
 		// Player info: stats, counters and honor, property, turret effects, the honor ranks.
 		GameObject[] infor = mms.UI_INVEN_INFOR;
-		PagedTabs(mms.UI_INVEN[7], infor, mms.SPRITE_INVEN_INFOR, 5, lobby, "select_infor_top");
+		Blank.Pages(mms.UI_INVEN[7], infor);
+		Blank.Tabs(mms.UI_INVEN[7], mms.SPRITE_INVEN_INFOR, lobby, "select_infor_top", 5);
 		Blank.Fill(infor[0].AddComponent<Lobby_Infor_Data>());
 		Blank.Fill(infor[1].AddComponent<Lobby_Infor_Detail>());
 		Blank.Fill(infor[2].AddComponent<Lobby_Infor_Data_Property>());
@@ -60,22 +62,6 @@ public static partial class Lobby
 		Caption<Language_Set_Csv_mix>("Label_Bot_4", GameObject.Find("Btn_Bot_4"), c => { c.F_CSV = 464; c.M_STRING = " / "; c.B_CSV = 465; });
 		Caption<Set_Csv_Added>("Label_Bot_8", Object.FindObjectOfType<Lobby_UI_Script>().BTN_BOT_COLLIDER_BATTLE.gameObject, c => c.CSVNUM = 507);
 		Blank.Add<Language_Active_Ob>();
-	}
-
-	/// <summary>
-	/// A bottom tab's sub-pages under its page, hidden until SetUI shows the one picked; the first
-	/// count are reached by tapping their tab sprite (which SetUI tints), sending function with the page.
-	/// </summary>
-	static void PagedTabs(GameObject page, GameObject[] pages, UISprite[] tabs, int count, GameObject lobby, string function)
-	{
-		foreach (GameObject sub in pages) OnPage(sub, page).SetActive(false);
-		for (int i = 0; i < count; i++) Blank.Button<UIButtonMessageInt>(OnPage(tabs[i].gameObject, page), lobby, function, i);
-	}
-
-	static GameObject OnPage(GameObject go, GameObject page)
-	{
-		go.transform.parent = page.transform;
-		return go;
 	}
 
 	/// <summary>A label named name under parent, its text set by the language script T.</summary>

@@ -77,13 +77,13 @@ public static partial class Lobby
 		quests.QUEST_ONOFF = refresh;
 	}
 
-	/// <summary>A quest row named name on a tab, its references filled.</summary>
-	static GameObject Row<T>(GameObject tab, string name, Action<T> set) where T : MonoBehaviour
+	/// <summary>A row (or cell) named name on a tab, its references filled, arrays sized as given.</summary>
+	static GameObject Row<T>(GameObject tab, string name, Action<T> set, params (string field, int length)[] sizes) where T : MonoBehaviour
 	{
 		GameObject row = new GameObject(name);
 		T c = row.AddComponent<T>();
 		set(c);
-		Blank.Fill(c);
+		Blank.Fill(c, sizes);
 		row.transform.parent = tab.transform;
 		return row;
 	}

@@ -18,20 +18,20 @@ public static partial class Lobby
 		GameObject lobby = mms.gameObject, s = shop.gameObject;
 
 		// The tabs: each top page in the shop page, each middle page in its top page. The tabs that
-		// have no lock are buttons of their page.
+		// have no lock are the sprites the game tints; the locked ones are Lobby_UI_Script's colliders.
 		GameObject[][] middles = { mms.UI_INVEN_SHOP_1_GEMSHOP, mms.UI_INVEN_SHOP_2_ITEMSHOP, mms.UI_INVEN_SHOP_3_MM, mms.UI_INVEN_SHOP_4_Mileage };
+		UISprite[][] middleTabs = { mms.SPRITE_INVEN_SHOP_1_GEMSHOP, mms.SPRITE_INVEN_SHOP_2_ITEMSHOP, mms.SPRITE_INVEN_SHOP_3_MM, mms.SPRITE_INVEN_SHOP_4_Mileage };
 		int[] tabs = { 4, 3, 2, 3 };
-		foreach (GameObject top in mms.UI_INVEN_SHOP) Put(top, mms.UI_INVEN[3]);
+		foreach (GameObject top in mms.UI_INVEN_SHOP) Blank.Under(top, mms.UI_INVEN[3]);
 		for (int t = 0; t < middles.Length; t++)
 		{
-			foreach (GameObject middle in middles[t]) Put(middle, mms.UI_INVEN_SHOP[t]);
-			for (int m = 0; m < tabs[t]; m++) Blank.Tap("Btn_Shop_" + t + "_Tab_" + m, mms.UI_INVEN_SHOP[t], lobby, "select_shop_" + (t + 1) + "_middle", m);
+			foreach (GameObject middle in middles[t]) Blank.Under(middle, mms.UI_INVEN_SHOP[t]);
+			Blank.Tabs(mms.UI_INVEN_SHOP[t], middleTabs[t], lobby, "select_shop_" + (t + 1) + "_middle", tabs[t]);
 		}
-		Blank.Tap("Btn_Shop_Tab_0", mms.UI_INVEN[3], lobby, "select_shop_top", 0);
-		Blank.Button<UIButtonMessageInt>(Put(bar.BTN_TAP_COLLIDER_SHOP_ITEM.gameObject, mms.UI_INVEN[3]), lobby, "select_shop_top", 1);
-		Blank.Button<UIButtonMessageInt>(Put(bar.BTN_TAP_COLLIDER_SHOP_MONSTER.gameObject, mms.UI_INVEN[3]), lobby, "select_shop_top", 2);
-		Blank.Tap("Btn_Shop_Tab_3", mms.UI_INVEN[3], lobby, "select_shop_top", 3);
-		Blank.Button<UIButtonMessageInt>(Put(bar.BTN_TAP_COLLIDER_MAGICSHOP.gameObject, mms.UI_INVEN_SHOP[1]), lobby, "select_shop_2_middle", 3);
+		foreach (int t in new[] { 0, 3 }) Blank.Button<UIButtonMessageInt>(Blank.Under(mms.SPRITE_INVEN_SHOP[t].gameObject, mms.UI_INVEN[3]), lobby, "select_shop_top", t);
+		Blank.Button<UIButtonMessageInt>(Blank.Under(bar.BTN_TAP_COLLIDER_SHOP_ITEM.gameObject, mms.UI_INVEN[3]), lobby, "select_shop_top", 1);
+		Blank.Button<UIButtonMessageInt>(Blank.Under(bar.BTN_TAP_COLLIDER_SHOP_MONSTER.gameObject, mms.UI_INVEN[3]), lobby, "select_shop_top", 2);
+		Blank.Button<UIButtonMessageInt>(Blank.Under(bar.BTN_TAP_COLLIDER_MAGICSHOP.gameObject, mms.UI_INVEN_SHOP[1]), lobby, "select_shop_2_middle", 3);
 
 		// Gem shop: 0 the gem packs (bought again and again), 1 the goal pack and its rewards,
 		// 2 the other packs (each bought once), 3 the free gem and the videos.
@@ -40,16 +40,16 @@ public static partial class Lobby
 		for (int i = 0; i < shop.BTN_ONEBUY.Length; i++)
 		{
 			GameObject page = gems[i < 4 ? 0 : i == 7 ? 1 : 2];
-			Blank.Button<UIButtonMessageInt>(Put(shop.BTN_ONEBUY[i], page), s, "purchase_inapp", i);
-			Put(shop.BTN_ONEBUY_BUYED[i], page);
+			Blank.Button<UIButtonMessageInt>(Blank.Under(shop.BTN_ONEBUY[i], page), s, "purchase_inapp", i);
+			Blank.Under(shop.BTN_ONEBUY_BUYED[i], page);
 		}
 		// The goal pack's rewards open at the levels of the game's level milestones (5 to 25).
 		shop.GOAL_LV = new[] { 5, 10, 15, 20, 25 };
 		for (int i = 0; i < shop.GOAL_LV.Length; i++)
 		{
-			Blank.Button<UIButtonMessageInt>(Put(shop.BTN_GOALPACK_GET[i], gems[1]), s, "get_reward_goalpack", i);
-			Put(shop.BTN_GOALPACK_GET_END[i], gems[1]);
-			Put(shop.BTN_GOALPACK_LOCKED[i], gems[1]);
+			Blank.Button<UIButtonMessageInt>(Blank.Under(shop.BTN_GOALPACK_GET[i], gems[1]), s, "get_reward_goalpack", i);
+			Blank.Under(shop.BTN_GOALPACK_GET_END[i], gems[1]);
+			Blank.Under(shop.BTN_GOALPACK_LOCKED[i], gems[1]);
 		}
 		Timed(s, shop.BTN_BUY_FREE_0, shop.LABEL_TIME_FREE_0, gems[3], "tofree_gem");
 		Timed(s, shop.BTN_BUY_FREE_3, shop.LABEL_TIME_FREE_3, gems[3], "tofree_video", 3);
@@ -72,20 +72,20 @@ public static partial class Lobby
 		for (int n = 1; n <= 5; n++)
 		{
 			int numb = n;
-			ShopRow<Btn_Shop_Ticket>(items[1], "Shop_Ticket_" + n, r =>
+			Row<Btn_Shop_Ticket>(items[1], "Shop_Ticket_" + n, r =>
 			{
 				r.Numb = numb;
 				r.Btn_Buy = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Buy_Ticket_" + numb, r.transform), s, "tobuy_ticket");
 			});
 		}
-		Put(shop.UI_ONOFF_MAGICSHOP, items[3]);
+		Blank.Under(shop.UI_ONOFF_MAGICSHOP, items[3]);
 		Timed(s, shop.BTN_BUY_MAGICSHOP_RESET, shop.LABEL_TIME_MAGICSHOP_RESET, items[3], "toreset_magicshop");
 		// Slot 0 is free, 1 and 2 cost gold, 3 and 4 gems; a row tells its Buy button its slot.
 		string[] buy = { "tobuy_ms_free", "tobuy_ms_gold", "tobuy_ms_gold", "tobuy_ms_gem", "tobuy_ms_gem" };
 		for (int i = 0; i < buy.Length; i++)
 		{
 			int slot = i;
-			ShopRow<Btn_Shop_MagicShop>(shop.UI_ONOFF_MAGICSHOP, "MagicShop_" + slot, r =>
+			Row<Btn_Shop_MagicShop>(shop.UI_ONOFF_MAGICSHOP, "MagicShop_" + slot, r =>
 			{
 				r.Numb = slot;
 				r.Btn_Buy = Blank.Button<UIButtonMessageInt>(Blank.Child("MagicShop_Buy_" + slot, r.transform), s, buy[slot]);
@@ -99,13 +99,13 @@ public static partial class Lobby
 		for (int i = 8; i < 12; i++)
 		{
 			int t = i;
-			ShopRow<Btn_MM_Shop_Mat>(mons[0], "MM_Shop_Mat_" + t, r =>
+			Row<Btn_MM_Shop_Mat>(mons[0], "MM_Shop_Mat_" + t, r =>
 			{
 				r.Index_ = t;
 				r.OB_STAR = Star(r);
 				r.Collider_Buy = Buy(r.Btn_Buy = Blank.Child("Btn_Buy_Mat_" + t, r.transform), s, "buy_mat_mergemon");
 			});
-			ShopRow<Btn_MM_Shop_Mat_Mileage>(mileage[1], "MM_Shop_Mat_Mileage_" + t, r =>
+			Row<Btn_MM_Shop_Mat_Mileage>(mileage[1], "MM_Shop_Mat_Mileage_" + t, r =>
 			{
 				r.Index_ = t;
 				r.OB_STAR = Star(r);
@@ -115,13 +115,13 @@ public static partial class Lobby
 		for (int i = 12; i < 39; i++)
 		{
 			int m = i;
-			ShopRow<Btn_MM_Shop>(mons[1], "MM_Shop_" + m, r =>
+			Row<Btn_MM_Shop>(mons[1], "MM_Shop_" + m, r =>
 			{
 				r.Index_ = m;
 				r.OB_STAR = Star(r);
 				r.Collider_Buy = Buy(r.Btn_Buy = Blank.Child("Btn_Buy_Rare_" + m, r.transform), s, "buy_rare_mergemon");
 			});
-			ShopRow<Btn_MM_Shop_Mileage>(mileage[2], "MM_Shop_Mileage_" + m, r =>
+			Row<Btn_MM_Shop_Mileage>(mileage[2], "MM_Shop_Mileage_" + m, r =>
 			{
 				r.Index_ = m;
 				r.OB_STAR = Star(r);
@@ -146,33 +146,15 @@ public static partial class Lobby
 		Blank.Fill(chest.AddComponent<Item_Lobby_Chest>(), ("OB_CHEST", 4));
 	}
 
-	/// <summary>Moves go under page, so that it is on show only when the page is.</summary>
-	static GameObject Put(GameObject go, GameObject page)
-	{
-		go.transform.parent = page.transform;
-		return go;
-	}
-
 	/// <summary>
 	/// A timed offer on page: its button (buttons[0], wired to function), the sign shown while its
 	/// timer runs (buttons[1]) and the timer's label.
 	/// </summary>
 	static void Timed(GameObject shop, GameObject[] buttons, UILabel timer, GameObject page, string function, int num = 0)
 	{
-		Blank.Button<UIButtonMessageInt>(Put(buttons[0], page), shop, function, num);
-		Put(buttons[1], page);
-		Put(timer.gameObject, page);
-	}
-
-	/// <summary>A shop row named name on page, its references filled.</summary>
-	static T ShopRow<T>(GameObject page, string name, Action<T> set) where T : MonoBehaviour
-	{
-		return Blank.Add<T>(r =>
-		{
-			r.name = name;
-			r.transform.parent = page.transform;
-			set(r);
-		});
+		Blank.Button<UIButtonMessageInt>(Blank.Under(buttons[0], page), shop, function, num);
+		Blank.Under(buttons[1], page);
+		Blank.Under(timer.gameObject, page);
 	}
 
 	/// <summary>A script of the game on button, set as the inspector sets it.</summary>
