@@ -18,7 +18,7 @@ public static partial class Lobby
 		GameObject settings = mms.UI_INVEN_OPTION[0], account = mms.UI_INVEN_OPTION[2];
 		foreach ((UISprite sprite, string function) in new[] { (option.Sprite_Trainer_Text, "Btn_TT"), (option.Sprite_OnOff_DamageText, "Btn_DT"),
 			(option.Sprite_OnOff_Bgm, "Btn_BGM"), (option.Sprite_OnOff_EffectSound, "Btn_EFFECTSOUND"), (option.Sprite_OnOff_NormalMM_Attack, "Btn_Notattack"),
-			(option.Sprite_OnOff_Effect2d, "Btn_Effect2d"), (option.Sprite_OnOff_TamingFast, "Btn_TamingFast"), (option.Sprite_OnOff_GoldEf, "Btn_GoldEf") })
+			(option.Sprite_OnOff_Effect2d, "Btn_Effect2d"), (option.Sprite_OnOff_TamingFast, "Btn_TamingFast"), (option.Sprite_OnOff_GoldEf, "Btn_GoldEf"), (option.Sprite_AutoSkill, "BTN_SK_AUTO") })
 			Blank.Button<UIButtonMessageInt>(Blank.Under(sprite.gameObject, settings), o, function);
 		for (int fps = 0; fps < option.Sprite_Fps.Length; fps++) Blank.Button<UIButtonMessageInt>(Blank.Under(option.Sprite_Fps[fps].gameObject, settings), o, "Btn_Fps", fps);
 		Blank.Tap("Btn_Banner", settings, o, "toadsbanner");
@@ -33,10 +33,9 @@ public static partial class Lobby
 		Blank.Tap("Btn_Cloud_Save", mms.UI_ALL[4], o, "tosave");
 		Blank.Tap("Btn_Cloud_Load", mms.UI_ALL[5], o, "toload");
 		for (int panel = 3; panel <= 5; panel++) Blank.Tap("Btn_X", mms.UI_ALL[panel], o, "tox");
-		// On the main screen: the auto hatch and merge buttons (shown from their unlock level) and the auto skill.
+		// On the main screen: the auto hatch and merge buttons (shown from their unlock level).
 		Blank.Tap("Btn_AutoHatch", option.BTNS_Auto_Make, o, "Btn_AutoHatch");
 		Blank.Tap("Btn_AutoMerge", option.BTNS_Auto_Make, o, "Btn_AutoMerge");
-		Blank.Button<UIButtonMessageInt>(option.Sprite_AutoSkill.gameObject, o, "BTN_SK_AUTO");
 
 		// Player info: stats, counters and honor, property, turret effects, the honor ranks.
 		GameObject[] infor = mms.UI_INVEN_INFOR;
