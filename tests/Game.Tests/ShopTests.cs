@@ -58,9 +58,11 @@ public class ShopTests
 		using (Play play = Player())
 		{
 			int gem = Lobby.Now_Gem();
-			At(play, 0, 0, "send Shop_Script purchase_inapp 1", "wait 1");
+			string said = At(play, 0, 0, "send Shop_Script purchase_inapp 1", "wait 1", "send Shop_Script BuySuccess 1");
 			Assert.Equal(gem, Lobby.Now_Gem());
 			Assert.Equal(0, play.Data.INAPP[1]);
+			// A player has no button for the store's answer.
+			Assert.Contains("no button on show sends Shop_Script BuySuccess 1", said);
 
 			// The store's answer to a made payment: the SDK sends the product's sku to the shop.
 			GameObject.Find("Shop_Script").SendMessage("BuySuccess", "1");
@@ -99,8 +101,9 @@ public class ShopTests
 		{
 			int gem = Lobby.Now_Gem();
 			double gold = Lobby.Now_Gold();
-			At(play, 0, 3, "send Shop_Script tofree_gem", "wait 1");
+			string said = At(play, 0, 3, "send Shop_Script tofree_gem", "wait 1", "send Shop_Script tofree_gem");
 			Assert.Equal(gem + 5, play.Data.Gem);
+			Assert.Contains("no button on show sends Shop_Script tofree_gem", said);
 			Assert.True(play.Data.Gold > gold);
 			Assert.StartsWith("14:5", play.Label("LABEL_TIME_FREE_0"));
 
@@ -297,43 +300,17 @@ public class ShopTests
 		}
 	}
 
-	// Refusals: what the shop's buttons do not let a player do.
+	// Refusals: the locks of the shop's tab and rows.
 
 	[Fact]
-	public void BuySuccessHasNoButton()
-	{
-		using (Play play = Player())
-		{
-			Assert.Contains("no button on show sends Shop_Script BuySuccess 1", At(play, 0, 0, "send Shop_Script BuySuccess 1"));
-			Assert.Equal(0, play.Data.Gem);
-		}
-	}
-
-	[Fact]
-	public void TheFreeGemIsRefusedInsideItsLock()
-	{
-		using (Play play = Player())
-		{
-			Assert.Contains("no button on show sends Shop_Script tofree_gem", At(play, 0, 3, "send Shop_Script tofree_gem", "send Shop_Script tofree_gem"));
-			Assert.Equal(5, play.Data.Gem);
-		}
-	}
-
-	[Fact]
-	public void TheShopIsLockedAtLevelZero()
+	public void TheShopAtLevelZeroAndATierNotYetMadeAreRefused()
 	{
 		using (Play play = Play.InLobby())
 		{
 			Assert.Contains("no button on show sends GameScript_Lobby_MMS Select_Bot 3", play.Do("send GameScript_Lobby_MMS Select_Bot 3"));
 			Assert.False(Shown("UI_INVEN_SHOP_0"));
-		}
-	}
 
-	[Fact]
-	public void ATierNotYetMadeIsNotSold()
-	{
-		using (Play play = Rich())
-		{
+			play.Saved(d => { d.playerLevel = 5; d.Gem = 10000; });
 			Assert.Contains("no button on show sends Shop_Script buy_mat_mergemon 8", At(play, 2, 0, "send Shop_Script buy_mat_mergemon 8"));
 			Assert.Equal(10000, play.Data.Gem);
 		}
