@@ -185,7 +185,6 @@ public static partial class Lobby
 		Blank.Tap("Btn_Into_Skinmix", mms.UI_INVEN_SKIN_2_mix[0], lobby, "to_into_skinmix");
 		Blank.Button<UIButtonMessageInt>(Blank.Under(mms.Sprite_Btn_Mix_4x.gameObject, mms.UI_INVEN_SKIN_2_mix[0]), lobby, "tomix_skin_4x");
 
-		tab[2].SetActive(false);
 		Blank.Add<Lobby_Skin_Data>(data => data.transform.parent = tab[2].transform);
 	}
 
