@@ -138,10 +138,8 @@ public static class Adventure
 		for (int stage = 1; stage <= stages; stage++)
 		{
 			int s = stage;
-			Blank.Add<T>(row =>
+			Blank.Row<T>(pages[(s - 1) / 10], typeof(T).Name + "_" + s, row =>
 			{
-				row.name = typeof(T).Name + "_" + s;
-				row.transform.parent = pages[(s - 1) / 10].transform;
 				GameObject enter = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Enter_" + mode + "_" + s, row.transform), lobby, go);
 				dynamic r = row;
 				r.stage = s;

@@ -89,6 +89,17 @@ public static class Blank
 		for (int i = 0; i < count; i++) Button<UIButtonMessageInt>(Under(sprites[i].gameObject, page), target, function, i);
 	}
 
+	/// <summary>A row (or cell) named name on a tab, its references filled, arrays sized as given.</summary>
+	public static GameObject Row<T>(GameObject tab, string name, Action<T> set, params (string field, int length)[] sizes) where T : MonoBehaviour
+	{
+		GameObject row = new GameObject(name);
+		T c = row.AddComponent<T>();
+		set(c);
+		Fill(c, sizes);
+		row.transform.parent = tab.transform;
+		return row;
+	}
+
 	/// <summary>A popup prefab whose close button, Btn_Close, sends DesThis to the popup.</summary>
 	public static GameObject Popup(string name, Action<GameObject> setup, Type component)
 	{

@@ -37,7 +37,7 @@ public static partial class Lobby
 		Blank.Pages(mms.UI_INVEN[0], top);
 		Blank.Tabs(mms.UI_INVEN[0], mms.SPRITE_INVEN_MERGEMON, lobby, "select_mergemon_top", 2);
 		for (int tier = 1; tier < 12; tier++)
-			Row<Btn_Lvup_MM_Normal>(top[0], "Btn_Lvup_MM_Normal_" + tier, r =>
+			Blank.Row<Btn_Lvup_MM_Normal>(top[0], "Btn_Lvup_MM_Normal_" + tier, r =>
 			{
 				r.Index_ = tier;
 				r.Btn_Upgrade = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Upgrade_Lvup_" + tier, r.transform), lobby, "tolvup_mm_normal");
@@ -45,9 +45,9 @@ public static partial class Lobby
 		Blank.Pages(top[0], mms.UI_INVEN_MERGEMON_WAREHOUSE);
 		Blank.Tabs(top[0], mms.SPRITE_INVEN_MERGEMON_WAREHOUSE, lobby, "select_mergemon_warehouse", 2);
 		for (int tier = 1; tier < 12; tier++)
-			Row<Btn_Warehouse_MM_Normal>(mms.UI_INVEN_MERGEMON_WAREHOUSE[0], "Warehouse_Normal_" + tier, r => { r.Index_ = tier; r.Btn_Get = Get(r, lobby, "towarehouse_get"); });
+			Blank.Row<Btn_Warehouse_MM_Normal>(mms.UI_INVEN_MERGEMON_WAREHOUSE[0], "Warehouse_Normal_" + tier, r => { r.Index_ = tier; r.Btn_Get = Get(r, lobby, "towarehouse_get"); });
 		for (int egg = 0; egg < 6; egg++)
-			Row<Btn_Warehouse_MM_Rare>(mms.UI_INVEN_MERGEMON_WAREHOUSE[1], "Warehouse_Rare_" + egg, r => { r.Index_ = egg; r.Btn_Get = Get(r, lobby, "towarehouse_get_rare"); });
+			Blank.Row<Btn_Warehouse_MM_Rare>(mms.UI_INVEN_MERGEMON_WAREHOUSE[1], "Warehouse_Rare_" + egg, r => { r.Index_ = egg; r.Btn_Get = Get(r, lobby, "towarehouse_get_rare"); });
 
 		// The team: an open slot's collider takes the tap, a locked slot's lock leads to the labs.
 		Blank.Pages(top[1], mms.UI_INVEN_MERGEMON_TEAM_SELECT);
@@ -75,7 +75,7 @@ public static partial class Lobby
 		// grade), rebuilt when the game toggles their panel; evolution; the rune tab.
 		Blank.Under(mms.UI_ONOFF_PLUS, top[2]);
 		for (int slot = 1; slot <= 6; slot++)
-			Row<Btn_Upgrade_Mergemon>(mms.UI_ONOFF_PLUS, "Upgrade_Plus_" + slot, r =>
+			Blank.Row<Btn_Upgrade_Mergemon>(mms.UI_ONOFF_PLUS, "Upgrade_Plus_" + slot, r =>
 			{
 				r.Numb = slot;
 				r.Value_Need_star = Math.Max(1, slot - 1);
@@ -142,7 +142,7 @@ public static partial class Lobby
 
 		// A skill is learned once the skill before it has the level its row reads.
 		for (int skill = 1; skill <= 5; skill++)
-			Row<Btn_Skill_Lab>(tab[2], "Skill_Lab_" + skill, r =>
+			Blank.Row<Btn_Skill_Lab>(tab[2], "Skill_Lab_" + skill, r =>
 			{
 				r.Numb = skill;
 				r.Btn_Learn = Blank.Button<UIButtonMessageInt>(Blank.Child(r.name + "_Learn", r.transform), lobby, "tolearn_skill");
@@ -151,7 +151,7 @@ public static partial class Lobby
 
 		Blank.Pages(tab[3], rush);
 		Blank.Tabs(tab[3], mms.SPRITE_INVEN_TRAINER_4_Lab_Rush, lobby, "select_trainer_top_4_Lab", 2);
-		Row<Btn_Frame_Rush>(tab[3], "Frame_Rush", r => { });
+		Blank.Row<Btn_Frame_Rush>(tab[3], "Frame_Rush", r => { });
 		for (int lab = 7; lab <= 10; lab++) Lab<Btn_Upgrade_Lab_1>(rush[0], lab, lobby, "toupgrade_lab_1");
 		for (int lab = 27; lab <= 30; lab++) Lab<Btn_Upgrade_Lab_2>(rush[1], lab, lobby, "toupgrade_lab_2");
 	}
@@ -211,7 +211,7 @@ public static partial class Lobby
 				cell.Numb = skin;
 				cell.OB_BOOK_GETGEM = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Book_Skin_Gem_" + skin, cell.transform), lobby, "togetgem_book_skin");
 			});
-		Row<Lobby_Mergemon_Book_Infor>(tab[2], "Book_Mergemon_Infor", page =>
+		Blank.Row<Lobby_Mergemon_Book_Infor>(tab[2], "Book_Mergemon_Infor", page =>
 		{
 			page.BTN_LEFT = Blank.Button<UIButtonMessageInt>(Blank.Child("BTN_LEFT", page.transform), lobby, "toleft_book_mm");
 			page.BTN_RIGHT = Blank.Button<UIButtonMessageInt>(Blank.Child("BTN_RIGHT", page.transform), lobby, "toright_book_mm");
@@ -230,16 +230,17 @@ public static partial class Lobby
 	/// <summary>A cell under page (a monster, rune or skin, or a book entry): its two frame sprites.</summary>
 	static GameObject Cell<T>(GameObject page, string name, Action<T> set) where T : MonoBehaviour
 	{
-		return Row(page, name, set, ("Sprite_Flame", 2));
+		return Blank.Row(page, name, set, ("Sprite_Flame", 2));
 	}
 
 	/// <summary>A lab row of its number; its Upgrade button gets the number from the row.</summary>
 	static void Lab<T>(GameObject page, int lab, GameObject lobby, string function, Action<T> set = null) where T : MonoBehaviour
 	{
-		Row<T>(page, "Lab_" + lab, r =>
+		Blank.Row<T>(page, "Lab_" + lab, r =>
 		{
-			typeof(T).GetField("Numb").SetValue(r, lab);
-			typeof(T).GetField("Btn_Upgrade").SetValue(r, Blank.Button<UIButtonMessageInt>(Blank.Child("Lab_" + lab + "_Upgrade", r.transform), lobby, function));
+			dynamic row = r;
+			row.Numb = lab;
+			row.Btn_Upgrade = Blank.Button<UIButtonMessageInt>(Blank.Child("Lab_" + lab + "_Upgrade", r.transform), lobby, function);
 			set?.Invoke(r);
 		});
 	}

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -44,14 +43,14 @@ public static partial class Lobby
 		}
 
 		foreach (int lv in new[] { 5, 7, 10, 15, 20, 25, 30, 35, 40, 45 })
-			Row<Btn_Quest_Level>(lobby.UI_INVEN_QUEST_1_MIDDLE[0], "Quest_Level_" + lv, r =>
+			Blank.Row<Btn_Quest_Level>(lobby.UI_INVEN_QUEST_1_MIDDLE[0], "Quest_Level_" + lv, r =>
 			{
 				r.Level_This = lv;
 				r.Reward_Yet = Blank.Button<UIButtonMessageInt>(Blank.Child(r.name + "_Get", r.transform), quests.gameObject, "QuestEnd_Level");
 				r.Collider_Get_Btn = r.Reward_Yet.AddComponent<Collider>();
 			});
 		for (int i = 6; i <= 11; i++)
-			Row<Btn_Quest_Merge>(lobby.UI_INVEN_QUEST_1_MIDDLE[1], "Quest_Build_" + i, r =>
+			Blank.Row<Btn_Quest_Merge>(lobby.UI_INVEN_QUEST_1_MIDDLE[1], "Quest_Build_" + i, r =>
 			{
 				r.Index_This = i;
 				r.Reward_Yet = Blank.Button<UIButtonMessageInt>(Blank.Child(r.name + "_Get", r.transform), quests.gameObject, "QuestEnd_Build");
@@ -59,7 +58,7 @@ public static partial class Lobby
 			});
 		GameObject[] refresh = new GameObject[19];
 		for (int i = 1; i <= 10; i++)
-			refresh[i - 1] = Row<Btn_Quest_Normal>(lobby.UI_INVEN_QUEST[2], "Quest_Normal_" + i, r =>
+			refresh[i - 1] = Blank.Row<Btn_Quest_Normal>(lobby.UI_INVEN_QUEST[2], "Quest_Normal_" + i, r =>
 			{
 				// The book quests pay gems, the stage and mode quests soul stones.
 				string pay = i >= 9 ? "_Gem" : "";
@@ -68,23 +67,12 @@ public static partial class Lobby
 				r.Btn_Video = Blank.Button<BtnMsg>(Blank.Child(r.name + "_Video", r.transform), quests.gameObject, "QuestEnd_Normal_Video" + pay);
 			});
 		for (int i = 1; i <= 9; i++)
-			refresh[9 + i] = Row<Btn_Quest>(lobby.UI_INVEN_QUEST[3], "Quest_Repeat_" + i, r =>
+			refresh[9 + i] = Blank.Row<Btn_Quest>(lobby.UI_INVEN_QUEST[3], "Quest_Repeat_" + i, r =>
 			{
 				r.Numb = i;
 				r.Btn_Reward = Blank.Button<UIButtonMessageInt>(Blank.Child(r.name + "_Reward", r.transform), quests.gameObject, "QuestEnd");
 				r.Btn_Video = Blank.Button<BtnMsg>(Blank.Child(r.name + "_Video", r.transform), quests.gameObject, "QuestEnd_Video");
 			});
 		quests.QUEST_ONOFF = refresh;
-	}
-
-	/// <summary>A row (or cell) named name on a tab, its references filled, arrays sized as given.</summary>
-	static GameObject Row<T>(GameObject tab, string name, Action<T> set, params (string field, int length)[] sizes) where T : MonoBehaviour
-	{
-		GameObject row = new GameObject(name);
-		T c = row.AddComponent<T>();
-		set(c);
-		Blank.Fill(c, sizes);
-		row.transform.parent = tab.transform;
-		return row;
 	}
 }

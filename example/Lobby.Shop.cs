@@ -72,7 +72,7 @@ public static partial class Lobby
 		for (int n = 1; n <= 5; n++)
 		{
 			int numb = n;
-			Row<Btn_Shop_Ticket>(items[1], "Shop_Ticket_" + n, r =>
+			Blank.Row<Btn_Shop_Ticket>(items[1], "Shop_Ticket_" + n, r =>
 			{
 				r.Numb = numb;
 				r.Btn_Buy = Blank.Button<UIButtonMessageInt>(Blank.Child("Btn_Buy_Ticket_" + numb, r.transform), s, "tobuy_ticket");
@@ -85,7 +85,7 @@ public static partial class Lobby
 		for (int i = 0; i < buy.Length; i++)
 		{
 			int slot = i;
-			Row<Btn_Shop_MagicShop>(shop.UI_ONOFF_MAGICSHOP, "MagicShop_" + slot, r =>
+			Blank.Row<Btn_Shop_MagicShop>(shop.UI_ONOFF_MAGICSHOP, "MagicShop_" + slot, r =>
 			{
 				r.Numb = slot;
 				r.Btn_Buy = Blank.Button<UIButtonMessageInt>(Blank.Child("MagicShop_Buy_" + slot, r.transform), s, buy[slot]);
@@ -96,37 +96,15 @@ public static partial class Lobby
 		// once the player has made that tier; 1 each collection monster for crystals of its rarity.
 		// The mileage shop: 0 the gift box and the crystals, 1 and 2 the same monsters for mileage.
 		GameObject[] mons = mms.UI_INVEN_SHOP_3_MM, mileage = mms.UI_INVEN_SHOP_4_Mileage;
-		for (int i = 8; i < 12; i++)
+		for (int t = 8; t < 12; t++)
 		{
-			int t = i;
-			Row<Btn_MM_Shop_Mat>(mons[0], "MM_Shop_Mat_" + t, r =>
-			{
-				r.Index_ = t;
-				r.OB_STAR = Star(r);
-				r.Collider_Buy = Buy(r.Btn_Buy = Blank.Child("Btn_Buy_Mat_" + t, r.transform), s, "buy_mat_mergemon");
-			});
-			Row<Btn_MM_Shop_Mat_Mileage>(mileage[1], "MM_Shop_Mat_Mileage_" + t, r =>
-			{
-				r.Index_ = t;
-				r.OB_STAR = Star(r);
-				r.Collider_Buy = Buy(r.Btn_Buy = Blank.Child("Btn_Buy_Mat_Mileage_" + t, r.transform), s, "buy_mat_mergemon_mileage");
-			});
+			MonsterRow<Btn_MM_Shop_Mat>(mons[0], "MM_Shop_Mat_" + t, t, s, "buy_mat_mergemon");
+			MonsterRow<Btn_MM_Shop_Mat_Mileage>(mileage[1], "MM_Shop_Mat_Mileage_" + t, t, s, "buy_mat_mergemon_mileage");
 		}
-		for (int i = 12; i < 39; i++)
+		for (int m = 12; m < 39; m++)
 		{
-			int m = i;
-			Row<Btn_MM_Shop>(mons[1], "MM_Shop_" + m, r =>
-			{
-				r.Index_ = m;
-				r.OB_STAR = Star(r);
-				r.Collider_Buy = Buy(r.Btn_Buy = Blank.Child("Btn_Buy_Rare_" + m, r.transform), s, "buy_rare_mergemon");
-			});
-			Row<Btn_MM_Shop_Mileage>(mileage[2], "MM_Shop_Mileage_" + m, r =>
-			{
-				r.Index_ = m;
-				r.OB_STAR = Star(r);
-				r.Collider_Buy = Buy(r.Btn_Buy = Blank.Child("Btn_Buy_Rare_Mileage_" + m, r.transform), s, "buy_rare_mergemon_mileage");
-			});
+			MonsterRow<Btn_MM_Shop>(mons[1], "MM_Shop_" + m, m, s, "buy_rare_mergemon");
+			MonsterRow<Btn_MM_Shop_Mileage>(mileage[2], "MM_Shop_Mileage_" + m, m, s, "buy_rare_mergemon_mileage");
 		}
 		// Prices: Get_Mileage_Price_Skinbox and Get_Mileage_Price_Cristal.
 		On<Btn_Check_Mileage>(Blank.Tap("Btn_Mileage_Box", mileage[0], s, "tobuy_m_skinbox"), c => c.NeedGem = 300);
@@ -163,6 +141,21 @@ public static partial class Lobby
 		T c = button.AddComponent<T>();
 		set(c);
 		return Blank.Fill(c);
+	}
+
+	/// <summary>
+	/// A monster row (the four kinds share their fields): its stars and its buy button, which sends
+	/// function to the shop with the monster the row hands it.
+	/// </summary>
+	static void MonsterRow<T>(GameObject page, string name, int index, GameObject shop, string function) where T : MonoBehaviour
+	{
+		Blank.Row<T>(page, name, r =>
+		{
+			dynamic row = r;
+			row.Index_ = index;
+			row.OB_STAR = Star(r);
+			row.Collider_Buy = Buy(row.Btn_Buy = Blank.Child("Btn_Buy_" + name, r.transform), shop, function);
+		});
 	}
 
 	/// <summary>A monster row's stars: the row messages them by rarity (RequireReceiver).</summary>
