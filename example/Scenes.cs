@@ -25,9 +25,10 @@ public static class Scenes
 		Host.Register("Gameplay", Lobby.Build);
 	}
 
-	/// <summary>A loading screen: its script, which moves on after Time_Next, and a tip.</summary>
+	/// <summary>A loading screen: its script, which moves on after Time_Next, and a tip from the tables.</summary>
 	static void Loading<T>(Action<T> set) where T : MonoBehaviour
 	{
+		Tables();
 		Blank.Add(set);
 		Blank.Add<TipText>();
 	}

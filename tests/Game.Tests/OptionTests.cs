@@ -141,6 +141,8 @@ public class OptionTests
 	{
 		using (Play play = Play.InLobby())
 		{
+			// A saved player's start as a new process makes it: no table manager left over.
+			DataTableManager.Instance = null;
 			play.Restart();
 			play.Do("wait 2.5");
 			Assert.Equal("5_Loading_tolobby", Application.loadedLevelName);
@@ -149,6 +151,7 @@ public class OptionTests
 			Assert.StartsWith("Tip:", play.Label("Label_TipText"));
 			play.Do("wait 1");
 			Assert.Equal("Gameplay", Application.loadedLevelName);
+			Assert.Empty(Host.Errors);
 		}
 	}
 
