@@ -18,8 +18,12 @@ public static partial class Lobby
 		GameObject settings = mms.UI_INVEN_OPTION[0], account = mms.UI_INVEN_OPTION[2];
 		foreach ((UISprite sprite, string function) in new[] { (option.Sprite_Trainer_Text, "Btn_TT"), (option.Sprite_OnOff_DamageText, "Btn_DT"),
 			(option.Sprite_OnOff_Bgm, "Btn_BGM"), (option.Sprite_OnOff_EffectSound, "Btn_EFFECTSOUND"), (option.Sprite_OnOff_NormalMM_Attack, "Btn_Notattack"),
-			(option.Sprite_OnOff_Effect2d, "Btn_Effect2d"), (option.Sprite_OnOff_TamingFast, "Btn_TamingFast"), (option.Sprite_OnOff_GoldEf, "Btn_GoldEf"), (option.Sprite_AutoSkill, "BTN_SK_AUTO") })
+			(option.Sprite_OnOff_Effect2d, "Btn_Effect2d"), (option.Sprite_OnOff_TamingFast, "Btn_TamingFast"), (option.Sprite_OnOff_GoldEf, "Btn_GoldEf") })
 			Blank.Button<UIButtonMessageInt>(Blank.Under(sprite.gameObject, settings), o, function);
+		// The auto skill toggle on the main screen, in Shop_Script's BTN_AUTOSKILL: on show only with the premium pack.
+		GameObject autoSkill = Object.FindObjectOfType<Shop_Script>().BTN_AUTOSKILL;
+		Blank.Button<UIButtonMessageInt>(Blank.Under(option.Sprite_AutoSkill.gameObject, autoSkill), o, "BTN_SK_AUTO");
+		Blank.Under(option.Label_AutoSkill.gameObject, autoSkill);
 		for (int fps = 0; fps < option.Sprite_Fps.Length; fps++) Blank.Button<UIButtonMessageInt>(Blank.Under(option.Sprite_Fps[fps].gameObject, settings), o, "Btn_Fps", fps);
 		Blank.Tap("Btn_Banner", settings, o, "toadsbanner");
 		for (int language = 0; language < option.Language_Selected.Length; language++)

@@ -114,7 +114,8 @@ public static partial class Lobby
 		// The evolve panel's soul stone "+" leads to the monster book, where duplicates become soul stones.
 		On<Button_ToPlus>(Blank.Child("Btn_ToPlus_SoulStone", mms.Evol_OB_Can.transform), p => p.STATE_TOGO = Button_ToPlus.State_Toshop.SOULSTONE);
 
-		// The chest lands at a random x over ten units of the field, above the fighters.
+		// The chest lands at a random x over ten units of the field, above the fighters; built off,
+		// the shop turns it on and draws it once its timer has run out.
 		GameObject chest = shop.Free_Chest_Ob;
 		chest.name = "Chest";
 		chest.tag = "Chest";
@@ -122,6 +123,7 @@ public static partial class Lobby
 		chest.transform.localPosition = Vector3.zero;
 		chest.AddComponent<Collider2D>().size = new Vector2(2f, 2f);
 		Blank.Fill(chest.AddComponent<Item_Lobby_Chest>(), ("OB_CHEST", 4));
+		chest.SetActive(false);
 	}
 
 	/// <summary>

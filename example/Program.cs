@@ -58,9 +58,10 @@ public static class Program
 		}
 	}
 
-	/// <summary>The renderer's stand-in: the texts on show and what can be dragged or tapped.</summary>
+	/// <summary>The renderer's stand-in: the texts on show and what can be dragged or tapped, once the scene has started.</summary>
 	public static string Screen()
 	{
+		Host.Settle();
 		StringBuilder s = new StringBuilder("== " + Application.loadedLevelName + "\n");
 		foreach (GameObject go in Host.SceneObjects().Where(g => g.activeInHierarchy).ToArray())
 		{

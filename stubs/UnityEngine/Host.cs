@@ -169,8 +169,8 @@ namespace UnityEngine
 			Step();
 		}
 
-		/// <summary>Input waits for the Start pass of a scene that has just loaded.</summary>
-		static void Settle() { while (loaded && !QuitRequested) Step(); }
+		/// <summary>Input and the screen wait for the Start pass of a scene that has just loaded.</summary>
+		public static void Settle() { while (loaded && !QuitRequested) Step(); }
 
 		/// <summary>Press at from, move to to over a few frames, release there.</summary>
 		public static void Drag(Vector3 from, Vector3 to)

@@ -3,8 +3,8 @@ using Xunit;
 
 public class OptionTests
 {
-	static readonly string[] Toggles = { "Btn_AutoHatch", "Btn_AutoMerge", "Btn_TT", "Btn_DT", "Btn_BGM", "Btn_EFFECTSOUND", "toadsbanner", "Btn_Notattack", "Btn_Effect2d", "Btn_TamingFast", "Btn_GoldEf", "BTN_SK_AUTO" };
-	static readonly string[] Keys = { "auto_hatch", "auto_merge", "Trainer_Text", "texton1", "bgmoff", "effectoff", "ADS_BANNER", "normalattack", "effect2d_on", "option_fast", "goldef", "AUTOSKILL" };
+	static readonly string[] Toggles = { "Btn_AutoHatch", "Btn_AutoMerge", "Btn_TT", "Btn_DT", "Btn_BGM", "Btn_EFFECTSOUND", "toadsbanner", "Btn_Notattack", "Btn_Effect2d", "Btn_TamingFast", "Btn_GoldEf" };
+	static readonly string[] Keys = { "auto_hatch", "auto_merge", "Trainer_Text", "texton1", "bgmoff", "effectoff", "ADS_BANNER", "normalattack", "effect2d_on", "option_fast", "goldef" };
 
 	const string Options = "send GameScript_Lobby_MMS Select_Bot 6", Info = "send GameScript_Lobby_MMS Select_Bot 7";
 
@@ -16,6 +16,12 @@ public class OptionTests
 			// The auto hatch and merge buttons show from level 5.
 			Assert.Contains("no button on show", play.Do("send Game_Option Btn_AutoHatch"));
 			play.Saved(d => d.playerLevel = 5);
+			// The auto skill toggle is on the main screen only with the premium pack, whose purchase turns it on.
+			Assert.Contains("no button on show", play.Do("send Game_Option BTN_SK_AUTO"));
+			GameObject.Find("Shop_Script").SendMessage("BuySuccess", "4");
+			Assert.Equal(1, PlayerPrefs.GetInt("AUTOSKILL"));
+			play.Do("send Game_Option BTN_SK_AUTO");
+			Assert.Equal(0, PlayerPrefs.GetInt("AUTOSKILL"));
 			play.Do(Options);
 			foreach (string toggle in Toggles) play.Do("send Game_Option " + toggle);
 			play.Do("send Game_Option Btn_Fps 1", "key escape", "key escape", "send Game_Option toexit");
@@ -156,7 +162,7 @@ public class OptionTests
 	}
 
 	[Fact]
-	public void TheReviewPromptShowsOnceAfterTwoRuinClears()
+	public void TheReviewPromptShowsOnceTheBestRuinsStageIsTwo()
 	{
 		using (Play play = Play.InLobby())
 		{

@@ -140,6 +140,10 @@ public class ShopTests
 			Elapse(BuffMark.Free_Chest);
 			play.Do("wait 1");
 			Assert.True(Shown("Chest"));
+
+			// A start whose chest timer has run out draws its chest: one kind on show.
+			play.Saved(d => d.LastTime_Buff[(int)BuffMark.Free_Chest] = 0f);
+			Assert.Single(GameObject.Find("Chest").GetComponent<Item_Lobby_Chest>().OB_CHEST, kind => kind.activeSelf);
 			Assert.Empty(Host.Errors);
 		}
 	}
