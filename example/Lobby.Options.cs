@@ -20,7 +20,7 @@ public static partial class Lobby
 			(option.Sprite_OnOff_Bgm, "Btn_BGM"), (option.Sprite_OnOff_EffectSound, "Btn_EFFECTSOUND"), (option.Sprite_OnOff_NormalMM_Attack, "Btn_Notattack"),
 			(option.Sprite_OnOff_Effect2d, "Btn_Effect2d"), (option.Sprite_OnOff_TamingFast, "Btn_TamingFast"), (option.Sprite_OnOff_GoldEf, "Btn_GoldEf") })
 			Blank.Button<UIButtonMessageInt>(Blank.Under(sprite.gameObject, settings), o, function);
-		// The auto skill toggle on the main screen, in Shop_Script's BTN_AUTOSKILL: on show only with the premium pack.
+		// The auto skill toggle on the main screen, in Shop_Script's BTN_AUTOSKILL: on show only with the ads-free pack (INAPP[4]).
 		GameObject autoSkill = Object.FindObjectOfType<Shop_Script>().BTN_AUTOSKILL;
 		Blank.Button<UIButtonMessageInt>(Blank.Under(option.Sprite_AutoSkill.gameObject, autoSkill), o, "BTN_SK_AUTO");
 		Blank.Under(option.Label_AutoSkill.gameObject, autoSkill);
