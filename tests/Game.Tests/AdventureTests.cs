@@ -89,7 +89,7 @@ public class AdventureTests
 	{
 		using (Play play = Player(6, d => { d.Max_Mode_Clear[0] = 7; d.Skill_Bool[1] = true; d.Skill_Coldtime_Stream[1] = 300f; }))
 		{
-			// The premium pack, as the store answers its purchase, turns auto skill on; the lobby's toggle turns it off.
+			// The ads-free pack, as the store answers its purchase, turns auto skill on; the lobby's toggle turns it off.
 			GameObject.Find("Shop_Script").SendMessage("BuySuccess", "4");
 			play.Do("send Game_Option BTN_SK_AUTO");
 			Enter(play, 0, "togo_explore 8", 1);

@@ -16,7 +16,7 @@ public class OptionTests
 			// The auto hatch and merge buttons show from level 5.
 			Assert.Contains("no button on show", play.Do("send Game_Option Btn_AutoHatch"));
 			play.Saved(d => d.playerLevel = 5);
-			// The auto skill toggle is on the main screen only with the premium pack, whose purchase turns it on.
+			// The auto skill toggle is on the main screen only with the ads-free pack, whose purchase turns it on.
 			Assert.Contains("no button on show", play.Do("send Game_Option BTN_SK_AUTO"));
 			GameObject.Find("Shop_Script").SendMessage("BuySuccess", "4");
 			Assert.Equal(1, PlayerPrefs.GetInt("AUTOSKILL"));
