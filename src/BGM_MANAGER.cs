@@ -46,6 +46,10 @@ public class BGM_MANAGER : MonoBehaviour {
     {
 
         thisaudio.mute = false;
+        if (!thisaudio.isPlaying)
+        {
+            thisaudio.Play();
+        }
 
     }
 

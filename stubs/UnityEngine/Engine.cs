@@ -221,7 +221,8 @@ namespace UnityEngine
 	{
 		public AudioClip clip { get; set; }
 		public bool mute { get; set; }
-		public void Play() { }
+		public bool isPlaying { get; private set; }
+		public void Play() { isPlaying = true; }
 		public void PlayOneShot(AudioClip clip) { }
 	}
 
