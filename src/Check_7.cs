@@ -198,13 +198,13 @@ public class Check_7 : MonoBehaviour
 
                     int Day_BugLibol = DAY_L.Days;
 
-                    TimeSpan t2 = Nowed_7 - Savede_7;
+                    TimeSpan t2 = dtNow.AddDays(1) - Nowed_7;
 
-                    // Built from the elapsed time since the last claim, using the hour component
-                    // only. For example, 1h 20m 30s elapsed gives "22:40:30".
-                    Time_Left = (23 - t2.Hours) + ":"
-                        + (60 - t2.Minutes) + ":"
-                        + (60 - t2.Seconds);
+                    // Built from the time remaining until the next local midnight. For example,
+                    // a check at 01:19:30 gives "22:40:30".
+                    Time_Left = ((int)t2.TotalHours) + ":"
+                        + t2.Minutes.ToString("00") + ":"
+                        + t2.Seconds.ToString("00");
 
                     Saved_Time = Savede_7.ToString();
                     Nowed_Time_Long = Nowed_7.Ticks;

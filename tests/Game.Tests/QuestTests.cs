@@ -115,6 +115,10 @@ public class QuestTests
 			play.Restart();
 			Assert.Contains("no button on show sends Check_7 GetReward", play.Do("wait 5", "send Check_7 GetReward"));
 			Assert.Equal(gem + 200, play.Data.Gem);
+			// The lock counts down to the next midnight, when the next reward opens.
+			System.TimeSpan left = System.DateTime.Today.AddDays(1) - System.DateTime.Now;
+			Assert.Matches(@"^\d+:[0-5]\d:[0-5]\d$", play.Label("Label_LastTime"));
+			Assert.InRange(System.TimeSpan.Parse(play.Label("Label_LastTime")), left - System.TimeSpan.FromMinutes(1), left + System.TimeSpan.FromMinutes(1));
 
 			// A day later (the last claim's time a day back), day 2's egg is ready.
 			play.Saved(d => d.Saved_7_Day_Time_long -= System.TimeSpan.TicksPerDay);
