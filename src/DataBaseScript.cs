@@ -2052,8 +2052,8 @@ public class DataBaseScript : MonoBehaviour
         float Skin_CL_Add_Damage = GetData_SkinCL_Added_Damage_All() * 0.01f;//스킨도감_추가뎀지 i        
         // Each bonus is truncated to int on its own before summing, so several small percentages
         // can each round down to 0. Example: base 10 with 5% gives (int)0.5 = 0. The flat rune
-        // bonus Rune_add_value is not added here, unlike the HP and defense totals.
-        get_ = base_damage_ + (int)(base_damage_ * up_add_) + (int)(base_damage_ * rune_add_)
+        // bonus Rune_add_value is added as is, like the HP and defense totals.
+        get_ = base_damage_ + (int)(base_damage_ * up_add_) + (int)(base_damage_ * rune_add_) + Rune_add_value
         + (int)(base_damage_ * Skin_add_) + (int)(base_damage_ * elemental_add_) 
             + (int)(base_damage_ * elemental_add_pe_) + (int)(base_damage_ * training_book_)
         + (int)(base_damage_ * Skin_CL_Elemental_add) + (int)(base_damage_ * Skin_CL_Add_Damage);
@@ -3271,9 +3271,9 @@ public class DataBaseScript : MonoBehaviour
         return get_;
     }
     /// <summary>
-    /// Rolls 1 to 10000. Rolls 1 to 249 give star 5. Rolls from 250 up to 1499 give star 4. The
-    /// star-4 test compares against get_p4 alone, not a cumulative sum. Everything else gives star
-    /// 3.
+    /// Rolls 1 to 10000. Rolls 1 to 249 give star 5. Rolls from 250 up to 1749 give star 4. The
+    /// star-4 test compares against the cumulative sum of get_p5 and get_p4. Everything else gives
+    /// star 3.
     /// </summary>
     public int Draw_Rare_Normal()
     {
@@ -3286,7 +3286,7 @@ public class DataBaseScript : MonoBehaviour
         {
             Get_Star = 5;
         }
-        else if (get_p5 <= Rand_Num && Rand_Num < get_p4)
+        else if (get_p5 <= Rand_Num && Rand_Num < get_p5 + get_p4)
         {
             Get_Star = 4;
         }
@@ -4675,9 +4675,8 @@ public class DataBaseScript : MonoBehaviour
         {
             get_ = DataTableManager.Instance.refSkin[skin_index_].S_SP_VALUE;
         }
-        // Because of the +5 offset, elemental_trainer is never 0 for element values 0 and above,
-        // so this reset never fires for HP.
-        if (elemental_trainer == 0)
+        // Element 0 never gets an HP bonus, whatever the skin's index.
+        if (elemental_ == 0)
         {
             get_ = 0;
         }
@@ -4698,7 +4697,7 @@ public class DataBaseScript : MonoBehaviour
         {
             get_ = DataTableManager.Instance.refSkin[skin_index_].S_SP_VALUE;
         }
-        if (elemental_trainer == 0)
+        if (elemental_ == 0)
         {
             get_ = 0;
         }

@@ -141,9 +141,15 @@ public class MonsterTests
 	{
 		using (Play play = Player(d => { d.playerLevel = 10; d.Inven_Rune_Index_Type_1[1] = 1; d.Inven_Rune_Index_Type_1[2] = 2; d.Gold = 500; d.Gem = 60; }))
 		{
-			play.Do(Lobby + "Select_Bot 0", Lobby + "toupgrade_mmr", Lobby + "select_mergemon_top 4", Lobby + "select_rune_top 0", Lobby + "toselect_rune 1", Lobby + "toequip_rune");
+			play.Do(Lobby + "Select_Bot 0");
+			Assert.Equal("49 -> [66FA33]50", play.Label("SELECTED_Label_DAMAGE"));
+			play.Do(Lobby + "toupgrade_mmr", Lobby + "select_mergemon_top 4", Lobby + "select_rune_top 0", Lobby + "toselect_rune 1", Lobby + "toequip_rune");
 			Assert.Equal(1, play.Data.Mergemon_Rune_Equiped_1[12]);
 			Assert.Equal(2, play.Data.Inven_Rune_Index_Type_1[1]);
+			// The Might rune adds its flat 4 to the monster's damage.
+			play.Do(Lobby + "CloseUI", Lobby + "Select_Bot 0");
+			Assert.Equal("53 -> [66FA33]54", play.Label("SELECTED_Label_DAMAGE"));
+			play.Do(Lobby + "toupgrade_mmr", Lobby + "select_mergemon_top 4", Lobby + "select_rune_top 0");
 
 			play.Do(Lobby + "toselect_rune 1", Lobby + "toequip_rune", Lobby + "toequip_rune_overwrite");
 			Assert.Equal(2, play.Data.Mergemon_Rune_Equiped_1[12]);
