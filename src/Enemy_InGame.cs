@@ -81,7 +81,7 @@ public class Enemy_InGame : MonoBehaviour {
 
 	public void GetDamage ( int Damge_Get_)
 	{
-        // Alive is never cleared here; Death_This destroys the object, which ends further hits.
+        // Alive is cleared on death before Death_This destroys the object, which ends further hits.
         if (Alive)
         {
             AniThis.SetTrigger("hit");
@@ -90,6 +90,7 @@ public class Enemy_InGame : MonoBehaviour {
             
             if (HP <= 0)
             {
+                Alive = false;
                 Death_This();
             }
             else
