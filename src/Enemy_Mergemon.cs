@@ -935,8 +935,8 @@ public class Enemy_Mergemon : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The follow-up damage is derived from the triggering hit. On Hp at or below zero, only the
-	/// pool overkill is corrected here.
+	/// The follow-up damage is derived from the triggering hit. On Hp at or below zero, the pool
+	/// overkill is corrected and the enemy dies.
 	/// </summary>
 	public void GetDamage_Ice(double Damge_Get_)//icefire 2
 	{
@@ -956,6 +956,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 			
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);
+				Death_This();
 			}
 		}
 	}
@@ -978,6 +979,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 			
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);		
+				Death_This();
 			}
 		}
 	}
@@ -1000,6 +1002,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 			
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);		
+				Death_This();
 			}
 		}
 	}
@@ -1022,6 +1025,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 			
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);		
+				Death_This();
 			}
 		}
 	}
@@ -1043,6 +1047,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 			
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);		
+				Death_This();
 			}
 		}
 	}
@@ -1065,6 +1070,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 			
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);	
+				Death_This();
 			}
 		}
 	}
@@ -1086,6 +1092,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 			
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);		
+				Death_This();
 			}
 		}
 	}
@@ -1108,6 +1115,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 			
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);		
+				Death_This();
 			}
 			
 		}
@@ -1130,6 +1138,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 			Minus_UI_Hp_Bar(Df);
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);		
+				Death_This();
 			}
 		}
 	}
@@ -1151,6 +1160,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 			Minus_UI_Hp_Bar(Df);
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);		
+				Death_This();
 			}
 		}		
 	}
@@ -1173,6 +1183,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 			
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);		
+				Death_This();
 			}
 		}
 	}
