@@ -176,7 +176,7 @@ public class GameScript_Adv_MMS : MonoBehaviour
 	/// </summary>
 	public void Check_UI_Taming()
 	{
-		Label_Now_Gem.text = "" + DataBaseScript.instance.Get_String_Number_Gold(Singleton<DataManager>.Instance.gameData.Gem);
+		Label_Now_Gem.text = "" + DataBaseScript.instance.Get_String_Number_Gold(Gem_Now);
 		Label_Taming_Price_Free.text = DataTableManager.Instance.GetLanguageData( 57 ) + " (" +Taming_Free_Chance_Now + " / " +Taming_Free_Chance_Max + ")";
 		Label_Taming_Price_Gem.text = "" + DataBaseScript.instance.Get_String_Number_Gold(Taming_Gem_Price);
 
@@ -205,7 +205,7 @@ public class GameScript_Adv_MMS : MonoBehaviour
 			}
 		}
 
-		if (Singleton<DataManager>.Instance.gameData.Gem >= Taming_Gem_Price)
+		if (Gem_Now >= Taming_Gem_Price)
 		{
 			Sprite_Btn_Taming_Gem.alpha = 1f;
 		}
@@ -1115,7 +1115,7 @@ public class GameScript_Adv_MMS : MonoBehaviour
 
 	void togo_taming_gem()
 	{
-		if (Singleton<DataManager>.Instance.gameData.Gem >= Taming_Gem_Price)
+		if (Gem_Now >= Taming_Gem_Price)
 		{
 			EffectManager_Click.instance.AudioPlay_Click(0);
 			// Spends gems from the working balance. They are committed when the clear is saved.
