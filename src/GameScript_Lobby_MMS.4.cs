@@ -84,20 +84,19 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 		switch(State_Rune_T_Top)
 		{
 			case 0:
-				// The lock flag for the selected slot is read using State_Mergemon_T_Select_Numb,
-				// not Index_Selected_Rare_Mergemon as used for Equiped_Runes_Lock above, so the
-				// two can disagree. Selected_Runes_Equiped_Locked later decides whether EQUIP is
-				// shown for an inventory rune.
-				Selected_Runes_Equiped_Locked = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_Locked_1[State_Mergemon_T_Select_Numb];
+				// The lock flag for the selected slot is read using Index_Selected_Rare_Mergemon,
+				// as used for Equiped_Runes_Lock above, so the two agree. Selected_Runes_Equiped_Locked
+				// later decides whether EQUIP is shown for an inventory rune.
+				Selected_Runes_Equiped_Locked = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_Locked_1[Index_Selected_Rare_Mergemon];
 				break;
 			case 1:
-				Selected_Runes_Equiped_Locked = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_Locked_2[State_Mergemon_T_Select_Numb];
+				Selected_Runes_Equiped_Locked = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_Locked_2[Index_Selected_Rare_Mergemon];
 				break;
 			case 2:
-				Selected_Runes_Equiped_Locked = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_Locked_3[State_Mergemon_T_Select_Numb];
+				Selected_Runes_Equiped_Locked = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_Locked_3[Index_Selected_Rare_Mergemon];
 				break;
 			case 3:
-				Selected_Runes_Equiped_Locked = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_Locked_4[State_Mergemon_T_Select_Numb];
+				Selected_Runes_Equiped_Locked = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_Locked_4[Index_Selected_Rare_Mergemon];
 				break;
 		}
 			
