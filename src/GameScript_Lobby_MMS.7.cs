@@ -473,8 +473,10 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
                 Singleton<DataManager>.Instance.gameData.Max_Stage[GameScript_Lobby_Battle.instance.NowStage_Elemental] = GameScript_Lobby_Battle.instance.NowStage;
             }
 
-            // This path raises neither Infor_Return_Number nor Total_Return_Number, unlike the
+            // This path raises Infor_Return_Number and Total_Return_Number, like the
             // single-reward return.
+            Singleton<DataManager>.Instance.gameData.Infor_Return_Number++;
+            Singleton<DataManager>.Instance.gameData.Total_Return_Number++;
             Singleton<DataManager>.Instance.gameData.Now_Stage = 1;
             Singleton<DataManager>.Instance.SaveData();
 

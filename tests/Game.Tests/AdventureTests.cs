@@ -267,6 +267,7 @@ public class AdventureTests
 			Assert.Equal(0, play.Data.Gem);
 			Assert.Equal(100000, play.Data.Gold);
 			Assert.Equal(1, play.Data.Now_Stage);
+			Assert.Equal(1, play.Data.Total_Return_Number);
 		}
 	}
 }
