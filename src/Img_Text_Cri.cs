@@ -17,6 +17,7 @@ public class Img_Text_Cri : MonoBehaviour
         {
             NumberRender[i].gameObject.SetActive(false);
         }
+        OB_K.SetActive(false);
 
         int NUM_1 = (GetNumber / 1) % 10;
         int NUM_2 = (GetNumber / 10) % 10;
