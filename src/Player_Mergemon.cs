@@ -799,6 +799,7 @@ public class Player_Mergemon : MonoBehaviour
                 // Hp is zero or negative here, so this gives the overkill back to the team bar and
                 // the bar loses only what this monster had left.
                 Minus_UI_Hp_Bar(Hp);
+                Death_This();
             }
         }
     }
@@ -819,6 +820,7 @@ public class Player_Mergemon : MonoBehaviour
             if (Hp <= 0)
             {
                 Minus_UI_Hp_Bar(Hp);
+                Death_This();
             }
         }
     }
@@ -838,6 +840,7 @@ public class Player_Mergemon : MonoBehaviour
             if (Hp <= 0)
             {
                 Minus_UI_Hp_Bar(Hp);
+                Death_This();
             }
         }
     }
@@ -859,6 +862,7 @@ public class Player_Mergemon : MonoBehaviour
             if (Hp <= 0)
             {
                 Minus_UI_Hp_Bar(Hp);
+                Death_This();
             }
         }
     }
@@ -879,6 +883,7 @@ public class Player_Mergemon : MonoBehaviour
             if (Hp <= 0)
             {
                 Minus_UI_Hp_Bar(Hp);
+                Death_This();
             }
         }
     }
@@ -899,6 +904,7 @@ public class Player_Mergemon : MonoBehaviour
             if (Hp <= 0)
             {
                 Minus_UI_Hp_Bar(Hp);
+                Death_This();
             }
         }
     }
@@ -921,6 +927,7 @@ public class Player_Mergemon : MonoBehaviour
             if (Hp <= 0)
             {
                 Minus_UI_Hp_Bar(Hp);
+                Death_This();
 
             }
         }
@@ -945,6 +952,7 @@ public class Player_Mergemon : MonoBehaviour
             {
                 // Gives back the overkill, as the other status-damage methods do.
                 Minus_UI_Hp_Bar(Hp);
+                Death_This();
             }
         }
     }
@@ -967,6 +975,7 @@ public class Player_Mergemon : MonoBehaviour
             if (Hp <= 0)
             {
                 Minus_UI_Hp_Bar(Hp);
+                Death_This();
             }
         }
     }
@@ -989,6 +998,7 @@ public class Player_Mergemon : MonoBehaviour
             if (Hp <= 0)
             {
                 Minus_UI_Hp_Bar(Hp);
+                Death_This();
             }
         }
     }
@@ -1011,6 +1021,7 @@ public class Player_Mergemon : MonoBehaviour
             if (Hp <= 0)
             {
                 Minus_UI_Hp_Bar(Hp);
+                Death_This();
             }
         }
     }
