@@ -37,7 +37,7 @@ public class opernurl : MonoBehaviour {
 		{
 			lang = 2;
 		}
-		else if(language == "Chinese")
+		else if(language == "Chinese" || language == "ChineseSimplified" || language == "ChineseTraditional")
 		{
 			lang = 3;
 		}
