@@ -74,7 +74,7 @@ public GameData gameData  = new GameData();
         {
             checktemnum = 2;
         }
-        else if (LangData == "Chinese")
+        else if (LangData == "Chinese" || LangData == "ChineseSimplified" || LangData == "ChineseTraditional")
         {
             checktemnum = 3;
         }
