@@ -5,7 +5,7 @@ using Random = UnityEngine.Random;
 using Xunit;
 
 /// <summary>
-/// J27 adventure modes and J28 return. The battle rolls its rewards and the monster to tame with
+/// The adventure modes and the return. The battle rolls its rewards and the monster to tame with
 /// Random, so each test seeds it as the stage loads.
 /// </summary>
 public class AdventureTests
