@@ -1582,11 +1582,11 @@ public class DataBaseScript : MonoBehaviour
 
         //몬스터
         int lab_lv_4 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[4];
-        float get_persent_4 = (float)Get_Data_Lab_Value(4, lab_lv_4)[0];
+        float get_persent_4 = Get_Data_Lab_Value(4, lab_lv_4)[0];
 
         //이펙트
         int lab_lv_24 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[24];
-        float get_persent_24 = (float)Get_Data_Lab_Value(24, lab_lv_24)[0];
+        float get_persent_24 = Get_Data_Lab_Value(24, lab_lv_24)[0];
 
         get_ = get_persent_4 + get_persent_24;
         return get_;
