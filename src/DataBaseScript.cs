@@ -105,8 +105,7 @@ public class DataBaseScript : MonoBehaviour
     {
         int mileage_ = 300;
 
-        int get_ = type_;
-        switch (get_)
+        switch (type_)
         {
             case 3:
                 mileage_ = 100;
@@ -157,8 +156,7 @@ public class DataBaseScript : MonoBehaviour
     {
         int price_ = 100;
 
-        int get_ = index_;
-        switch (get_)
+        switch (index_)
         {
             case 1:
                 price_ = 50;
@@ -215,8 +213,7 @@ public class DataBaseScript : MonoBehaviour
         drop_mm_[1] = 1;
         drop_mm_[2] = 2;
 
-        int get_ = chest_type_;
-        switch (get_)
+        switch (chest_type_)
         {
             case 0://하급상자
                 drop_mm_[0] = 100;
@@ -315,8 +312,7 @@ public class DataBaseScript : MonoBehaviour
     {
         float get_ = 5.0f;
 
-        int get_mode = mode_;
-        switch (get_mode)
+        switch (mode_)
         {
             case 0:
                 get_ = 3f;
@@ -594,8 +590,7 @@ public class DataBaseScript : MonoBehaviour
     {
         float[] get_data_ = new float[3];
 
-        int lab_index_ = lab_index;
-        switch (lab_index_)
+        switch (lab_index)
         {
             case 0://최대 레어머몬 알 확률
                 get_data_[0] = lab_lv_ * 1;
@@ -948,8 +943,7 @@ public class DataBaseScript : MonoBehaviour
         get_data_[0] = 0;
         get_data_[1] = 0;
 
-        int lab_index = lab_index_;
-        switch (lab_index)
+        switch (lab_index_)
         {
             case 40:
                 get_data_[0] = 40;
@@ -985,8 +979,7 @@ public class DataBaseScript : MonoBehaviour
     {
         string[] get_string_ = new string[2];
 
-        int lab_index_ = lab_index;
-        switch (lab_index_)
+        switch (lab_index)
         {
             case 0://최대 레어 알 확률
                 get_string_[0] = "+";
@@ -1176,8 +1169,7 @@ public class DataBaseScript : MonoBehaviour
         float[] get_data_;
         get_data_ = new float[6];//coltime, value, price, mileage, Point, ticket
 
-        int get_sk_index = skill_index;
-        switch (get_sk_index)
+        switch (skill_index)
         {
             case 0:
                 get_data_[0] = 300; //쿨타임 제자리
@@ -1237,8 +1229,7 @@ public class DataBaseScript : MonoBehaviour
     {
         string[] get_string_ = new string[2];
 
-        int lab_index_ = lab_index;
-        switch (lab_index_)
+        switch (lab_index)
         {
             case 1:
                 get_string_[0] = "";
@@ -1273,8 +1264,7 @@ public class DataBaseScript : MonoBehaviour
     {
         string get_string_ = string.Empty;
 
-        int lab_index_ = lab_index;
-        switch (lab_index_)
+        switch (lab_index)
         {
             case 1:
                 get_string_ = string.Empty + DataTableManager.Instance.GetLanguageData(520);
@@ -1300,8 +1290,7 @@ public class DataBaseScript : MonoBehaviour
     {
         string get_ = string.Empty;
 
-        int get_area = Area_index;
-        switch (get_area)
+        switch (Area_index)
         {
             case 1:
                 get_ = DataTableManager.Instance.GetLanguageData(425);
@@ -1327,8 +1316,7 @@ public class DataBaseScript : MonoBehaviour
     {
         string get_ = string.Empty;
 
-        int get_area = lab_index;
-        switch (get_area)
+        switch (lab_index)
         {
             case 40:
                 get_ = DataTableManager.Instance.GetLanguageData(459) + "[2]";
@@ -1357,8 +1345,7 @@ public class DataBaseScript : MonoBehaviour
     {
         string get_ = string.Empty;
 
-        int get_area = mode_index;
-        switch (get_area)
+        switch (mode_index)
         {
             case 0:
                 get_ = string.Empty + DataTableManager.Instance.GetLanguageData(533); // normal
@@ -1387,8 +1374,7 @@ public class DataBaseScript : MonoBehaviour
 
     public void Set_RedIcon_Skin(int skin_star_, int skin_index_)
     {
-        int get = skin_star_;
-        switch (get)
+        switch (skin_star_)
         {
             case 1:
                 PlayerPrefs.SetInt("red_trainer_1", skin_index_);
@@ -1410,8 +1396,7 @@ public class DataBaseScript : MonoBehaviour
 
     public void Set_RedIcon_Rune(int rune_type_, int rune_to_index_)
     {
-        int get = rune_type_;
-        switch (get)
+        switch (rune_type_)
         {
             case 1:
                 PlayerPrefs.SetInt("red_rune_1", rune_to_index_);
@@ -1636,8 +1621,7 @@ public class DataBaseScript : MonoBehaviour
     {
         int get_val = 0;
 
-        int star = star_;
-        switch (star)
+        switch (star_)
         {
             case 1:
                 get_val = 100 - (1 * lv_);
@@ -1678,8 +1662,7 @@ public class DataBaseScript : MonoBehaviour
     {
         int get_ = 0;
 
-        int rare_numb_ = rare_;
-        switch (rare_numb_)
+        switch (rare_)
         {
             case 3:
                 get_ = 10;
@@ -1892,8 +1875,7 @@ public class DataBaseScript : MonoBehaviour
     public int MAX_Lv_Mergemon_Rare(int star_)
     {
         int Max_Lv_Numb = 50;
-        int get_ = star_;
-        switch (get_)
+        switch (star_)
         {
             case 0:
                 Max_Lv_Numb = 25;
@@ -1966,8 +1948,7 @@ public class DataBaseScript : MonoBehaviour
     {
         double[] get_ = new double[3];
 
-        int get_star = star_;
-        switch (get_star)
+        switch (star_)
         {
             case 1:
                 get_[0] = 1;
@@ -2333,13 +2314,11 @@ public class DataBaseScript : MonoBehaviour
     {
         float get_persent = 10f;
 
-        int get_star = star_;
-        switch (get_star)
+        switch (star_)
         {
             case 1:
 
-                int get_grade = grade_;
-                switch (get_grade)
+                switch (grade_)
                 {
                     case 1:
                         get_persent = 1.0f;
@@ -2361,8 +2340,7 @@ public class DataBaseScript : MonoBehaviour
                 break;
             case 2:
 
-                int get_grade_2 = grade_;
-                switch (get_grade_2)
+                switch (grade_)
                 {
                     case 1:
                         get_persent = 1.0f;
@@ -2385,8 +2363,7 @@ public class DataBaseScript : MonoBehaviour
                 break;
             case 3:
 
-                int get_grade_3 = grade_;
-                switch (get_grade_3)
+                switch (grade_)
                 {
                     case 1:
                         get_persent = 1.0f;
@@ -2408,8 +2385,7 @@ public class DataBaseScript : MonoBehaviour
                 break;
             case 4:
 
-                int get_grade_4 = grade_;
-                switch (get_grade_4)
+                switch (grade_)
                 {
                     case 1:
                         get_persent = 1.0f;
@@ -2431,8 +2407,7 @@ public class DataBaseScript : MonoBehaviour
 
                 break;
             case 5:
-                int get_grade_5 = grade_;
-                switch (get_grade_5)
+                switch (grade_)
                 {
                     case 1:
                         get_persent = 1.0f;
@@ -3248,8 +3223,7 @@ public class DataBaseScript : MonoBehaviour
     public int Get_Persent_Draw_Mergemon_Normal(int Star_)
     {
         int get_ = 0;
-        int Star_Lv = Star_;
-        switch (Star_Lv)
+        switch (Star_)
         {
             case 1:
                 get_ = 0;
@@ -3415,8 +3389,7 @@ public class DataBaseScript : MonoBehaviour
     public int Get_Persent_Draw_Magicshop(int star_)
     {
         int get_ = 1;
-        int lab_star_ = star_;
-        switch (lab_star_)
+        switch (star_)
         {
             case 1: //5000
                 get_ = 5000;
@@ -3522,8 +3495,7 @@ public class DataBaseScript : MonoBehaviour
     public int Get_Persent_Draw_Skin_Normal(int star_)
     {
         int get_ = 1;
-        int lab_star_ = star_;
-        switch (lab_star_)
+        switch (star_)
         {
             case 1: //8430
                 get_ = 8430;
@@ -3579,8 +3551,7 @@ public class DataBaseScript : MonoBehaviour
     public int Get_Persent_Draw_Skin_Gem(int star_)
     {
         int get_ = 1;
-        int lab_star_ = star_;
-        switch (lab_star_)
+        switch (star_)
         {
             case 1: //5000
                 get_ = 5000;
@@ -3675,8 +3646,7 @@ public class DataBaseScript : MonoBehaviour
         int get_ = 0;
 
         int rand_ = UnityEngine.Random.Range(0, 101);
-        int get_star_ = skin_star_;
-        switch (get_star_)
+        switch (skin_star_)
         {
             case 1:
                 if (rand_ <= 40)
@@ -3754,8 +3724,7 @@ public class DataBaseScript : MonoBehaviour
         get_result_[0] = 0;
         get_result_[1] = 0;
 
-        int get_lv = get_lv_;
-        switch (get_lv)
+        switch (get_lv_)
         {
             case 5:
                 get_result_[0] = 0;
@@ -3846,8 +3815,7 @@ public class DataBaseScript : MonoBehaviour
     public void Quest_Minus(int Quest_numb_)
     {
         int maxvalue_ = Quest_Data(Quest_numb_)[0];
-        int get_quest_numb = Quest_numb_;
-        switch (get_quest_numb)
+        switch (Quest_numb_)
         {
             case 0:
                 break;
@@ -3892,8 +3860,7 @@ public class DataBaseScript : MonoBehaviour
         int Quest_tr = 1;
         int Quest_lang = 15;
 
-        int temp_nemb = Quest_numb_;
-        switch(temp_nemb)
+        switch(Quest_numb_)
         {
             case 0:
                 Quest_numb = 10;
@@ -3990,8 +3957,7 @@ public class DataBaseScript : MonoBehaviour
         int Quest_tr = 1;
         int Quest_lang = 15;
 
-        int temp_nemb = Quest_numb_;
-        switch (temp_nemb)
+        switch (Quest_numb_)
         {
             case 0:
                 Quest_numb = 10;
@@ -4258,8 +4224,7 @@ public class DataBaseScript : MonoBehaviour
     public Color Get_Color_By_Star(int star_)
     {
         Color get_ = Color.white;
-        int get_star = star_;
-        switch (get_star)
+        switch (star_)
         {
             case 1:
                 get_ = Color.white;
@@ -4284,8 +4249,7 @@ public class DataBaseScript : MonoBehaviour
     public Color Get_Color_Elemental_By_Numb(int numb_)
     {
         Color get_ = Color.white;
-        int get_star = numb_;
-        switch (get_star)
+        switch (numb_)
         {
             case 0:
                 get_ = Color.white;
@@ -4322,8 +4286,7 @@ public class DataBaseScript : MonoBehaviour
     {
         string get_ = string.Empty;
 
-        int get_elemental_ = ele_numb_;
-        switch (get_elemental_)
+        switch (ele_numb_)
         {
             case 0:
                 get_ = string.Empty + DataTableManager.Instance.GetLanguageData(401);
@@ -4355,8 +4318,7 @@ public class DataBaseScript : MonoBehaviour
     {
         string get_ = string.Empty;
 
-        int get_type = type_numb_;
-        switch (get_type)
+        switch (type_numb_)
         {
             case 0:
                 get_= string.Empty + DataTableManager.Instance.GetLanguageData(408);
@@ -4388,8 +4350,7 @@ public class DataBaseScript : MonoBehaviour
     {
         string get_ = string.Empty;
 
-        int rare_numb_ = rare_;
-        switch (rare_numb_)
+        switch (rare_)
         {
             case 1:
                 get_= string.Empty + DataTableManager.Instance.GetLanguageData(420);
@@ -4414,8 +4375,7 @@ public class DataBaseScript : MonoBehaviour
     public string Get_Name_Sp(int sp_index_)//기본속성별 이름
     {
         string get_ = string.Empty;
-        int sp_index = sp_index_;
-        switch (sp_index)
+        switch (sp_index_)
         {
             case 0:
                 get_ = DataTableManager.Instance.GetLanguageData(601);
@@ -4475,8 +4435,7 @@ public class DataBaseScript : MonoBehaviour
     public string Get_Name_Sp_Value(int sp_index_)//기본속성별 밸류 이름
     {
         string get_ = string.Empty;
-        int sp_index = sp_index_;
-        switch (sp_index)
+        switch (sp_index_)
         {
             case 0:
                 get_ = DataTableManager.Instance.GetLanguageData(601);
@@ -5087,8 +5046,7 @@ public class DataBaseScript : MonoBehaviour
     {
         string get_ = string.Empty;
 
-        int get_rune = rune_ab_index;
-        switch (get_rune)
+        switch (rune_ab_index)
         {
             case 1:
                 get_ = DataTableManager.Instance.GetLanguageData(526);
@@ -5133,8 +5091,7 @@ public class DataBaseScript : MonoBehaviour
         string[] get_string_;
         get_string_ = new string[2];
 
-        int index_numb_ = index_;
-        switch (index_numb_)
+        switch (index_)
         {
             case 1:
                 get_string_[0] = "+";
@@ -5550,8 +5507,7 @@ public class DataBaseScript : MonoBehaviour
         string get_ = string.Empty;
         get_ = "mm_" + index_;
 
-        int star_m = star_;
-        switch (star_m)
+        switch (star_)
         {
             case 1:
                 get_ = "mm_" + index_;
@@ -5610,8 +5566,7 @@ public class DataBaseScript : MonoBehaviour
     public string Get_Skill_Name(int skill_index_)
     {
         string get_ = string.Empty;
-        int sp_index = skill_index_;
-        switch (sp_index)
+        switch (skill_index_)
         {
             case 0:
                 get_ = string.Empty + DataTableManager.Instance.GetData_Name(500);
