@@ -248,8 +248,7 @@ public class DataBaseScript : MonoBehaviour
     {
         int get_drop_numb = 0;
         int maxnumb = maxnumb_ / 2;
-        int maxnumb_2 = maxnumb_;
-        get_drop_numb = UnityEngine.Random.Range(maxnumb, maxnumb_2 + 1);
+        get_drop_numb = UnityEngine.Random.Range(maxnumb, maxnumb_ + 1);
         if (get_drop_numb <= 0)
         {
             get_drop_numb = 1;
@@ -2020,8 +2019,7 @@ public class DataBaseScript : MonoBehaviour
 
         int get_elemental = DataTableManager.Instance.refMergemon[mm_index_].MM_ELEMENTAL;
 
-        int p_lv_ = mm_lv_;
-        int base_damage_ = Get_Damage_By_Lv_Star_(mm_index_, p_lv_, star_);//a
+        int base_damage_ = Get_Damage_By_Lv_Star_(mm_index_, mm_lv_, star_);//a
         float up_add_ = Get_Plus_Damage_Persent_By_Upgrade(mm_index_) * 0.01f;//b
         float rune_add_ = Rune_Damage_Per(mm_index_) * 0.01f;//각룬 증가수치값 합 c
         int Rune_add_value = Rune_Damage_Plus(mm_index_);//각룬 데미지 일정치 증가값
@@ -2062,8 +2060,7 @@ public class DataBaseScript : MonoBehaviour
 
         int get_elemental = DataTableManager.Instance.refMergemon[mm_index_].MM_ELEMENTAL;
 
-        int p_lv_ = mm_lv_;
-        double base_Hp_ = Get_Hp_By_Lv_Star_(mm_index_, p_lv_, star_);//a
+        double base_Hp_ = Get_Hp_By_Lv_Star_(mm_index_, mm_lv_, star_);//a
         float up_add_ = Get_Plus_Hp_Persent_By_Upgrade(mm_index_) * 0.01f;//b
         float rune_add_ = Rune_Hp_Per(mm_index_) * 0.01f;//각룬 증가수치값 합 c
         int Rune_add_value = Rune_Hp_Plus(mm_index_);//각룬 HP 일정치 증가값
@@ -2104,8 +2101,7 @@ public class DataBaseScript : MonoBehaviour
 
         int get_elemental = DataTableManager.Instance.refMergemon[mm_index_].MM_ELEMENTAL;
 
-        int p_lv_ = mm_lv_;
-        int base_Defense_ = Get_Defense_By_Lv_Star_(mm_index_, p_lv_, star_);//a
+        int base_Defense_ = Get_Defense_By_Lv_Star_(mm_index_, mm_lv_, star_);//a
         float up_add_ = Get_Plus_Defense_Persent_By_Upgrade(mm_index_) * 0.01f;//b
         float rune_add_ = Rune_Defense_Per(mm_index_) * 0.01f;//각룬 증가수치값 합 c
         int Rune_add_value = Rune_Defense_Plus(mm_index_);//각룬 데방 일정치 증가값
@@ -4514,8 +4510,6 @@ public class DataBaseScript : MonoBehaviour
     public int Get_Data_Rune_All(int index_mon, int ab_type_)
     {
         int get_ = 0;
-
-        int ab_typeIndex_ = ab_type_;
 
         int now_index_1 = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_1[index_mon];
         int rune_lv_1 = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_Lv_1[index_mon];
