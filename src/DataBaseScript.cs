@@ -4085,9 +4085,9 @@ public class DataBaseScript : MonoBehaviour
     {
         string get_;
 
-        string getSec_;
         string getMin_;
         string getHrs_;
+        string getSec_;
 
         int h = getsec / 3600;
         int m = (getsec - (3600 * h)) / 60;
@@ -4095,29 +4095,29 @@ public class DataBaseScript : MonoBehaviour
 
         if (h < 10)
         {
-            getMin_ = "0" + h;
+            getHrs_ = "0" + h;
         }
         else
         {
-            getMin_ = h.ToString();
+            getHrs_ = h.ToString();
         }
 
         if (m < 10)
         {
-            getSec_ = "0" + m;
+            getMin_ = "0" + m;
         }
         else
         {
-            getSec_ = m.ToString();
+            getMin_ = m.ToString();
         }
 
         if (s < 10)
         {
-            getHrs_ = "0" + s;
+            getSec_ = "0" + s;
         }
         else
         {
-            getHrs_ = s.ToString();
+            getSec_ = s.ToString();
         }
 
         if (getsec <= 0)
@@ -4126,7 +4126,7 @@ public class DataBaseScript : MonoBehaviour
         }
         else
         {
-            get_ = getSec_ + ":" + getHrs_;
+            get_ = getMin_ + ":" + getSec_;
         }
 
         return get_;
@@ -4139,9 +4139,9 @@ public class DataBaseScript : MonoBehaviour
     {
         string get_;
 
-        string getSec_;
         string getMin_;
         string getHrs_;
+        string getSec_;
 
         int h = getsec / 3600;
         int m = (getsec - (3600 * h)) / 60;
@@ -4149,29 +4149,29 @@ public class DataBaseScript : MonoBehaviour
 
         if (h < 10)
         {
-            getMin_ = "0" + h;
+            getHrs_ = "0" + h;
         }
         else
         {
-            getMin_ = h.ToString();
+            getHrs_ = h.ToString();
         }
 
         if (m < 10)
         {
-            getSec_ = "0" + m;
+            getMin_ = "0" + m;
         }
         else
         {
-            getSec_ = m.ToString();
+            getMin_ = m.ToString();
         }
 
         if (s < 10)
         {
-            getHrs_ = "0" + s;
+            getSec_ = "0" + s;
         }
         else
         {
-            getHrs_ = s.ToString();
+            getSec_ = s.ToString();
         }
         if (getsec <= 0)
         {
@@ -4179,7 +4179,7 @@ public class DataBaseScript : MonoBehaviour
         }
         else
         {
-            get_ = getMin_ + ":" + getSec_ + ":" + getHrs_;
+            get_ = getHrs_ + ":" + getMin_ + ":" + getSec_;
         }
 
         return get_;
