@@ -2069,7 +2069,7 @@ public class DataBaseScript : MonoBehaviour
         float elemental_add_pe_ = Elemental_Hp_Per_Mergemon_PE(get_elemental) * 0.01f; // 속성몬스터가 PE에 적용 받는 퍼센트 f
         float training_book_ = Training_Book_Hp_Per() * 0.01f; // 수련 g
         float Skin_CL_Elemental_add = GetData_SkinCL_Added_Hp_Elemental(get_elemental) * 0.01f;//스킨도감속성별 h
-        float Skin_CL_Add_Damage = GetData_SkinCL_Added_Hp_All() * 0.01f;//스킨도감_추가뎀지 i
+        float Skin_CL_Add_Hp = GetData_SkinCL_Added_Hp_All() * 0.01f;//스킨도감_추가뎀지 i
 
 
         // HP is computed in double with no per-term truncation, and it includes the flat rune HP
@@ -2077,7 +2077,7 @@ public class DataBaseScript : MonoBehaviour
         get_ = base_Hp_ + (base_Hp_ * up_add_) + (base_Hp_ * rune_add_)
         + Rune_add_value + (base_Hp_ * Skin_add_) + (base_Hp_ * elemental_add_)
             + (base_Hp_ * elemental_add_pe_) + (base_Hp_ * training_book_)
-        + (base_Hp_ * Skin_CL_Elemental_add) + (base_Hp_ * Skin_CL_Add_Damage);
+        + (base_Hp_ * Skin_CL_Elemental_add) + (base_Hp_ * Skin_CL_Add_Hp);
 
         return get_;
     }
@@ -2109,14 +2109,14 @@ public class DataBaseScript : MonoBehaviour
         float elemental_add_ = Elemental_Defense_Per(get_elemental) * 0.01f; // 속성트레이너가 PE에 적용받는 퍼센트  e
         float elemental_add_pe_ = Elemental_Defense_Per_Mergemon_PE(get_elemental) * 0.01f; // 속성몬스터가 PE에 적용 받는 퍼센트 f
         float Skin_CL_Elemental_add = GetData_SkinCL_Added_Defense_Elemental(get_elemental) * 0.01f;//스킨도감속성별 h
-        float Skin_CL_Add_Damage = GetData_SkinCL_Added_Def_All() * 0.01f;//스킨도감_추가뎀지 i
+        float Skin_CL_Add_Defense = GetData_SkinCL_Added_Def_All() * 0.01f;//스킨도감_추가뎀지 i
 
         // Defense truncates each percentage term like damage does, but it does add the flat rune
         // defense bonus. No training-book term applies to defense.
         get_ = base_Defense_ + (int)(base_Defense_ * up_add_) + (int)(base_Defense_ * rune_add_)
         + Rune_add_value + (int)(base_Defense_ * Skin_add_) + (int)(base_Defense_ * elemental_add_)
             + (int)(base_Defense_ * elemental_add_pe_)
-        + (int)(base_Defense_ * Skin_CL_Elemental_add) + (int)(base_Defense_ * Skin_CL_Add_Damage);
+        + (int)(base_Defense_ * Skin_CL_Elemental_add) + (int)(base_Defense_ * Skin_CL_Add_Defense);
 
         return get_;
     }
@@ -2637,9 +2637,9 @@ public class DataBaseScript : MonoBehaviour
         int damage_ = 0;
 
         float star_plus_ = Star_Plus_Damage(star_);
-        int damage_up_by_star = Get_Damage_By_Lv(index_, lv_);
+        int damage_by_lv_ = Get_Damage_By_Lv(index_, lv_);
 
-        damage_ = (int)(damage_up_by_star * star_plus_);
+        damage_ = (int)(damage_by_lv_ * star_plus_);
 
         return damage_;
     }
@@ -2692,9 +2692,9 @@ public class DataBaseScript : MonoBehaviour
         double get_ = 0;
 
         float star_plus_ = Star_Plus_Hp(star_);
-        double damage_up_by_star = Get_Hp_By_Lv(index_, lv_);
+        double hp_by_lv_ = Get_Hp_By_Lv(index_, lv_);
 
-        get_ = damage_up_by_star * star_plus_;
+        get_ = hp_by_lv_ * star_plus_;
 
         return get_;
     }
@@ -2703,8 +2703,8 @@ public class DataBaseScript : MonoBehaviour
     {
         double get_ = 0;
 
-        int base_damage_ = DataTableManager.Instance.refMergemon[index_].MM_HP;
-        get_ = Get_Hp_Up_By_Lv(base_damage_, lv_);
+        int base_hp_ = DataTableManager.Instance.refMergemon[index_].MM_HP;
+        get_ = Get_Hp_Up_By_Lv(base_hp_, lv_);
 
         return get_;
     }
@@ -2744,22 +2744,22 @@ public class DataBaseScript : MonoBehaviour
     //방어력
     public int Get_Defense_By_Lv_Star_(int index_, int lv_, int star_)
     {
-        int damage_ = 0;
+        int defense_ = 0;
 
         float star_plus_ = Star_Plus_Defense(star_);
-        int damage_up_by_star = Get_Defense_By_Lv(index_, lv_);
+        int defense_by_lv_ = Get_Defense_By_Lv(index_, lv_);
 
-        damage_ = (int)(damage_up_by_star * star_plus_);
+        defense_ = (int)(defense_by_lv_ * star_plus_);
 
-        return damage_;
+        return defense_;
     }
 
     public int Get_Defense_By_Lv(int index_, int lv_)
     {
         int get_ = 0;
 
-        int base_damage_ = DataTableManager.Instance.refMergemon[index_].MM_DEFENSE;
-        get_ = Get_Defense_Up_By_Lv(base_damage_, lv_);
+        int base_defense_ = DataTableManager.Instance.refMergemon[index_].MM_DEFENSE;
+        get_ = Get_Defense_Up_By_Lv(base_defense_, lv_);
 
         return get_;
     }
