@@ -247,8 +247,8 @@ public class DataBaseScript : MonoBehaviour
     public int Get_Random_Drop(int maxnumb_)
     {
         int get_drop_numb = 0;
-        int maxnumb = maxnumb_ / 2;
-        get_drop_numb = UnityEngine.Random.Range(maxnumb, maxnumb_ + 1);
+        int minnumb = maxnumb_ / 2;
+        get_drop_numb = UnityEngine.Random.Range(minnumb, maxnumb_ + 1);
         if (get_drop_numb <= 0)
         {
             get_drop_numb = 1;
@@ -2438,18 +2438,18 @@ public class DataBaseScript : MonoBehaviour
     {
         int get_index_ = 1;
 
-        bool get_num = false;
-        int get_full_num = 1;
+        bool found_ = false;
+        int rand_index_ = 1;
         for (int i = 1; i < 10000; i++)
         {
-            if (get_num == false)
+            if (found_ == false)
             {
-                get_full_num = UnityEngine.Random.Range(1, (MAX_RUNE_INDEX + 1));
-                if (DataTableManager.Instance.refRune[get_full_num].R_STAR == star_ && DataTableManager.Instance.refRune[get_full_num].R_TYPE == type_)
+                rand_index_ = UnityEngine.Random.Range(1, (MAX_RUNE_INDEX + 1));
+                if (DataTableManager.Instance.refRune[rand_index_].R_STAR == star_ && DataTableManager.Instance.refRune[rand_index_].R_TYPE == type_)
                 {
-                    get_num = true;
+                    found_ = true;
 
-                    get_index_ = get_full_num;
+                    get_index_ = rand_index_;
                 }
             }
 
@@ -2466,19 +2466,19 @@ public class DataBaseScript : MonoBehaviour
     {
         int get_index_ = 1;
 
-        bool get_num = false;
-        int get_full_num = 1;
+        bool found_ = false;
+        int rand_index_ = 1;
         for (int i = 1; i < 10000; i++)
         {
-            if (get_num == false)
+            if (found_ == false)
             {
-                get_full_num = UnityEngine.Random.Range(1, (MAX_RUNE_INDEX + 1));
-                if (DataTableManager.Instance.refRune[get_full_num].R_STAR == star_ && DataTableManager.Instance.refRune[get_full_num].R_TYPE == type_
-                    && DataTableManager.Instance.refRune[get_full_num].R_GRADE == grade_)
+                rand_index_ = UnityEngine.Random.Range(1, (MAX_RUNE_INDEX + 1));
+                if (DataTableManager.Instance.refRune[rand_index_].R_STAR == star_ && DataTableManager.Instance.refRune[rand_index_].R_TYPE == type_
+                    && DataTableManager.Instance.refRune[rand_index_].R_GRADE == grade_)
                 {
-                    get_num = true;
+                    found_ = true;
 
-                    get_index_ = get_full_num;
+                    get_index_ = rand_index_;
                 }
             }
 
@@ -2526,7 +2526,7 @@ public class DataBaseScript : MonoBehaviour
     public int Check_Rune_Inven_Empty_Place(int type_)
     {
         int get_ = 0;
-        bool get_bool = false;
+        bool found_ = false;
 
         switch (type_)
         {
@@ -2534,9 +2534,9 @@ public class DataBaseScript : MonoBehaviour
 
                 for (int i = 1; i < Singleton<DataManager>.Instance.gameData.Inven_Rune_Index_Type_1.Length; i++)
                 {
-                    if (Singleton<DataManager>.Instance.gameData.Inven_Rune_Index_Type_1[i] == 0 && (get_bool) == false)
+                    if (Singleton<DataManager>.Instance.gameData.Inven_Rune_Index_Type_1[i] == 0 && (found_) == false)
                     {
-                        get_bool = true;
+                        found_ = true;
                         get_ = i;
                     }
                 }
@@ -2545,9 +2545,9 @@ public class DataBaseScript : MonoBehaviour
 
                 for (int i = 1; i < Singleton<DataManager>.Instance.gameData.Inven_Rune_Index_Type_2.Length; i++)
                 {
-                    if (Singleton<DataManager>.Instance.gameData.Inven_Rune_Index_Type_2[i] == 0 && (get_bool) == false)
+                    if (Singleton<DataManager>.Instance.gameData.Inven_Rune_Index_Type_2[i] == 0 && (found_) == false)
                     {
-                        get_bool = true;
+                        found_ = true;
                         get_ = i;
                     }
                 }
@@ -2556,9 +2556,9 @@ public class DataBaseScript : MonoBehaviour
 
                 for (int i = 1; i < Singleton<DataManager>.Instance.gameData.Inven_Rune_Index_Type_3.Length; i++)
                 {
-                    if (Singleton<DataManager>.Instance.gameData.Inven_Rune_Index_Type_3[i] == 0 && (get_bool) == false)
+                    if (Singleton<DataManager>.Instance.gameData.Inven_Rune_Index_Type_3[i] == 0 && (found_) == false)
                     {
-                        get_bool = true;
+                        found_ = true;
                         get_ = i;
                     }
                 }
@@ -2567,9 +2567,9 @@ public class DataBaseScript : MonoBehaviour
 
                 for (int i = 1; i < Singleton<DataManager>.Instance.gameData.Inven_Rune_Index_Type_4.Length; i++)
                 {
-                    if (Singleton<DataManager>.Instance.gameData.Inven_Rune_Index_Type_4[i] == 0 && (get_bool) == false)
+                    if (Singleton<DataManager>.Instance.gameData.Inven_Rune_Index_Type_4[i] == 0 && (found_) == false)
                     {
-                        get_bool = true;
+                        found_ = true;
                         get_ = i;
                     }
                 }
@@ -3330,24 +3330,24 @@ public class DataBaseScript : MonoBehaviour
     /// </summary>
     public int Get_Index_Draw_Mergemon(int get_rare_)
     {
-        int get_i = 12;
-        bool get_bool = false;
-        int get_numb = 0;//처음부터 만들어서 더 효율적임 바뀔수 있음
+        int get_index_ = 12;
+        bool found_ = false;
+        int rand_index_ = 0;//처음부터 만들어서 더 효율적임 바뀔수 있음
 
         for (int i = 0; i < 50000; i++)
         {
-            get_numb = UnityEngine.Random.Range(12, (MAX_MERGEMON_INDEX + 1));
-            if ((get_bool) == false)
+            rand_index_ = UnityEngine.Random.Range(12, (MAX_MERGEMON_INDEX + 1));
+            if ((found_) == false)
             {
-                if (DataTableManager.Instance.refMergemon[get_numb].MM_RARE == get_rare_)
+                if (DataTableManager.Instance.refMergemon[rand_index_].MM_RARE == get_rare_)
                 {
-                    get_i = get_numb;
-                    get_bool = true;
+                    get_index_ = rand_index_;
+                    found_ = true;
                 }
             }
         }
 
-        return get_i;
+        return get_index_;
     }
 
 
@@ -3358,28 +3358,28 @@ public class DataBaseScript : MonoBehaviour
     /// </summary>
     public int Get_Index_Draw_Mergemon_With_Type(int get_rare_, int elemental)
     {
-        int get_i = 12;
-        bool get_bool = false;
-        int get_numb = 0;//처음부터 만들어서 더 효율적임 바뀔수 있음
+        int get_index_ = 12;
+        bool found_ = false;
+        int rand_index_ = 0;//처음부터 만들어서 더 효율적임 바뀔수 있음
         int get_elemental_ = 0;
 
         for (int i = 0; i < 50000; i++)
         {
-            get_numb = UnityEngine.Random.Range(12, (MAX_MERGEMON_INDEX + 1));
-            if ((get_bool) == false)
+            rand_index_ = UnityEngine.Random.Range(12, (MAX_MERGEMON_INDEX + 1));
+            if ((found_) == false)
             {
-                if (DataTableManager.Instance.refMergemon[get_numb].MM_RARE == get_rare_)
+                if (DataTableManager.Instance.refMergemon[rand_index_].MM_RARE == get_rare_)
                 {
-                    if (DataTableManager.Instance.refMergemon[get_numb].MM_ELEMENTAL == elemental)
+                    if (DataTableManager.Instance.refMergemon[rand_index_].MM_ELEMENTAL == elemental)
                     {
-                        get_i = get_numb;
-                        get_bool = true;
+                        get_index_ = rand_index_;
+                        found_ = true;
                     }
                 }
             }
         }
 
-        return get_i;
+        return get_index_;
     }
 
     public int Get_Persent_Draw_Magicshop(int star_)
@@ -3452,23 +3452,23 @@ public class DataBaseScript : MonoBehaviour
     public int Get_Index_Magicshop_By_Star(int getstar_)
     {
         int Get_Index = 1;
-        int Get_Num = 10000;
+        int Tries_Left = 10000;
         int random_ = 1;
-        bool bool_ = true;
+        bool searching_ = true;
 
-        while (bool_)
+        while (searching_)
         {
             random_ = UnityEngine.Random.Range(2, MAX_MAGICSHOP_INDEX + 1);
             if (DataTableManager.Instance.refMagicshop[random_].MGS_RARE == getstar_)
             {
-                bool_ = false;
+                searching_ = false;
             }
             else
             {
-                Get_Num--;
-                if (Get_Num <= 0)
+                Tries_Left--;
+                if (Tries_Left <= 0)
                 {
-                    bool_ = false;
+                    searching_ = false;
                 }
             }
         }
@@ -3479,9 +3479,9 @@ public class DataBaseScript : MonoBehaviour
     public int Get_Index_Draw_Magicshop()
     {
         int Get_Index = 0;
-        int Get_Persent = Get_Star_Draw_Magicshop();
+        int Get_Star = Get_Star_Draw_Magicshop();
 
-        Get_Index = Get_Index_Magicshop_By_Star(Get_Persent);
+        Get_Index = Get_Index_Magicshop_By_Star(Get_Star);
         return Get_Index;
     }
 
@@ -3609,23 +3609,23 @@ public class DataBaseScript : MonoBehaviour
     public int Get_Index_Skin_By_Star(int getstar_)
     {
         int Get_Index = 1;
-        int Get_Num = 10000;
+        int Tries_Left = 10000;
         int random_ = 1;
-        bool bool_ = true;
+        bool searching_ = true;
 
-        while (bool_)
+        while (searching_)
         {
             random_ = UnityEngine.Random.Range(2, MAX_SKIN_INDEX + 1);
             if (DataTableManager.Instance.refSkin[random_].S_STAR == getstar_)
             {
-                bool_ = false;
+                searching_ = false;
             }
             else
             {
-                Get_Num--;
-                if (Get_Num <= 0)
+                Tries_Left--;
+                if (Tries_Left <= 0)
                 {
-                    bool_ = false;
+                    searching_ = false;
                 }
             }
         }
