@@ -5272,18 +5272,18 @@ public class DataBaseScript : MonoBehaviour
     {
         int get_ = 0;
 
-        int one_numb_ = Singleton<DataManager>.Instance.gameData.playerLevel * 20;
-        int two_numb_ = (int)(Singleton<DataManager>.Instance.gameData.Total_PlayTime / 3600d);
-        int three_numb_ = Singleton<DataManager>.Instance.gameData.Total_Merge / 500;
-        int four_numb_ = Singleton<DataManager>.Instance.gameData.Total_EggBreak / 500;
-        int five_numb_ = Singleton<DataManager>.Instance.gameData.Total_Kill_Monster / 500;
-        int six_numb_ = Singleton<DataManager>.Instance.gameData.Total_Clear_Number / 50;
-        int seven_numb_ = Singleton<DataManager>.Instance.gameData.Total_Return_Number / 5;
-        int eigth_numb_ = instance.Check_Book_Mergemon_On_numb() * 50;
-        int nine_numb_ = instance.Check_Book_Skin_On_numb() * 50;
+        int level_honor_ = Singleton<DataManager>.Instance.gameData.playerLevel * 20;
+        int playtime_honor_ = (int)(Singleton<DataManager>.Instance.gameData.Total_PlayTime / 3600d);
+        int merge_honor_ = Singleton<DataManager>.Instance.gameData.Total_Merge / 500;
+        int eggbreak_honor_ = Singleton<DataManager>.Instance.gameData.Total_EggBreak / 500;
+        int kill_honor_ = Singleton<DataManager>.Instance.gameData.Total_Kill_Monster / 500;
+        int clear_honor_ = Singleton<DataManager>.Instance.gameData.Total_Clear_Number / 50;
+        int return_honor_ = Singleton<DataManager>.Instance.gameData.Total_Return_Number / 5;
+        int book_mm_honor_ = instance.Check_Book_Mergemon_On_numb() * 50;
+        int book_skin_honor_ = instance.Check_Book_Skin_On_numb() * 50;
 
-        get_ = one_numb_ + two_numb_ + three_numb_ + four_numb_ + five_numb_ + six_numb_ + seven_numb_ + eigth_numb_
-        + nine_numb_;
+        get_ = level_honor_ + playtime_honor_ + merge_honor_ + eggbreak_honor_ + kill_honor_ + clear_honor_ + return_honor_ + book_mm_honor_
+        + book_skin_honor_;
         return get_;
 
     }
