@@ -1417,9 +1417,9 @@ public class DataBaseScript : MonoBehaviour
     {
         int get_numb = 0;
 
-        int lab_lv_1 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[7];
-        int lab_lv_3 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[27];
-        get_numb = (int)(instance.Get_Data_Lab_Value(7, lab_lv_1)[0] + instance.Get_Data_Lab_Value(27, lab_lv_3)[0]);
+        int lab_lv_7 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[7];
+        int lab_lv_27 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[27];
+        get_numb = (int)(instance.Get_Data_Lab_Value(7, lab_lv_7)[0] + instance.Get_Data_Lab_Value(27, lab_lv_27)[0]);
 
 
         return get_numb;
@@ -1433,9 +1433,9 @@ public class DataBaseScript : MonoBehaviour
     {
         int get_numb = 0;
 
-        int lab_lv_1 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[8];
-        int lab_lv_3 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[28];
-        get_numb = (int)(instance.Get_Data_Lab_Value(8, lab_lv_1)[0] + instance.Get_Data_Lab_Value(28, lab_lv_3)[0]);
+        int lab_lv_8 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[8];
+        int lab_lv_28 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[28];
+        get_numb = (int)(instance.Get_Data_Lab_Value(8, lab_lv_8)[0] + instance.Get_Data_Lab_Value(28, lab_lv_28)[0]);
 
 
         return get_numb;
@@ -1448,9 +1448,9 @@ public class DataBaseScript : MonoBehaviour
     {
         int get_numb = 0;
 
-        int lab_lv_1 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[9];
-        int lab_lv_3 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[29];
-        get_numb = (int)(instance.Get_Data_Lab_Value(9, lab_lv_1)[0] + instance.Get_Data_Lab_Value(29, lab_lv_3)[0]);
+        int lab_lv_9 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[9];
+        int lab_lv_29 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[29];
+        get_numb = (int)(instance.Get_Data_Lab_Value(9, lab_lv_9)[0] + instance.Get_Data_Lab_Value(29, lab_lv_29)[0]);
 
 
         return get_numb;
@@ -1463,9 +1463,9 @@ public class DataBaseScript : MonoBehaviour
     {
         int get_numb = 0;
 
-        int lab_lv_1 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[10];
-        int lab_lv_3 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[30];
-        get_numb = (int)(instance.Get_Data_Lab_Value(10, lab_lv_1)[0] + instance.Get_Data_Lab_Value(30, lab_lv_3)[0]);
+        int lab_lv_10 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[10];
+        int lab_lv_30 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[30];
+        get_numb = (int)(instance.Get_Data_Lab_Value(10, lab_lv_10)[0] + instance.Get_Data_Lab_Value(30, lab_lv_30)[0]);
 
 
         return get_numb;
@@ -4759,9 +4759,9 @@ public class DataBaseScript : MonoBehaviour
     {
         float get_ = 0f;
 
-        int lab_lv_1 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[51];
-        int lab_lv_3 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[61];
-        float get_lab_ = Get_Data_Lab_Value(51, lab_lv_1)[0] + Get_Data_Lab_Value(61, lab_lv_3)[0];
+        int lab_lv_51 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[51];
+        int lab_lv_61 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[61];
+        float get_lab_ = Get_Data_Lab_Value(51, lab_lv_51)[0] + Get_Data_Lab_Value(61, lab_lv_61)[0];
 
         get_ = get_lab_;
         return get_;
@@ -4771,9 +4771,9 @@ public class DataBaseScript : MonoBehaviour
     {
         float get_ = 0f;
 
-        int lab_lv_1 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[52];
-        int lab_lv_3 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[62];
-        float get_lab_ = Get_Data_Lab_Value(52, lab_lv_1)[0] + Get_Data_Lab_Value(62, lab_lv_3)[0];
+        int lab_lv_52 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[52];
+        int lab_lv_62 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[62];
+        float get_lab_ = Get_Data_Lab_Value(52, lab_lv_52)[0] + Get_Data_Lab_Value(62, lab_lv_62)[0];
 
         get_ = get_lab_;
         return get_;
@@ -4783,9 +4783,9 @@ public class DataBaseScript : MonoBehaviour
     {
         float get_ = 0f;
 
-        int lab_lv_1 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[53];
-        int lab_lv_3 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[63];
-        float get_lab_ = Get_Data_Lab_Value(53, lab_lv_1)[0] + Get_Data_Lab_Value(63, lab_lv_3)[0];
+        int lab_lv_53 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[53];
+        int lab_lv_63 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[63];
+        float get_lab_ = Get_Data_Lab_Value(53, lab_lv_53)[0] + Get_Data_Lab_Value(63, lab_lv_63)[0];
 
         get_ = get_lab_;
         return get_;
@@ -4795,9 +4795,9 @@ public class DataBaseScript : MonoBehaviour
     {
         float get_ = 0f;
 
-        int lab_lv_1 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[54];
-        int lab_lv_3 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[64];
-        float get_lab_ = Get_Data_Lab_Value(54, lab_lv_1)[0] + Get_Data_Lab_Value(64, lab_lv_3)[0];
+        int lab_lv_54 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[54];
+        int lab_lv_64 = Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[64];
+        float get_lab_ = Get_Data_Lab_Value(54, lab_lv_54)[0] + Get_Data_Lab_Value(64, lab_lv_64)[0];
 
         get_ = get_lab_;
         return get_;
