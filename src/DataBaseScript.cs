@@ -4666,25 +4666,25 @@ public class DataBaseScript : MonoBehaviour
     {
         int get_ = 0;
 
-        int temp_elemental_ = elemental_;
-        int m_t_ = 0;
+        int effect_index_ = elemental_;
+        int m_elemental_ = 0;
         int m_effect_ = 0;
         int m_value_ = 0;
-        int m_value_full = 0;
+        int m_grade_ = 0;
 
         for (int i = 1; i < (MAX_MERGEMON_INDEX + 1); i++)
         {
             if (Singleton<DataManager>.Instance.gameData.MergeMon_Bool[i] == true)
             {
-                m_t_ = DataTableManager.Instance.refMergemon[i].MM_ELEMENTAL;
-                if (m_t_ == elemental_)
+                m_elemental_ = DataTableManager.Instance.refMergemon[i].MM_ELEMENTAL;
+                if (m_elemental_ == elemental_)
                 {
                     m_effect_ = DataTableManager.Instance.refMergemon[i].MM_Passive_Effect_Index;
                     m_value_ = DataTableManager.Instance.refMergemon[i].MM_Passive_Effect_Value;
-                    if (m_effect_ == temp_elemental_)
+                    if (m_effect_ == effect_index_)
                     {
-                        m_value_full = Singleton<DataManager>.Instance.gameData.MergeMon_Grade[i];
-                        get_ = get_ + (m_value_ * m_value_full);
+                        m_grade_ = Singleton<DataManager>.Instance.gameData.MergeMon_Grade[i];
+                        get_ = get_ + (m_value_ * m_grade_);
                     }
                 }
             }
@@ -4695,25 +4695,25 @@ public class DataBaseScript : MonoBehaviour
     public int Elemental_Hp_Per_Mergemon_PE(int elemental_)
     {
         int get_ = 0;
-        int temp_elemental_ = elemental_ + 5;
-        int m_t_ = 0;
+        int effect_index_ = elemental_ + 5;
+        int m_elemental_ = 0;
         int m_effect_ = 0;
         int m_value_ = 0;
-        int m_value_full = 0;
+        int m_grade_ = 0;
 
         for (int i = 1; i < (MAX_MERGEMON_INDEX + 1); i++)
         {
             if (Singleton<DataManager>.Instance.gameData.MergeMon_Bool[i] == true)
             {
-                m_t_ = DataTableManager.Instance.refMergemon[i].MM_ELEMENTAL;
-                if (m_t_ == elemental_)
+                m_elemental_ = DataTableManager.Instance.refMergemon[i].MM_ELEMENTAL;
+                if (m_elemental_ == elemental_)
                 {
                     m_effect_ = DataTableManager.Instance.refMergemon[i].MM_Passive_Effect_Index;
                     m_value_ = DataTableManager.Instance.refMergemon[i].MM_Passive_Effect_Value;
-                    if (m_effect_ == temp_elemental_)
+                    if (m_effect_ == effect_index_)
                     {
-                        m_value_full = Singleton<DataManager>.Instance.gameData.MergeMon_Grade[i];
-                        get_ = get_ + (m_value_ * m_value_full);
+                        m_grade_ = Singleton<DataManager>.Instance.gameData.MergeMon_Grade[i];
+                        get_ = get_ + (m_value_ * m_grade_);
                     }
                 }
             }
@@ -4725,25 +4725,25 @@ public class DataBaseScript : MonoBehaviour
     public int Elemental_Defense_Per_Mergemon_PE(int elemental_)
     {
         int get_ = 0;
-        int temp_elemental_ = elemental_ + 10;
-        int m_t_ = 0;
+        int effect_index_ = elemental_ + 10;
+        int m_elemental_ = 0;
         int m_effect_ = 0;
         int m_value_ = 0;
-        int m_value_full = 0;
+        int m_grade_ = 0;
 
         for (int i = 1; i < (MAX_MERGEMON_INDEX + 1); i++)
         {
             if (Singleton<DataManager>.Instance.gameData.MergeMon_Bool[i] == true)
             {
-                m_t_ = DataTableManager.Instance.refMergemon[i].MM_ELEMENTAL;
-                if (m_t_ == elemental_)
+                m_elemental_ = DataTableManager.Instance.refMergemon[i].MM_ELEMENTAL;
+                if (m_elemental_ == elemental_)
                 {
                     m_effect_ = DataTableManager.Instance.refMergemon[i].MM_Passive_Effect_Index;
                     m_value_ = DataTableManager.Instance.refMergemon[i].MM_Passive_Effect_Value;
-                    if (m_effect_ == temp_elemental_)
+                    if (m_effect_ == effect_index_)
                     {
-                        m_value_full = Singleton<DataManager>.Instance.gameData.MergeMon_Grade[i];
-                        get_ = get_ + (m_value_ * m_value_full);
+                        m_grade_ = Singleton<DataManager>.Instance.gameData.MergeMon_Grade[i];
+                        get_ = get_ + (m_value_ * m_grade_);
                     }
                 }
             }
