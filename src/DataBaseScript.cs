@@ -2272,25 +2272,25 @@ public class DataBaseScript : MonoBehaviour
         int get_grade = 1;
 
         float rand_get_grade = UnityEngine.Random.Range(0f, 100f);
-        float persent_4_ = Get_Rune_Grade_Persent(star_, 5);
-        float persent_3_ = Get_Rune_Grade_Persent(star_, 4);
-        float persent_2_ = Get_Rune_Grade_Persent(star_, 3);
-        float persent_1_ = Get_Rune_Grade_Persent(star_, 2);
-        float persent_0_ = Get_Rune_Grade_Persent(star_, 1);
+        float persent_5_ = Get_Rune_Grade_Persent(star_, 5);
+        float persent_4_ = Get_Rune_Grade_Persent(star_, 4);
+        float persent_3_ = Get_Rune_Grade_Persent(star_, 3);
+        float persent_2_ = Get_Rune_Grade_Persent(star_, 2);
+        float persent_1_ = Get_Rune_Grade_Persent(star_, 1);
 
-        if (rand_get_grade <= persent_4_)
+        if (rand_get_grade <= persent_5_)
         {
             get_grade = 5;
         }
-        else if (persent_4_ < rand_get_grade && rand_get_grade <= persent_4_ + persent_3_)
+        else if (persent_5_ < rand_get_grade && rand_get_grade <= persent_5_ + persent_4_)
         {
             get_grade = 4;
         }
-        else if (persent_4_ + persent_3_ < rand_get_grade && rand_get_grade <= persent_4_ + persent_3_ + persent_2_)
+        else if (persent_5_ + persent_4_ < rand_get_grade && rand_get_grade <= persent_5_ + persent_4_ + persent_3_)
         {
             get_grade = 3;
         }
-        else if (persent_4_ + persent_3_ + persent_2_ < rand_get_grade && rand_get_grade <= persent_4_ + persent_3_ + persent_2_ + persent_1_)
+        else if (persent_5_ + persent_4_ + persent_3_ < rand_get_grade && rand_get_grade <= persent_5_ + persent_4_ + persent_3_ + persent_2_)
         {
             get_grade = 2;
         }
