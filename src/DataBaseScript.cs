@@ -2598,16 +2598,16 @@ public class DataBaseScript : MonoBehaviour
 
     public int Check_Book_Skin_On_numb()//스킨 컬렉션 구하기
     {
-        int get_book_mm_numb = 0;
+        int get_book_skin_numb = 0;
         for (int i = 1; i < Singleton<DataManager>.Instance.gameData.Trainer_Bool.Length; i++)
         {
             if (Singleton<DataManager>.Instance.gameData.Trainer_Bool[i] == true)
             {
-                get_book_mm_numb = get_book_mm_numb + 1;
+                get_book_skin_numb = get_book_skin_numb + 1;
             }
         }
 
-        return get_book_mm_numb;
+        return get_book_skin_numb;
     }
 
     public float Default_Cri_Per()
@@ -4059,9 +4059,9 @@ public class DataBaseScript : MonoBehaviour
     {
         string get_ = string.Empty;
 
-        int temp_lv = Singleton<DataManager>.Instance.gameData.QuestLv_Normal[Quest_numb];
+        int q_lv_ = Singleton<DataManager>.Instance.gameData.QuestLv_Normal[Quest_numb];
 
-        int key = Quest_Data_Normal(Quest_numb, temp_lv)[4];
+        int key = Quest_Data_Normal(Quest_numb, q_lv_)[4];
         get_ = DataTableManager.Instance.GetLanguageData(key);
 
         return get_;
@@ -4272,8 +4272,8 @@ public class DataBaseScript : MonoBehaviour
     public Color Get_Color_Elemental_By_Monster_Index(int mon_numb_)
     {
         Color get_ = Color.white;
-        int get_grade = DataTableManager.Instance.refMergemon[mon_numb_].MM_ELEMENTAL;
-        get_ = Get_Color_Elemental_By_Numb(get_grade);
+        int get_elemental = DataTableManager.Instance.refMergemon[mon_numb_].MM_ELEMENTAL;
+        get_ = Get_Color_Elemental_By_Numb(get_elemental);
 
         return get_;
     }
@@ -5321,16 +5321,16 @@ public class DataBaseScript : MonoBehaviour
     {
         string get_ = string.Empty;
 
-        string temp_01_ = string.Empty;
-        string temp_02_ = string.Empty;
-        string temp_03_ = string.Empty;
+        string text_at_ = string.Empty;
+        string text_plus_ = string.Empty;
+        string text_per_ = string.Empty;
         string get_string_ = string.Empty;
 
-        temp_01_ = Get_String_Skin_Collection_Text(ab_numb_)[0];
-        temp_02_ = Get_String_Skin_Collection_Text(ab_numb_)[1];
-        temp_03_ = Get_String_Skin_Collection_Text(ab_numb_)[2];
+        text_at_ = Get_String_Skin_Collection_Text(ab_numb_)[0];
+        text_plus_ = Get_String_Skin_Collection_Text(ab_numb_)[1];
+        text_per_ = Get_String_Skin_Collection_Text(ab_numb_)[2];
 
-        get_string_ = temp_01_ + " " + temp_02_ + ab_value_ + temp_03_;
+        get_string_ = text_at_ + " " + text_plus_ + ab_value_ + text_per_;
 
         get_ = get_string_;
         return get_;
@@ -5860,15 +5860,15 @@ public class DataBaseScript : MonoBehaviour
     {
         string get_ = string.Empty;
 
-        float peo_ = getfloat_ * 100;
+        float percent_ = getfloat_ * 100;
 
-        if(peo_ == (int)peo_)
+        if(percent_ == (int)percent_)
         {
-            get_ = peo_.ToString();
+            get_ = percent_.ToString();
         }
         else
         {
-            get_ = peo_.ToString("N2");
+            get_ = percent_.ToString("N2");
         }
 
         return get_;
