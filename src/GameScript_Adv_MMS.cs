@@ -270,7 +270,7 @@ public class GameScript_Adv_MMS : MonoBehaviour
 	/// </summary>
 	public void Set_Trainer_Skill_Data()
 	{
-		for (int i=1; i<6; i=i+0+ 1)
+		for (int i=1; i<6; i++)
 		{
 			Coldtime_Skill[i] = DataBaseScript.instance.Get_Trainer_Skill_Coldtime(i);
 			Trainer_Skill_Val[i] = DataBaseScript.instance.Get_Trainer_Skill_Val(i);
@@ -409,7 +409,7 @@ public class GameScript_Adv_MMS : MonoBehaviour
 
 		//스킬
 
-		for (int i=1; i<6; i=i+0+ 1)
+		for (int i=1; i<6; i++)
 		{
 			if (Singleton<DataManager>.Instance.gameData.Skill_Bool[i])
 			{
@@ -425,7 +425,7 @@ public class GameScript_Adv_MMS : MonoBehaviour
 
 
 
-		for (int i= 0; i < 6; i=i+0+1)
+		for (int i= 0; i < 6; i++)
 		{
 			int mm_index = Singleton<DataManager>.Instance.gameData.Index_MM_Rare[i];
 			
@@ -703,7 +703,7 @@ public class GameScript_Adv_MMS : MonoBehaviour
 		GetCristal_4 = GameScript_Adv_Battle.instance.GET_CRISTAL_4;
 		GetCristal_5 = GameScript_Adv_Battle.instance.GET_CRISTAL_5;
 
-		for (int i=0; i<6; i=i+0+1)
+		for (int i=0; i<6; i++)
 		{
 			GetEggs[i] = GameScript_Adv_Battle.instance.GET_EGGS[i];
 		}
@@ -797,7 +797,7 @@ public class GameScript_Adv_MMS : MonoBehaviour
 		get_eggs_bool = false;
 		int get_eggs_index_ = 0;
 		int get_eggs_numb = 0;
-		for (int i = 0; i < GetEggs.Length; i=i+0+1)
+		for (int i = 0; i < GetEggs.Length; i++)
 		{
 			// If several egg slots are non-zero, only the last one is shown. All of them are still
 			// saved.
@@ -937,7 +937,7 @@ public class GameScript_Adv_MMS : MonoBehaviour
 		Singleton<DataManager>.Instance.gameData.Cristal[4] += GetCristal_4;
 		Singleton<DataManager>.Instance.gameData.Cristal[5] += GetCristal_5;
 
-		for (int i = 0; i < 6; i=i+0+1)
+		for (int i = 0; i < 6; i++)
 		{
 			Singleton<DataManager>.Instance.gameData.Skill_Coldtime_Stream[i] = Coldtime_Skill_Stream[i] ;
 		}
@@ -1068,7 +1068,7 @@ public class GameScript_Adv_MMS : MonoBehaviour
 		}
 
 		// Assumes Rare_Egg has at least as many entries as GetEggs (6).
-		for (int i =0; i < GetEggs.Length; i=i+0+1)
+		for (int i =0; i < GetEggs.Length; i++)
 		{
 			Singleton<DataManager>.Instance.gameData.Rare_Egg[i] += GetEggs[i];
 		}
@@ -1083,7 +1083,7 @@ public class GameScript_Adv_MMS : MonoBehaviour
 	{
 		Gem_Now = Singleton<DataManager>.Instance.gameData.Gem;
 
-		for (int i = 0; i < 6; i=i+0+1)
+		for (int i = 0; i < 6; i++)
 		{
 			Coldtime_Skill_Stream[i]  = Singleton<DataManager>.Instance.gameData.Skill_Coldtime_Stream[i];
 		}
