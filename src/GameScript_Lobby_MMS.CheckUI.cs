@@ -504,12 +504,12 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 		Label_Selected_Skin_Get_Item.color = Color.gray;
 		Label_Selected_Skin_Sp.color = Color.gray;
 		
-		Label_Selected_Skin_Damage.text = "+" + (int)S_Attack + "%";
-		Label_Selected_Skin_Hp.text = "+" + (int)S_Defence + "%";
-		Label_Selected_Skin_Defense.text = "+" + (int)S_Armor + "%";
-		Label_Selected_Skin_Attack_speed.text = "+" + (int)S_Attack_Speed + "%";
-		Label_Selected_Skin_Get_Gold.text = "+" + (int)S_Gold + "%";
-		Label_Selected_Skin_Get_Item.text = "+" + (int)S_Item + "%";
+		Label_Selected_Skin_Damage.text = "+" + S_Attack + "%";
+		Label_Selected_Skin_Hp.text = "+" + S_Defence + "%";
+		Label_Selected_Skin_Defense.text = "+" + S_Armor + "%";
+		Label_Selected_Skin_Attack_speed.text = "+" + S_Attack_Speed + "%";
+		Label_Selected_Skin_Get_Gold.text = "+" + S_Gold + "%";
+		Label_Selected_Skin_Get_Item.text = "+" + S_Item + "%";
 		
 		
 		if(S_Attack > 0 )	Label_Selected_Skin_Damage.color = Color.green;
@@ -540,7 +540,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 			string[] sp_string = DataBaseScript.instance.Get_String_Skin_Sp(S_Sp);
 		
 			Label_Selected_Skin_Sp_name.text = string.Empty + "- "+sp_string[0] + " (" +sp_string[1] +")";
-			Label_Selected_Skin_Sp.text = string.Empty + "+" + (int)S_Sp_Value + "%";
+			Label_Selected_Skin_Sp.text = string.Empty + "+" + S_Sp_Value + "%";
 		
 		
 			Label_Selected_Skin_Sp_name.color = DataBaseScript.instance.Get_Color_by_Sp(S_Sp);

@@ -459,7 +459,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour {
 			GOLD -= m_price [2];
 			Singleton<DataManager>.Instance.gameData.MergeMon_Grade [State_Mergemon_T_Select_Numb] += 1;
 			PlayerData_Save ();
-			GameObject O = (GameObject)Instantiate (EffectManager.instance.OB_GET_Mergemon_With_Evol);
+			GameObject O = Instantiate (EffectManager.instance.OB_GET_Mergemon_With_Evol);
 			int[] array_ = new int[2];
 			array_ [0] = State_Mergemon_T_Select_Numb;
 			// The effect object is given the new grade (after the increment), so it plays the

@@ -260,7 +260,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
             instance.SetUI();
             instance.CloseUI();
 
-            GameObject ob = (GameObject)Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Egg);
+            GameObject ob = Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Egg);
             // The effect object gets the monster index and 1 through SendMessage;
             // DontRequireReceiver keeps a missing handler from logging an error.
             ob.SendMessage("GetMergemonData", new int[] { temp_Merge_Index, 1 }, SendMessageOptions.DontRequireReceiver);
