@@ -114,8 +114,7 @@ public class DataTableManager : MonoBehaviour
     //스테이지 온라인 다운로드로 변경
     public IEnumerator GetSheet_down_stage_wave(string url)
     {
-        string GsheetURL = url;
-        WWW webURL = new WWW(GsheetURL);
+        WWW webURL = new WWW(url);
         // Waits until the request finishes. The coroutine does not retry and has no timeout of its
         // own.
         yield return webURL;
@@ -139,8 +138,7 @@ public class DataTableManager : MonoBehaviour
     /// </summary>
     public IEnumerator GetSheet_down_ADV_0(string url)
     {
-        string GsheetURL = url;
-        WWW webURL = new WWW(GsheetURL);
+        WWW webURL = new WWW(url);
         yield return webURL;
 
         if (webURL.text == string.Empty)
@@ -158,8 +156,7 @@ public class DataTableManager : MonoBehaviour
     /// </summary>
     public IEnumerator GetSheet_down_ADV_1(string url)
     {
-        string GsheetURL = url;
-        WWW webURL = new WWW(GsheetURL);
+        WWW webURL = new WWW(url);
         yield return webURL;
 
         if (webURL.text == string.Empty)
@@ -177,8 +174,7 @@ public class DataTableManager : MonoBehaviour
     /// </summary>
     public IEnumerator GetSheet_down_ADV_2(string url)
     {
-        string GsheetURL = url;
-        WWW webURL = new WWW(GsheetURL);
+        WWW webURL = new WWW(url);
         yield return webURL;
 
         if (webURL.text == string.Empty)
@@ -196,8 +192,7 @@ public class DataTableManager : MonoBehaviour
     /// </summary>
     public IEnumerator GetSheet_down_ADV_4(string url)
     {
-        string GsheetURL = url;
-        WWW webURL = new WWW(GsheetURL);
+        WWW webURL = new WWW(url);
         yield return webURL;
 
         if (webURL.text == string.Empty)

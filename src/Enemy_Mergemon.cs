@@ -530,8 +530,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 		if(With_Rune && GameScript_Adv_Battle.instance.Bool_Get_Rune)
 		{
 			GameObject createdRune_Clone = Instantiate(ItemManager.instance.Item_Rune[GameScript_Adv_Battle.instance.GET_RUNE_TYPE],transform.position,transform.rotation) as GameObject;
-			int conv_grade_ = GameScript_Adv_Battle.instance.GET_RUNE_GRADE;
-			createdRune_Clone.SendMessage("SETGRADE",conv_grade_,SendMessageOptions.DontRequireReceiver);
+			createdRune_Clone.SendMessage("SETGRADE",GameScript_Adv_Battle.instance.GET_RUNE_GRADE,SendMessageOptions.DontRequireReceiver);
 		}
 		if(With_Cristal)
 		{

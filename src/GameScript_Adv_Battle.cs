@@ -171,9 +171,8 @@ public int LV_PLUS;
 	// Use this for initialization
 	void Start ()
 	{
-			int Trainer = Singleton<DataManager>.Instance.gameData.Selected_Trainer;
 		
-		SetSkin (Trainer);
+		SetSkin (Singleton<DataManager>.Instance.gameData.Selected_Trainer);
 		
 		if(GameScript_Adv_MMS.instance.GAME_MODE == 4)
 		{

@@ -96,8 +96,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour {
 		//nowstageelemental
 		NowStage_Elemental = DataManager.Instance.gameData.NOW_STAGE_ELEMENTAL;
 
-		int t_ = DataManager.Instance.gameData.Selected_Trainer;
-		SetSkin(t_);
+		SetSkin(DataManager.Instance.gameData.Selected_Trainer);
 	}
 
 	// Use this for initialization
@@ -391,8 +390,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour {
 				{
 					Animator_Trainer.SetTrigger("attack");
 					wait_normaltime = 0.2f;
-					int t_getdata = getdata_mon_index_[i];
-					Make_Player_MM_By_Index(t_getdata);
+					Make_Player_MM_By_Index(getdata_mon_index_[i]);
 					wait_normaltime = 0.2f;
 				}
 				else
@@ -481,8 +479,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour {
 			{
 				wait_normaltime = 0.1f;
 
-				int t_getdata = getdata_mon_index_[i];
-				Make_Enemy_MM_By_Index(t_getdata);
+				Make_Enemy_MM_By_Index(getdata_mon_index_[i]);
 
 				wait_normaltime = 0.3f;
 			}
