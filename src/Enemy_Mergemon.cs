@@ -311,7 +311,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 	/// </summary>
 	private void GetDam_Array(float[] getdamarray_){
 		if(DataStreamManager.instance.InBattle){
-			double damgetpual = DataBaseScript.instance.Get_Damage_With_Defense(	(int)getdamarray_[0],
+			double hit_dam = DataBaseScript.instance.Get_Damage_With_Defense(	(int)getdamarray_[0],
 			                                                                    	Index_Elemental,
 			                                                                 		(int)getdamarray_[1],
 			                                                                 		(Defense * Speed_Condition_Defense_down * Speed_Condition_Defense_up),
@@ -321,12 +321,12 @@ public class Enemy_Mergemon : MonoBehaviour {
 			// bonus percent: 200 damage with bonus 50 becomes 300.
 			float ran_cri = Random.Range(0f,100f);
 			if(getdamarray_[2] >= ran_cri){
-				damgetpual += (damgetpual * getdamarray_[3] * 0.01f);
+				hit_dam += (hit_dam * getdamarray_[3] * 0.01f);
 				
-				GetDamage(damgetpual,1);
+				GetDamage(hit_dam,1);
 			}else{
 				
-				GetDamage(damgetpual,0);
+				GetDamage(hit_dam,0);
 			}
 		}
 	}
@@ -336,7 +336,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 	/// </summary>
 	private void GetDam_Array_Magic(float[] getdamarray_){
 		if(DataStreamManager.instance.InBattle){
-			double damgetpual = DataBaseScript.instance.Get_Damage_With_Defense((int)getdamarray_[0],
+			double hit_dam = DataBaseScript.instance.Get_Damage_With_Defense((int)getdamarray_[0],
 			                                                                 	Index_Elemental,
 			                                                                 	(int)getdamarray_[1],
 			                                                                 	(Defense * Speed_Condition_Defense_down * Speed_Condition_Defense_up),
@@ -344,12 +344,12 @@ public class Enemy_Mergemon : MonoBehaviour {
 			
 			float ran_cri = Random.Range(0f,100f);
 			if(getdamarray_[2] >= ran_cri){
-				damgetpual += (damgetpual * getdamarray_[3] * 0.01f);
+				hit_dam += (hit_dam * getdamarray_[3] * 0.01f);
 				
-				GetDamage(damgetpual,3);
+				GetDamage(hit_dam,3);
 			}else{
 				
-				GetDamage(damgetpual,2);
+				GetDamage(hit_dam,2);
 			}
 		}
 	}
@@ -401,8 +401,8 @@ public class Enemy_Mergemon : MonoBehaviour {
 		ANI_MON.SetTrigger("hit");
 		// The int overload excludes its upper bound, so the roll is 1 to 99. A Persent_Dodge of 99
 		// or more dodges every hit, and 0 never dodges.
-		int enodgeran = Random.Range(1,100);
-		if(Persent_Dodge >= enodgeran){
+		int dodge_roll = Random.Range(1,100);
+		if(Persent_Dodge >= dodge_roll){
 			Instantiate(ItemManager.instance.Sprite_Number[0],transform.position+UPPOS_2,transform.rotation);
 			
 		}else{
@@ -614,9 +614,9 @@ public class Enemy_Mergemon : MonoBehaviour {
 	}
 	
 	void Check_Move_Limit(){
-		Vector3 ChekMPos = transform.position;
+		Vector3 pos_now = transform.position;
 		// Keeps the enemy from walking past x = 11.
-		if(ChekMPos.x > 11f){
+		if(pos_now.x > 11f){
 			transform.position = new Vector3(11,transform.position.y,transform.position.z);
 		}
 	}
@@ -685,8 +685,8 @@ public class Enemy_Mergemon : MonoBehaviour {
 		// The roll is 1 to 100. A debuff lands when REGIST is below the roll, so REGIST 30 gives a
 		// 70 % chance and REGIST 100 or more always resists.
 		int Dice = Random.Range(1, 101);
-		int Conver = (int)getfloatarray_[0];
-		if(Conver <= 16)
+		int Condition_Id = (int)getfloatarray_[0];
+		if(Condition_Id <= 16)
 		{
 			if(!REGIST_CONDITION[(int)getfloatarray_[0]])
 			{
@@ -700,7 +700,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 						StartCoroutine("WaitCondition",getfloatarray_);
 						
 						// Condition 6 also knocks the enemy back when it first lands.
-						if(Conver == 6)
+						if(Condition_Id == 6)
 						{
 							KnockBack();
 						}
@@ -719,7 +719,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 					Instantiate(ItemManager.instance.Sprite_Number[4],transform.position+UPPOS_2,transform.rotation);
 				}
 			}
-		}else if(16 < Conver && Conver <= 22)
+		}else if(16 < Condition_Id && Condition_Id <= 22)
 		{
 			if(!BOOL_CONDITION[(int)getfloatarray_[0]])
 			{
@@ -727,7 +727,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 				
 				StartCoroutine("WaitCondition",getfloatarray_);
 			}
-		}else if(Conver == 23)
+		}else if(Condition_Id == 23)
 		{
 			for(int i = 17; i <= 22; i++)
 			{
@@ -736,7 +736,7 @@ public class Enemy_Mergemon : MonoBehaviour {
 					BOOL_CONDITION[i] = false;
 				}
 			}
-		}else if(Conver == 24)
+		}else if(Condition_Id == 24)
 		{
 			for(int i = 0; i <= 16; i++)
 			{
@@ -1334,11 +1334,11 @@ public class Enemy_Mergemon : MonoBehaviour {
 	void LookAt2D(Transform _Target){
 		float Angle;
 
-		Vector3 vectortP = transform.position;
+		Vector3 pos_this = transform.position;
 		
 		// The angle points from the target toward this enemy. The +180 on the next step turns it
 		// to face the target.
-		Angle = Mathf.Atan2(vectortP.y - _Target.position.y, transform.position.x - _Target.position.x) * Mathf.Rad2Deg;
+		Angle = Mathf.Atan2(pos_this.y - _Target.position.y, transform.position.x - _Target.position.x) * Mathf.Rad2Deg;
 
 	
 		Bim_Pos.transform.rotation = Quaternion.Euler(new Vector3(0,0,Angle+180));
@@ -1366,9 +1366,9 @@ public class Enemy_Mergemon : MonoBehaviour {
 				}
 				else
 				{	
-					Vector3 convert = Target.position;
+					Vector3 target_pos = Target.position;
 					
-					if(convert.x < transform.position.x)
+					if(target_pos.x < transform.position.x)
 					{	
 						transform.Translate(Vector3.left * Move_Speed * Speed_Condition_Move_down * Speed_Condition_Move_up * Time.deltaTime);
 					}
@@ -1398,11 +1398,11 @@ public class Enemy_Mergemon : MonoBehaviour {
 		}
 	}
 
-	void Plus_UI_Hp_Bar(double minus_){
+	void Plus_UI_Hp_Bar(double plus_){
 		if(DataStreamManager.instance.InLobby){
-			GameScript_Lobby_Battle.instance.Now_Hp_Enemy += minus_;
+			GameScript_Lobby_Battle.instance.Now_Hp_Enemy += plus_;
 		}else{
-			GameScript_Adv_Battle.instance.Now_Hp_Enemy += minus_;
+			GameScript_Adv_Battle.instance.Now_Hp_Enemy += plus_;
 		}
 	}
 }
