@@ -1243,15 +1243,15 @@ public class Player_Mergemon : MonoBehaviour
             GameScript_Adv_Battle.instance.Now_Hp_Player -= minus_;
         }
     }
-    void Plus_UI_Hp_Bar(double minus_)
+    void Plus_UI_Hp_Bar(double plus_)
     {
         if (DataStreamManager.instance.InLobby)
         {
-            GameScript_Lobby_Battle.instance.Now_Hp_Player += minus_;
+            GameScript_Lobby_Battle.instance.Now_Hp_Player += plus_;
         }
         else
         {
-            GameScript_Adv_Battle.instance.Now_Hp_Player += minus_;
+            GameScript_Adv_Battle.instance.Now_Hp_Player += plus_;
         }
     }
 }
