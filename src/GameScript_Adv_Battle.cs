@@ -604,7 +604,7 @@ public int LV_PLUS;
 				// 증가치
 				int PLUS_Level = 0;
 				
-				int Temp = DataTableManager.Instance.refAdv_4[Csv_Stage].STAGE_LV_B;
+				int Boss_Lv = DataTableManager.Instance.refAdv_4[Csv_Stage].STAGE_LV_B;
 				// 레벨 증감
 				switch (Difficult) 
 					{
@@ -612,10 +612,10 @@ public int LV_PLUS;
 						PLUS_Level = 0;
 						break;
 					case 1:
-						PLUS_Level = Temp * 5;
+						PLUS_Level = Boss_Lv * 5;
 						break;
 					case 2:
-						PLUS_Level = Temp * 20;
+						PLUS_Level = Boss_Lv * 20;
 						break;
 					}
 				
