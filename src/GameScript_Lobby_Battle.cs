@@ -130,15 +130,15 @@ public class GameScript_Lobby_Battle : MonoBehaviour {
 		}
 		// The incoming arrays are copied so that later edits to the caller's lineups do not change
 		// the spawn lists of this wave.
-		int[] tt = new int[getmonarray_.Length];
-		int[] ttt = new int[getmonarray_rare_.Length];
-		for(int i=0;i<tt.Length;i++)
+		int[] getmonarray_copy = new int[getmonarray_.Length];
+		int[] getmonarray_rare_copy = new int[getmonarray_rare_.Length];
+		for(int i=0;i<getmonarray_copy.Length;i++)
 		{
-			tt[i] = getmonarray_[i];
+			getmonarray_copy[i] = getmonarray_[i];
 		}
-		for(int i=0;i<ttt.Length;i++)
+		for(int i=0;i<getmonarray_rare_copy.Length;i++)
 		{
-			ttt[i] = getmonarray_rare_[i];
+			getmonarray_rare_copy[i] = getmonarray_rare_[i];
 		}
 
 		LV_PLUS=0;
@@ -188,8 +188,8 @@ public class GameScript_Lobby_Battle : MonoBehaviour {
 		INS_INT_OB_IN_ENEMYMM = 0;
 		GETDATA_ARRAY_INDEX_NORMAL=null;
 		GETDATA_ARRAY_INDEX_RARE=null;
-		GETDATA_ARRAY_INDEX_NORMAL=tt;
-		GETDATA_ARRAY_INDEX_RARE=ttt;
+		GETDATA_ARRAY_INDEX_NORMAL=getmonarray_copy;
+		GETDATA_ARRAY_INDEX_RARE=getmonarray_rare_copy;
 
 		//index_mm
 		switch(NowStage_Elemental)
@@ -804,14 +804,14 @@ public class GameScript_Lobby_Battle : MonoBehaviour {
 				}
 				else
 				{
-					string ttt = string.Empty+DataTableManager.Instance.GetLanguageData(575);
-					UIEF_W_Script.instance.TextUP(ttt,Color.red);
+					string warning_text = string.Empty+DataTableManager.Instance.GetLanguageData(575);
+					UIEF_W_Script.instance.TextUP(warning_text,Color.red);
 				}
 			}
 			else
 			{
-				string ttt = string.Empty+DataTableManager.Instance.GetLanguageData(581);
-				UIEF_W_Script.instance.TextUP(ttt,Color.red);
+				string warning_text = string.Empty+DataTableManager.Instance.GetLanguageData(581);
+				UIEF_W_Script.instance.TextUP(warning_text,Color.red);
 			}
 		}
 	}
