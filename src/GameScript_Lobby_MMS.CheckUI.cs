@@ -12,8 +12,8 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 		Rune_Mergemon_Sprite_Flame_All[0].color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index(Index_Selected_Rare_Mergemon);
 		Rune_Mergemon_Sprite_Flame_All[1].color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index(Index_Selected_Rare_Mergemon);
 		
-		string s = DataBaseScript.instance.Get_String_Star_Send(Rare_Selected_Rare_Mergemon);
-		Rune_Mergemon_OB_STAR.SendMessage(s, Star_Selected_Rare_Mergemon, SendMessageOptions.DontRequireReceiver);
+		string star_str = DataBaseScript.instance.Get_String_Star_Send(Rare_Selected_Rare_Mergemon);
+		Rune_Mergemon_OB_STAR.SendMessage(star_str, Star_Selected_Rare_Mergemon, SendMessageOptions.DontRequireReceiver);
 		
 		
 		// CHECK Rurne_TEAM //
@@ -484,7 +484,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 		
 		
 		int S_Attack = DataTableManager.Instance.refSkin[State_Skin_T_Select_Numb].S_A_DAMAGE;
-		int S_Defence = DataTableManager.Instance.refSkin[State_Skin_T_Select_Numb].S_A_HP;
+		int S_Hp = DataTableManager.Instance.refSkin[State_Skin_T_Select_Numb].S_A_HP;
 		int S_Armor = DataTableManager.Instance.refSkin[State_Skin_T_Select_Numb].S_A_DEFENSE; 
 		int S_Attack_Speed = DataTableManager.Instance.refSkin[State_Skin_T_Select_Numb].S_A_ATTACK_SPEED;
 		int S_Gold = DataTableManager.Instance.refSkin[State_Skin_T_Select_Numb].S_A_GETGOLD;
@@ -505,7 +505,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 		Label_Selected_Skin_Sp.color = Color.gray;
 		
 		Label_Selected_Skin_Damage.text = "+" + S_Attack + "%";
-		Label_Selected_Skin_Hp.text = "+" + S_Defence + "%";
+		Label_Selected_Skin_Hp.text = "+" + S_Hp + "%";
 		Label_Selected_Skin_Defense.text = "+" + S_Armor + "%";
 		Label_Selected_Skin_Attack_speed.text = "+" + S_Attack_Speed + "%";
 		Label_Selected_Skin_Get_Gold.text = "+" + S_Gold + "%";
@@ -514,7 +514,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 		
 		if(S_Attack > 0 )	Label_Selected_Skin_Damage.color = Color.green;
 		
-		if(S_Defence > 0 )	Label_Selected_Skin_Hp.color = Color.green;
+		if(S_Hp > 0 )	Label_Selected_Skin_Hp.color = Color.green;
 		
 		if(S_Armor > 0 )	Label_Selected_Skin_Defense.color = Color.green;
 		
@@ -562,7 +562,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 			int R_Numb = Index_MM_Rare[i];
 			// Grade is read even for an empty slot, using index 0, so MergeMon_Grade must have an
 			// entry at 0.
-			int L_Numb = Singleton<DataManager>.Instance.gameData.MergeMon_Grade[R_Numb];
+			int Grade_Numb = Singleton<DataManager>.Instance.gameData.MergeMon_Grade[R_Numb];
 			
 
 			if (R_Numb != 0)
@@ -570,7 +570,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 				int Mergemon_Rare = DataTableManager.Instance.refMergemon[R_Numb].MM_RARE; 
 				
 				TEAM_SPRITE_MERGEMON_CLOSE[i].enabled = true;
-				TEAM_SPRITE_MERGEMON_CLOSE[i].spriteName = DataBaseScript.instance.Get_String_Mergemon_Sprite_Name(R_Numb, L_Numb);
+				TEAM_SPRITE_MERGEMON_CLOSE[i].spriteName = DataBaseScript.instance.Get_String_Mergemon_Sprite_Name(R_Numb, Grade_Numb);
 				TEAM_SPRITE_MERGEMON_CLOSE[i].color = Color.white;
 				
 				TEAM_SPRITE_FLAME_CLOSE[i].color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index(R_Numb) ;
