@@ -95,17 +95,17 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
         for (int i = 0; i < Index_MM_Normal.Length; i++)
         {
             Index_MM_Normal[i] = Singleton<DataManager>.Instance.gameData.Index_MM_Normal[i];
-            Vector3 temp = new Vector3(Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_x[i], Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_y[i], 0);
+            Vector3 saved_pos = new Vector3(Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_x[i], Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_y[i], 0);
 
             // A saved position outside the play area (x from -11 to 11, y from -19 to -6.6) is
             // replaced with a random point near the middle. A zero position fails the y check, so
             // it is also moved.
-            if (temp.x < -11 || temp.x > 11 || temp.y > -6.6f || temp.y < -19)
+            if (saved_pos.x < -11 || saved_pos.x > 11 || saved_pos.y > -6.6f || saved_pos.y < -19)
             {
-                temp = new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-12f, -14f), 0);
+                saved_pos = new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-12f, -14f), 0);
             }
 
-            Pos_MM_Normal[i] = temp;
+            Pos_MM_Normal[i] = saved_pos;
 
             // Index 0 marks an empty slot, and no object is spawned for it.
             if (Index_MM_Normal[i] != 0)
@@ -387,9 +387,9 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
     /// <summary>
     /// Gold is not saved here. It reaches storage on the next PlayerData_Save.
     /// </summary>
-    public void GetGold(int gg_)
+    public void GetGold(int gold_)
     {
-        GOLD += gg_;
+        GOLD += gold_;
         SetUI_Material();
 
         Ani_Gold.Play();
@@ -399,9 +399,9 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
     /// The _NotSave variants change only the in-memory value. The amount is lost if no
     /// PlayerData_Save happens before the app closes.
     /// </summary>
-    public void GetGem_NotSave(int gg_)
+    public void GetGem_NotSave(int gem_)
     {
-        GEM += gg_;
+        GEM += gem_;
         SetUI_Material();
 
         Ani_Gem.Play();
@@ -422,9 +422,9 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
     /// <summary>
     /// Unlike GetGem_NotSave, this saves at once, which also runs the MAX_GEM check.
     /// </summary>
-    public void GetGem(int gg_)
+    public void GetGem(int gem_)
     {
-        GEM += gg_;
+        GEM += gem_;
         PlayerData_Save();
         SetUI_Material();
 
@@ -722,8 +722,8 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
         {
             if (UnityEngine.Random.Range(1f, 100f) <= DataBaseScript.instance.Persent_Merge_Up())
             {
-                int temp = 1;
-                Make_Merge_Mon_Tier(outtier + temp, pos_start_, pos_end_, true);
+                int tier_plus = 1;
+                Make_Merge_Mon_Tier(outtier + tier_plus, pos_start_, pos_end_, true);
             }
             else
             {
@@ -739,18 +739,18 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 
             if (DataBaseScript.instance.Persent_Rare_10Th() >= rate_mix_10)
             {
-                int temp = 1;
-                Make_Merge_Mon_Tier_11th(outtier + temp, pos_start_, pos_end_, false);
+                int tier_plus = 1;
+                Make_Merge_Mon_Tier_11th(outtier + tier_plus, pos_start_, pos_end_, false);
             }
             else if (DataBaseScript.instance.Persent_Rare_11Th() >= rate_mix_11)
             {
-                int temp = 2;
-                Make_Merge_Mon_Tier_11th(outtier + temp, pos_start_, pos_end_, false);
+                int tier_plus = 2;
+                Make_Merge_Mon_Tier_11th(outtier + tier_plus, pos_start_, pos_end_, false);
             }
             else
             {
-                int temp = 0;
-                Make_Merge_Mon_Tier(outtier + temp, pos_start_, pos_end_, false);
+                int tier_plus = 0;
+                Make_Merge_Mon_Tier(outtier + tier_plus, pos_start_, pos_end_, false);
             }
         }
         else
