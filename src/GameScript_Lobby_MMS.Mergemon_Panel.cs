@@ -459,13 +459,13 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour {
 			GOLD -= m_price [2];
 			Singleton<DataManager>.Instance.gameData.MergeMon_Grade [State_Mergemon_T_Select_Numb] += 1;
 			PlayerData_Save ();
-			GameObject O = Instantiate (EffectManager.instance.OB_GET_Mergemon_With_Evol);
+			GameObject evol_OB = Instantiate (EffectManager.instance.OB_GET_Mergemon_With_Evol);
 			int[] array_ = new int[2];
 			array_ [0] = State_Mergemon_T_Select_Numb;
 			// The effect object is given the new grade (after the increment), so it plays the
 			// post-evolution form.
 			array_ [1] = Singleton<DataManager>.Instance.gameData.MergeMon_Grade [State_Mergemon_T_Select_Numb];
-			O.SendMessage ("GetMergemonData", array_, SendMessageOptions.DontRequireReceiver);
+			evol_OB.SendMessage ("GetMergemonData", array_, SendMessageOptions.DontRequireReceiver);
 			UIEF_W_Script.instance.Make_UI_Effect(0);
 			// Evolve closes the panel instead of refreshing it like the other actions.
 			CloseUI ();
@@ -481,21 +481,21 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour {
 	}
 
 	void toequip_mmr(){
-		bool setable_ = false;
+		bool in_team_ = false;
 		int old_index = 0;
 		// The monster currently in the target slot is saved so it can move into the slot the
 		// selected monster leaves.
 		int current_index = this.Index_MM_Rare [this.State_Mergemon_T_Team];
 		for (int i = 0; i < 6; i++) {
 			if (State_Mergemon_T_Select_Numb == Index_MM_Rare[i]) {
-				setable_ = true;
+				in_team_ = true;
 				old_index = i;
 			}
 		}
 		// If the selected monster is already in the team, its old slot and the target slot are
 		// swapped, so it never appears twice; if not, whatever was in the target slot is just
 		// dropped from the team.
-		if (setable_) {
+		if (in_team_) {
 			Index_MM_Rare [State_Mergemon_T_Team] = State_Mergemon_T_Select_Numb;
 			Index_MM_Rare [old_index] = current_index;
 		} else {
