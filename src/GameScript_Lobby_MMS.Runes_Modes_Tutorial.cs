@@ -260,10 +260,10 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
             instance.SetUI();
             instance.CloseUI();
 
-            GameObject ob = Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Egg);
+            GameObject egg_ob = Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Egg);
             // The effect object gets the monster index and 1 through SendMessage;
             // DontRequireReceiver keeps a missing handler from logging an error.
-            ob.SendMessage("GetMergemonData", new int[] { temp_Merge_Index, 1 }, SendMessageOptions.DontRequireReceiver);
+            egg_ob.SendMessage("GetMergemonData", new int[] { temp_Merge_Index, 1 }, SendMessageOptions.DontRequireReceiver);
         }
     }
 
