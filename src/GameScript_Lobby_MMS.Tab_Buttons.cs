@@ -58,9 +58,9 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 	void tolearn_skill (int sk_numb_)
 	{
 		int sk_lv = Singleton<DataManager>.Instance.gameData.Skill_Lv [sk_numb_];
-		int hp_need = (int)DataBaseScript.instance.Get_Data_Trainer_Skill_Value (sk_numb_, sk_lv) [2];
-		if (RUBY >= hp_need) {
-			RUBY -=hp_need;
+		int ruby_need = (int)DataBaseScript.instance.Get_Data_Trainer_Skill_Value (sk_numb_, sk_lv) [2];
+		if (RUBY >= ruby_need) {
+			RUBY -=ruby_need;
 			Singleton<DataManager>.Instance.gameData.Skill_Bool[sk_numb_] = true;
 			// A newly learned skill starts with its full cooldown instead of being ready at once.
 			Coldtime_Skill_Stream[sk_numb_] = Coldtime_Skill[sk_numb_];
@@ -79,9 +79,9 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 	void toupgrade_skill(int sk_numb_)
 	{
 		int sk_lv = Singleton<DataManager>.Instance.gameData.Skill_Lv [sk_numb_];
-		int hp_need = (int)DataBaseScript.instance.Get_Data_Trainer_Skill_Value (sk_numb_, sk_lv) [3];
-		if (RUBY >= hp_need) {
-			RUBY -=hp_need;
+		int ruby_need = (int)DataBaseScript.instance.Get_Data_Trainer_Skill_Value (sk_numb_, sk_lv) [3];
+		if (RUBY >= ruby_need) {
+			RUBY -=ruby_need;
 			Singleton<DataManager>.Instance.gameData.Skill_Lv[sk_numb_]++;
 			PlayerData_Save();
 			SetUI();
@@ -472,22 +472,22 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 	/// </summary>
 	void toequip_rune()
 	{
-		bool equiped = false;
+		bool slot_empty = false;
 		switch (State_Rune_T_Top) {
 		case 0:
-			equiped = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_1 [State_Mergemon_T_Select_Numb] == 0;
+			slot_empty = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_1 [State_Mergemon_T_Select_Numb] == 0;
 			break;
 		case 1:
-			equiped = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_2 [State_Mergemon_T_Select_Numb] == 0;
+			slot_empty = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_2 [State_Mergemon_T_Select_Numb] == 0;
 			break;
 		case 2:
-			equiped = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_3 [State_Mergemon_T_Select_Numb] == 0;
+			slot_empty = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_3 [State_Mergemon_T_Select_Numb] == 0;
 			break;
 		case 3:
-			equiped = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_4 [State_Mergemon_T_Select_Numb] == 0;
+			slot_empty = Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_4 [State_Mergemon_T_Select_Numb] == 0;
 			break;
 		}
-		if (equiped) {
+		if (slot_empty) {
 			switch (State_Rune_T_Top) {
 			case 0:
 				Singleton<DataManager>.Instance.gameData.Mergemon_Rune_Equiped_1[State_Mergemon_T_Select_Numb] =
