@@ -772,16 +772,16 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour {
     /// </summary>
     void Check_Advanture()
     {
-        int temp_check = Singleton<DataManager>.Instance.gameData.Max_Mode_Clear[(int)GAME_MODE_TYPE.News];
-        if (temp_check < 10)
+        int best_clear = Singleton<DataManager>.Instance.gameData.Max_Mode_Clear[(int)GAME_MODE_TYPE.News];
+        if (best_clear < 10)
             State_UI_BATTLE_1_MIDDLE = (int)AdventureMiddle.MISSION1;
-        else if (10 <= temp_check && temp_check < 20)
+        else if (10 <= best_clear && best_clear < 20)
             State_UI_BATTLE_1_MIDDLE = (int)AdventureMiddle.MISSION2;
-        else if (20 <= temp_check && temp_check < 30)
+        else if (20 <= best_clear && best_clear < 30)
             State_UI_BATTLE_1_MIDDLE = (int)AdventureMiddle.MISSION3;
-        else if (30 <= temp_check && temp_check < 40)
+        else if (30 <= best_clear && best_clear < 40)
             State_UI_BATTLE_1_MIDDLE = (int)AdventureMiddle.MISSION4;
-        else if (40 <= temp_check && temp_check < 50)
+        else if (40 <= best_clear && best_clear < 50)
             State_UI_BATTLE_1_MIDDLE = (int)AdventureMiddle.MISSION5;
         else
             State_UI_BATTLE_1_MIDDLE = (int)AdventureMiddle.MISSION5;
