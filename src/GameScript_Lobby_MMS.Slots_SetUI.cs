@@ -12,18 +12,18 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 	{
 		// A slot counts as empty when its stored tier is 0, so a tier of 0 would leave this slot
 		// looking free to later callers.
-		int num = Empty_Index_MM();
-		Index_MM_Normal[num] = outtier;
+		int Empty_Numb = Empty_Index_MM();
+		Index_MM_Normal[Empty_Numb] = outtier;
 		// The prefab is picked by tier, so outtier must be a valid index into OB_Merge_Mon and
 		// MergeMon_Bool.
-		OB_MM_Normal_Merge[num] = Object.Instantiate(ItemManager.instance.OB_Merge_Mon[outtier], pos_start_, base.transform.rotation) as GameObject;
+		OB_MM_Normal_Merge[Empty_Numb] = Object.Instantiate(ItemManager.instance.OB_Merge_Mon[outtier], pos_start_, base.transform.rotation) as GameObject;
 		// The spawned object learns its slot index so it can report back through Set_Pos_Mergemon
 		// and Des_Mergemon.
-		OB_MM_Normal_Merge[num].SendMessage("Set_Index", num, SendMessageOptions.DontRequireReceiver);
-		OB_MM_Normal_Merge[num].SendMessage("SetPos_Vec3", pos_end_, SendMessageOptions.DontRequireReceiver);
+		OB_MM_Normal_Merge[Empty_Numb].SendMessage("Set_Index", Empty_Numb, SendMessageOptions.DontRequireReceiver);
+		OB_MM_Normal_Merge[Empty_Numb].SendMessage("SetPos_Vec3", pos_end_, SendMessageOptions.DontRequireReceiver);
 		if (passive_on_)
 		{
-			OB_MM_Normal_Merge[num].SendMessage("Set_P_Mix", SendMessageOptions.DontRequireReceiver);
+			OB_MM_Normal_Merge[Empty_Numb].SendMessage("Set_P_Mix", SendMessageOptions.DontRequireReceiver);
 		}
 		// This counter is kept apart from the array. Can_Possible_Make counts the array instead,
 		// so both stay right only if every add and remove goes through these methods.
@@ -33,10 +33,10 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 		if (!Singleton<DataManager>.Instance.gameData.MergeMon_Bool[outtier])
 		{
 			Singleton<DataManager>.Instance.gameData.MergeMon_Bool[outtier] = true;
-			GameObject gameObject = Object.Instantiate(EffectManager.instance.OB_GET_Mergemon);
+			GameObject popup_OB = Object.Instantiate(EffectManager.instance.OB_GET_Mergemon);
 			// The popup receives the pair {tier, 1}.
-			gameObject.SendMessage("GetMergemonData", new int[2] { outtier, 1 }, SendMessageOptions.DontRequireReceiver);
-			gameObject.SendMessage("set_new", SendMessageOptions.DontRequireReceiver);
+			popup_OB.SendMessage("GetMergemonData", new int[2] { outtier, 1 }, SendMessageOptions.DontRequireReceiver);
+			popup_OB.SendMessage("set_new", SendMessageOptions.DontRequireReceiver);
 		}
 		PlayerData_Save();
 	}
@@ -63,8 +63,8 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 	/// </summary>
 	public bool Can_Possible_Make()
 	{
-		int num = Check_Number_Normal_Mergemon();
-		if (MAX_MERGEMON_NORMAL > num)
+		int filled_count = Check_Number_Normal_Mergemon();
+		if (MAX_MERGEMON_NORMAL > filled_count)
 		{
 			return true;
 		}
@@ -76,15 +76,15 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 	/// </summary>
 	public int Check_Number_Normal_Mergemon()
 	{
-		int num = 0;
+		int filled_count = 0;
 		for (int i = 0; i < Index_MM_Normal.Length; i++)
 		{
 			if (Index_MM_Normal[i] != 0)
 			{
-				num++;
+				filled_count++;
 			}
 		}
-		return num;
+		return filled_count;
 	}
 
 	/// <summary>
@@ -94,13 +94,13 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 	public int Empty_Index_MM()
 	{
 		int result = 0;
-		bool flag = false;
+		bool found_ = false;
 		for (int i = 0; i < Index_MM_Normal.Length; i++)
 		{
-			if (!flag && Index_MM_Normal[i] == 0)
+			if (!found_ && Index_MM_Normal[i] == 0)
 			{
 				result = i;
-				flag = true;
+				found_ = true;
 			}
 		}
 		return result;
@@ -288,184 +288,184 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 		}
 		UI_INVEN_TRAINER[State_UI_TRAINER].SetActive(true);
 		SPRITE_INVEN_TRAINER[State_UI_TRAINER].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num = 0; num < UI_INVEN_TRAINER_1_Lab.Length; num++)
+		for (int i = 0; i < UI_INVEN_TRAINER_1_Lab.Length; i++)
 		{
-			UI_INVEN_TRAINER_1_Lab[num].SetActive(false);
-			SPRITE_INVEN_TRAINER_1_Lab[num].color = Color.gray;
+			UI_INVEN_TRAINER_1_Lab[i].SetActive(false);
+			SPRITE_INVEN_TRAINER_1_Lab[i].color = Color.gray;
 		}
 		UI_INVEN_TRAINER_1_Lab[State_UI_TRAINER_1_Lab].SetActive(true);
 		SPRITE_INVEN_TRAINER_1_Lab[State_UI_TRAINER_1_Lab].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num2 = 0; num2 < UI_INVEN_TRAINER_4_Lab_Rush.Length; num2++)
+		for (int i = 0; i < UI_INVEN_TRAINER_4_Lab_Rush.Length; i++)
 		{
-			UI_INVEN_TRAINER_4_Lab_Rush[num2].SetActive(false);
-			SPRITE_INVEN_TRAINER_4_Lab_Rush[num2].color = Color.gray;
+			UI_INVEN_TRAINER_4_Lab_Rush[i].SetActive(false);
+			SPRITE_INVEN_TRAINER_4_Lab_Rush[i].color = Color.gray;
 		}
 		UI_INVEN_TRAINER_4_Lab_Rush[State_UI_TRAINER_4_Lab_Rush].SetActive(true);
 		SPRITE_INVEN_TRAINER_4_Lab_Rush[State_UI_TRAINER_4_Lab_Rush].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num3 = 0; num3 < UI_INVEN_SKIN.Length; num3++)
+		for (int i = 0; i < UI_INVEN_SKIN.Length; i++)
 		{
-			UI_INVEN_SKIN[num3].SetActive(false);
-			SPRITE_INVEN_SKIN[num3].color = Color.gray;
+			UI_INVEN_SKIN[i].SetActive(false);
+			SPRITE_INVEN_SKIN[i].color = Color.gray;
 		}
 		UI_INVEN_SKIN[State_UI_SKIN].SetActive(true);
 		SPRITE_INVEN_SKIN[State_UI_SKIN].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num4 = 0; num4 < UI_INVEN_SKIN_1_Skin.Length; num4++)
+		for (int i = 0; i < UI_INVEN_SKIN_1_Skin.Length; i++)
 		{
-			UI_INVEN_SKIN_1_Skin[num4].SetActive(false);
-			SPRITE_INVEN_SKIN_1_Skin[num4].color = Color.gray;
+			UI_INVEN_SKIN_1_Skin[i].SetActive(false);
+			SPRITE_INVEN_SKIN_1_Skin[i].color = Color.gray;
 		}
 		UI_INVEN_SKIN_1_Skin[State_UI_SKIN_1_Skin].SetActive(true);
 		SPRITE_INVEN_SKIN_1_Skin[State_UI_SKIN_1_Skin].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num5 = 0; num5 < UI_INVEN_SKIN_2_mix.Length; num5++)
+		for (int i = 0; i < UI_INVEN_SKIN_2_mix.Length; i++)
 		{
-			UI_INVEN_SKIN_2_mix[num5].SetActive(false);
-			SPRITE_INVEN_SKIN_2_mix[num5].color = Color.gray;
+			UI_INVEN_SKIN_2_mix[i].SetActive(false);
+			SPRITE_INVEN_SKIN_2_mix[i].color = Color.gray;
 		}
 		UI_INVEN_SKIN_2_mix[State_UI_SKIN_2_mix].SetActive(true);
 		SPRITE_INVEN_SKIN_2_mix[State_UI_SKIN_2_mix].color = DataBaseScript.instance.Get_Color_Orange();
 		// The star filter has button sprites only and no pages to toggle.
-		for (int num6 = 0; num6 < SPRITE_INVEN_SKIN_2_star.Length; num6++)
+		for (int i = 0; i < SPRITE_INVEN_SKIN_2_star.Length; i++)
 		{
-			SPRITE_INVEN_SKIN_2_star[num6].color = Color.gray;
+			SPRITE_INVEN_SKIN_2_star[i].color = Color.gray;
 		}
 		SPRITE_INVEN_SKIN_2_star[State_UI_SKIN_2_star].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num7 = 0; num7 < UI_INVEN_OPTION.Length; num7++)
+		for (int i = 0; i < UI_INVEN_OPTION.Length; i++)
 		{
-			UI_INVEN_OPTION[num7].SetActive(false);
-			SPRITE_INVEN_OPTION[num7].color = Color.gray;
+			UI_INVEN_OPTION[i].SetActive(false);
+			SPRITE_INVEN_OPTION[i].color = Color.gray;
 		}
 		UI_INVEN_OPTION[State_UI_OPTION].SetActive(true);
 		SPRITE_INVEN_OPTION[State_UI_OPTION].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num8 = 0; num8 < UI_INVEN_INFOR.Length; num8++)
+		for (int i = 0; i < UI_INVEN_INFOR.Length; i++)
 		{
-			UI_INVEN_INFOR[num8].SetActive(false);
-			SPRITE_INVEN_INFOR[num8].color = Color.gray;
+			UI_INVEN_INFOR[i].SetActive(false);
+			SPRITE_INVEN_INFOR[i].color = Color.gray;
 		}
 		UI_INVEN_INFOR[State_UI_INFOR].SetActive(true);
 		SPRITE_INVEN_INFOR[State_UI_INFOR].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num9 = 0; num9 < UI_INVEN_BATTLE.Length; num9++)
+		for (int i = 0; i < UI_INVEN_BATTLE.Length; i++)
 		{
-			UI_INVEN_BATTLE[num9].SetActive(false);
-			SPRITE_INVEN_BATTLE[num9].color = Color.gray;
+			UI_INVEN_BATTLE[i].SetActive(false);
+			SPRITE_INVEN_BATTLE[i].color = Color.gray;
 		}
 		UI_INVEN_BATTLE[State_UI_BATTLE].SetActive(true);
 		SPRITE_INVEN_BATTLE[State_UI_BATTLE].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num10 = 0; num10 < UI_INVEN_BATTLE_1_MIDDLE.Length; num10++)
+		for (int i = 0; i < UI_INVEN_BATTLE_1_MIDDLE.Length; i++)
 		{
-			UI_INVEN_BATTLE_1_MIDDLE[num10].SetActive(false);
-			SPRITE_INVEN_BATTLE_1_MIDDLE[num10].color = Color.gray;
+			UI_INVEN_BATTLE_1_MIDDLE[i].SetActive(false);
+			SPRITE_INVEN_BATTLE_1_MIDDLE[i].color = Color.gray;
 		}
 		UI_INVEN_BATTLE_1_MIDDLE[State_UI_BATTLE_1_MIDDLE].SetActive(true);
 		SPRITE_INVEN_BATTLE_1_MIDDLE[State_UI_BATTLE_1_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num11 = 0; num11 < UI_INVEN_BATTLE_2_MIDDLE.Length; num11++)
+		for (int i = 0; i < UI_INVEN_BATTLE_2_MIDDLE.Length; i++)
 		{
-			UI_INVEN_BATTLE_2_MIDDLE[num11].SetActive(false);
-			SPRITE_INVEN_BATTLE_2_MIDDLE[num11].color = Color.gray;
+			UI_INVEN_BATTLE_2_MIDDLE[i].SetActive(false);
+			SPRITE_INVEN_BATTLE_2_MIDDLE[i].color = Color.gray;
 		}
 		UI_INVEN_BATTLE_2_MIDDLE[State_UI_BATTLE_2_MIDDLE].SetActive(true);
 		SPRITE_INVEN_BATTLE_2_MIDDLE[State_UI_BATTLE_2_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num12 = 0; num12 < UI_INVEN_BATTLE_3_MIDDLE.Length; num12++)
+		for (int i = 0; i < UI_INVEN_BATTLE_3_MIDDLE.Length; i++)
 		{
-			UI_INVEN_BATTLE_3_MIDDLE[num12].SetActive(false);
-			SPRITE_INVEN_BATTLE_3_MIDDLE[num12].color = Color.gray;
+			UI_INVEN_BATTLE_3_MIDDLE[i].SetActive(false);
+			SPRITE_INVEN_BATTLE_3_MIDDLE[i].color = Color.gray;
 		}
 		UI_INVEN_BATTLE_3_MIDDLE[State_UI_BATTLE_3_MIDDLE].SetActive(true);
 		SPRITE_INVEN_BATTLE_3_MIDDLE[State_UI_BATTLE_3_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num13 = 0; num13 < UI_INVEN_BATTLE_5_MIDDLE.Length; num13++)
+		for (int i = 0; i < UI_INVEN_BATTLE_5_MIDDLE.Length; i++)
 		{
-			UI_INVEN_BATTLE_5_MIDDLE[num13].SetActive(false);
-			SPRITE_INVEN_BATTLE_5_MIDDLE[num13].color = Color.gray;
+			UI_INVEN_BATTLE_5_MIDDLE[i].SetActive(false);
+			SPRITE_INVEN_BATTLE_5_MIDDLE[i].color = Color.gray;
 		}
 		UI_INVEN_BATTLE_5_MIDDLE[State_UI_BATTLE_5_MIDDLE].SetActive(true);
 		SPRITE_INVEN_BATTLE_5_MIDDLE[State_UI_BATTLE_5_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num14 = 0; num14 < UI_INVEN_SHOP.Length; num14++)
+		for (int i = 0; i < UI_INVEN_SHOP.Length; i++)
 		{
-			UI_INVEN_SHOP[num14].SetActive(false);
-			SPRITE_INVEN_SHOP[num14].color = Color.gray;
+			UI_INVEN_SHOP[i].SetActive(false);
+			SPRITE_INVEN_SHOP[i].color = Color.gray;
 		}
 		UI_INVEN_SHOP[State_UI_SHOP].SetActive(true);
 		SPRITE_INVEN_SHOP[State_UI_SHOP].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num15 = 0; num15 < UI_INVEN_SHOP_1_GEMSHOP.Length; num15++)
+		for (int i = 0; i < UI_INVEN_SHOP_1_GEMSHOP.Length; i++)
 		{
-			UI_INVEN_SHOP_1_GEMSHOP[num15].SetActive(false);
-			SPRITE_INVEN_SHOP_1_GEMSHOP[num15].color = Color.gray;
+			UI_INVEN_SHOP_1_GEMSHOP[i].SetActive(false);
+			SPRITE_INVEN_SHOP_1_GEMSHOP[i].color = Color.gray;
 		}
 		UI_INVEN_SHOP_1_GEMSHOP[State_UI_SHOP_1_GEMSHOP].SetActive(true);
 		SPRITE_INVEN_SHOP_1_GEMSHOP[State_UI_SHOP_1_GEMSHOP].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num16 = 0; num16 < UI_INVEN_SHOP_2_ITEMSHOP.Length; num16++)
+		for (int i = 0; i < UI_INVEN_SHOP_2_ITEMSHOP.Length; i++)
 		{
-			UI_INVEN_SHOP_2_ITEMSHOP[num16].SetActive(false);
-			SPRITE_INVEN_SHOP_2_ITEMSHOP[num16].color = Color.gray;
+			UI_INVEN_SHOP_2_ITEMSHOP[i].SetActive(false);
+			SPRITE_INVEN_SHOP_2_ITEMSHOP[i].color = Color.gray;
 		}
 		UI_INVEN_SHOP_2_ITEMSHOP[State_UI_SHOP_2_ITEMSHOP].SetActive(true);
 		SPRITE_INVEN_SHOP_2_ITEMSHOP[State_UI_SHOP_2_ITEMSHOP].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num17 = 0; num17 < UI_INVEN_SHOP_3_MM.Length; num17++)
+		for (int i = 0; i < UI_INVEN_SHOP_3_MM.Length; i++)
 		{
-			UI_INVEN_SHOP_3_MM[num17].SetActive(false);
-			SPRITE_INVEN_SHOP_3_MM[num17].color = Color.gray;
+			UI_INVEN_SHOP_3_MM[i].SetActive(false);
+			SPRITE_INVEN_SHOP_3_MM[i].color = Color.gray;
 		}
 		UI_INVEN_SHOP_3_MM[State_UI_SHOP_3_MM].SetActive(true);
 		SPRITE_INVEN_SHOP_3_MM[State_UI_SHOP_3_MM].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num18 = 0; num18 < UI_INVEN_SHOP_4_Mileage.Length; num18++)
+		for (int i = 0; i < UI_INVEN_SHOP_4_Mileage.Length; i++)
 		{
-			UI_INVEN_SHOP_4_Mileage[num18].SetActive(false);
-			SPRITE_INVEN_SHOP_4_Mileage[num18].color = Color.gray;
+			UI_INVEN_SHOP_4_Mileage[i].SetActive(false);
+			SPRITE_INVEN_SHOP_4_Mileage[i].color = Color.gray;
 		}
 		UI_INVEN_SHOP_4_Mileage[State_UI_SHOP_4_Mileage].SetActive(true);
 		SPRITE_INVEN_SHOP_4_Mileage[State_UI_SHOP_4_Mileage].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num19 = 0; num19 < UI_INVEN_QUEST.Length; num19++)
+		for (int i = 0; i < UI_INVEN_QUEST.Length; i++)
 		{
-			UI_INVEN_QUEST[num19].SetActive(false);
-			SPRITE_INVEN_QUEST[num19].color = Color.gray;
+			UI_INVEN_QUEST[i].SetActive(false);
+			SPRITE_INVEN_QUEST[i].color = Color.gray;
 		}
 		UI_INVEN_QUEST[State_UI_QUEST].SetActive(true);
 		SPRITE_INVEN_QUEST[State_UI_QUEST].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num20 = 0; num20 < UI_INVEN_QUEST_1_MIDDLE.Length; num20++)
+		for (int i = 0; i < UI_INVEN_QUEST_1_MIDDLE.Length; i++)
 		{
-			UI_INVEN_QUEST_1_MIDDLE[num20].SetActive(false);
-			SPRITE_INVEN_QUEST_1_MIDDLE[num20].color = Color.gray;
+			UI_INVEN_QUEST_1_MIDDLE[i].SetActive(false);
+			SPRITE_INVEN_QUEST_1_MIDDLE[i].color = Color.gray;
 		}
 		UI_INVEN_QUEST_1_MIDDLE[State_UI_QUEST_1_MIDDLE].SetActive(true);
 		SPRITE_INVEN_QUEST_1_MIDDLE[State_UI_QUEST_1_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num21 = 0; num21 < UI_INVEN_BOOK.Length; num21++)
+		for (int i = 0; i < UI_INVEN_BOOK.Length; i++)
 		{
-			UI_INVEN_BOOK[num21].SetActive(false);
-			SPRITE_INVEN_BOOK[num21].color = Color.gray;
+			UI_INVEN_BOOK[i].SetActive(false);
+			SPRITE_INVEN_BOOK[i].color = Color.gray;
 		}
 		UI_INVEN_BOOK[State_UI_BOOK].SetActive(true);
 		SPRITE_INVEN_BOOK[State_UI_BOOK].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num22 = 0; num22 < UI_INVEN_BOOK_1_MIDDLE.Length; num22++)
+		for (int i = 0; i < UI_INVEN_BOOK_1_MIDDLE.Length; i++)
 		{
-			UI_INVEN_BOOK_1_MIDDLE[num22].SetActive(false);
-			SPRITE_INVEN_BOOK_1_MIDDLE[num22].color = Color.gray;
+			UI_INVEN_BOOK_1_MIDDLE[i].SetActive(false);
+			SPRITE_INVEN_BOOK_1_MIDDLE[i].color = Color.gray;
 		}
 		UI_INVEN_BOOK_1_MIDDLE[State_UI_BOOK_1_MIDDLE].SetActive(true);
 		SPRITE_INVEN_BOOK_1_MIDDLE[State_UI_BOOK_1_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num23 = 0; num23 < UI_INVEN_BOOK_2_MIDDLE.Length; num23++)
+		for (int i = 0; i < UI_INVEN_BOOK_2_MIDDLE.Length; i++)
 		{
-			UI_INVEN_BOOK_2_MIDDLE[num23].SetActive(false);
-			SPRITE_INVEN_BOOK_2_MIDDLE[num23].color = Color.gray;
+			UI_INVEN_BOOK_2_MIDDLE[i].SetActive(false);
+			SPRITE_INVEN_BOOK_2_MIDDLE[i].color = Color.gray;
 		}
 		UI_INVEN_BOOK_2_MIDDLE[State_UI_BOOK_2_MIDDLE].SetActive(true);
 		SPRITE_INVEN_BOOK_2_MIDDLE[State_UI_BOOK_2_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num24 = 0; num24 < UI_INVEN_MERGEMON.Length; num24++)
+		for (int i = 0; i < UI_INVEN_MERGEMON.Length; i++)
 		{
-			UI_INVEN_MERGEMON[num24].SetActive(false);
-			SPRITE_INVEN_MERGEMON[num24].color = Color.gray;
+			UI_INVEN_MERGEMON[i].SetActive(false);
+			SPRITE_INVEN_MERGEMON[i].color = Color.gray;
 		}
 		// The same State_Mergemon_T_Top index picks both the page and its button, so the two
 		// arrays must line up.
 		UI_INVEN_MERGEMON[State_Mergemon_T_Top].SetActive(true);
 		SPRITE_INVEN_MERGEMON[State_Mergemon_T_Top].color = DataBaseScript.instance.Get_Color_Orange();
-		for (int num25 = 0; num25 < UI_INVEN_MERGEMON_TEAM_SELECT.Length; num25++)
+		for (int i = 0; i < UI_INVEN_MERGEMON_TEAM_SELECT.Length; i++)
 		{
-			UI_INVEN_MERGEMON_TEAM_SELECT[num25].SetActive(false);
+			UI_INVEN_MERGEMON_TEAM_SELECT[i].SetActive(false);
 		}
 		UI_INVEN_MERGEMON_TEAM_SELECT[State_Mergemon_T_Team].SetActive(true);
-		for (int num26 = 0; num26 < UI_INVEN_MERGEMON_IN_INVEN.Length; num26++)
+		for (int i = 0; i < UI_INVEN_MERGEMON_IN_INVEN.Length; i++)
 		{
-			UI_INVEN_MERGEMON_IN_INVEN[num26].SetActive(false);
-			SPRITE_INVEN_MERGEMON_IN_INVEN[num26].color = Color.gray;
+			UI_INVEN_MERGEMON_IN_INVEN[i].SetActive(false);
+			SPRITE_INVEN_MERGEMON_IN_INVEN[i].color = Color.gray;
 		}
 		UI_INVEN_MERGEMON_IN_INVEN[State_Mergemon_T_Select_Inven].SetActive(true);
 		SPRITE_INVEN_MERGEMON_IN_INVEN[State_Mergemon_T_Select_Inven].color = DataBaseScript.instance.Get_Color_Orange();
@@ -493,17 +493,17 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 		// The title shows the raw floor, even 0, while the table lookup below is clamped.
 		Label_Tower_Label.text = DataBaseScript.instance.Get_String_Mode(4) + " " + NowStage_Tower[State_UI_BATTLE_5_MIDDLE];
 		Label_Tower_Difficult.text = "" + DataBaseScript.instance.Get_String_Difficult(State_UI_BATTLE_5_MIDDLE);
-		int num = NowStage_Tower[State_UI_BATTLE_5_MIDDLE];
+		int floor_ = NowStage_Tower[State_UI_BATTLE_5_MIDDLE];
 		// refAdv_4 is read with a floor of at least 1, so a floor of 0 shows floor 1's rewards.
-		if (num <= 0)
+		if (floor_ <= 0)
 		{
-			num = 1;
+			floor_ = 1;
 		}
-		int sTAGE_GETGOLD = DataTableManager.Instance.refAdv_4[num].STAGE_GETGOLD;
-		int sTAGE_CRI_INDEX = DataTableManager.Instance.refAdv_4[num].STAGE_CRI_INDEX;
-		int sTAGE_CRI_NUMB = DataTableManager.Instance.refAdv_4[num].STAGE_CRI_NUMB;
-		int sTAGE_EGG_INDEX = DataTableManager.Instance.refAdv_4[num].STAGE_EGG_INDEX;
-		int sTAGE_EGG_NUMB = DataTableManager.Instance.refAdv_4[num].STAGE_EGG_NUMB;
+		int sTAGE_GETGOLD = DataTableManager.Instance.refAdv_4[floor_].STAGE_GETGOLD;
+		int sTAGE_CRI_INDEX = DataTableManager.Instance.refAdv_4[floor_].STAGE_CRI_INDEX;
+		int sTAGE_CRI_NUMB = DataTableManager.Instance.refAdv_4[floor_].STAGE_CRI_NUMB;
+		int sTAGE_EGG_INDEX = DataTableManager.Instance.refAdv_4[floor_].STAGE_EGG_INDEX;
+		int sTAGE_EGG_NUMB = DataTableManager.Instance.refAdv_4[floor_].STAGE_EGG_NUMB;
 		// Cleared floors show the cleared marks and can be replayed. Only the next floor after the
 		// highest cleared one is open; higher floors are locked. For example, with 5 cleared,
 		// floor 3 is cleared, floor 6 is open, and floor 7 is locked.
