@@ -469,7 +469,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
                 State_All = 2;
                 SetUI();
             }
-            else if(State_All == 1)
+            else if(State_All == (int)UI_TYPE.IG_UI)
             {
                 State_All = 0;
                 SetUI();

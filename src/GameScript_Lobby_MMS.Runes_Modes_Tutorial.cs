@@ -291,7 +291,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
         {
             PlayerData_Save();
 
-            PlayerPrefs.SetInt("MODE", 0);
+            PlayerPrefs.SetInt("MODE", (int)GAME_MODE_TYPE.News);
             PlayerPrefs.SetInt("STAGE_NUMB", stage_numb_);
             Application.LoadLevel("4_Loading_togame");
         }
@@ -586,7 +586,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
     #region 「TUTORIAL」
     public void Open_Quest_Discovery()
     {
-        State_All = 1;
+        State_All = (int)UI_TYPE.IG_UI;
         State_UI = 5;
         State_UI_QUEST = 0;
         State_UI_QUEST_1_MIDDLE = 1;
@@ -594,10 +594,10 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
     }
     public void Open_Quest_Level()
     {
-        State_All = 1;
+        State_All = (int)UI_TYPE.IG_UI;
         State_UI = 5;
         State_UI_QUEST = 0;
-        State_UI_QUEST_1_MIDDLE = 0;
+        State_UI_QUEST_1_MIDDLE = (int)QUEST_MIDDLE.MISSION;
         SetUI();
     }
     /// <summary>
@@ -613,20 +613,20 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
                 Check_Lv_0_Finger();
                 break;
             case 1:
-                State_All = 1;
-                State_UI = 0;
-                State_Mergemon_T_Top = 1;
+                State_All = (int)UI_TYPE.IG_UI;
+                State_UI = (int)INVEN_TYPE.IG_MERGEMON;
+                State_Mergemon_T_Top = (int)MergemonTeamMiddle.MM_VIEW;
                 SetUI();
                 break;
             case 2:
-                State_All = 1;
+                State_All = (int)UI_TYPE.IG_UI;
                 State_UI = 1;
                 State_UI_TRAINER = 0;
                 State_UI_TRAINER_1_Lab = 0;
                 SetUI();
                 break;
             case 3:
-                State_All = 1;
+                State_All = (int)UI_TYPE.IG_UI;
                 State_UI = 3;
                 State_UI_SHOP = 1;
                 State_UI_SHOP_2_ITEMSHOP = 0;
@@ -635,50 +635,50 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
             case 4:
                 break;
             case 5:
-                State_All = 1;
+                State_All = (int)UI_TYPE.IG_UI;
                 State_UI = 5;
                 State_UI_QUEST = 0;
-                State_UI_QUEST_1_MIDDLE = 0;
+                State_UI_QUEST_1_MIDDLE = (int)QUEST_MIDDLE.MISSION;
                 SetUI();
                 break;
             case 6:
-                State_All = 1;
+                State_All = (int)UI_TYPE.IG_UI;
                 State_UI = 8;
                 State_UI_BATTLE = 1;
                 SetUI();
                 break;
             case 7:
-                State_All = 1;
+                State_All = (int)UI_TYPE.IG_UI;
                 State_UI = 1;
                 State_UI_TRAINER = 1;
                 SetUI();
                 break;
             case 8:
-                State_All = 1;
+                State_All = (int)UI_TYPE.IG_UI;
                 State_UI = 1;
                 State_UI_TRAINER = 2;
                 SetUI();
                 break;
             case 9:
-                State_All = 1;
+                State_All = (int)UI_TYPE.IG_UI;
                 State_UI = 8;
                 State_UI_BATTLE = 2;
                 SetUI();
                 break;
             case 10:
-                State_All = 1;
+                State_All = (int)UI_TYPE.IG_UI;
                 State_UI = 8;
                 State_UI_BATTLE = 3;
                 SetUI();
                 break;
             case 11:
-                State_All = 1;
+                State_All = (int)UI_TYPE.IG_UI;
                 State_UI = 8;
                 State_UI_BATTLE = 4;
                 SetUI();
                 break;
             case 12:
-                State_All = 1;
+                State_All = (int)UI_TYPE.IG_UI;
                 State_UI = 5;
                 State_UI_QUEST = 0;
                 State_UI_QUEST_1_MIDDLE = 1;

@@ -120,7 +120,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 
 	public void OpenUI()
 	{
-		State_All = 1;
+		State_All = (int)UI_TYPE.IG_UI;
 		SetUI();
 	}
 
@@ -135,19 +135,19 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 			State_UI = bot_numb_;
 			// Entering tab 0 drops monster top tabs 2, 3 and 4 back to 1. Other values, such as 0
 			// or 1, are kept.
-			if (State_UI == 0)
+			if (State_UI == (int)INVEN_TYPE.IG_MERGEMON)
 			{
 				if (State_Mergemon_T_Top == 2)
 				{
-					State_Mergemon_T_Top = 1;
+					State_Mergemon_T_Top = (int)MergemonTeamMiddle.MM_VIEW;
 				}
 				else if (State_Mergemon_T_Top == 3)
 				{
-					State_Mergemon_T_Top = 1;
+					State_Mergemon_T_Top = (int)MergemonTeamMiddle.MM_VIEW;
 				}
 				else if (State_Mergemon_T_Top == 4)
 				{
-					State_Mergemon_T_Top = 1;
+					State_Mergemon_T_Top = (int)MergemonTeamMiddle.MM_VIEW;
 				}
 				State_Mergemon_T_Team = 0;
 				// Shows the first team slot's monster and opens the inventory page for its
@@ -155,7 +155,7 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 				State_Mergemon_T_Select_Numb = Index_MM_Rare[State_Mergemon_T_Team];
 				State_Mergemon_T_Select_Inven = DataTableManager.Instance.refMergemon[State_Mergemon_T_Select_Numb].MM_ELEMENTAL - 1;
 			}
-			State_All = 1;
+			State_All = (int)UI_TYPE.IG_UI;
 			SetUI();
 			// The skin red icon is cleared only after SetUI has shown skin tab 0, using the
 			// 1-based skin index.
@@ -173,9 +173,9 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
 	/// </summary>
 	public void Open_Monster_Inven(int numb_)
 	{
-		State_All = 1;
-		State_UI = 0;
-		State_Mergemon_T_Top = 1;
+		State_All = (int)UI_TYPE.IG_UI;
+		State_UI = (int)INVEN_TYPE.IG_MERGEMON;
+		State_Mergemon_T_Top = (int)MergemonTeamMiddle.MM_VIEW;
 		State_Mergemon_T_Team = numb_;
 		State_Mergemon_T_Select_Numb = 12;
 		State_Mergemon_T_Select_Inven = 0;
