@@ -1101,16 +1101,16 @@ public class Enemy_Mergemon : MonoBehaviour {
 		if(!Dead_This)
 		{
 			Vector3 VA = transform.position;
-			double Df = DataBaseScript.instance.Get_Sp_3_Fire_Dot(Damge_Get_);
-			Hp -= Df;
+			double Dot_Dam = DataBaseScript.instance.Get_Sp_3_Fire_Dot(Damge_Get_);
+			Hp -= Dot_Dam;
 			
 			if(PlayerPrefs.GetInt("texton1") == 0){
 				GameObject createstatefire_Clone = 
 					Instantiate(ItemManager.instance.Sprite_Number_Condition[3], transform.position+UPPOS_2,
 					            ItemManager.instance.Sprite_Number_Condition[3].transform.rotation) as GameObject;
-				createstatefire_Clone.SendMessage("SetTextData",(int)Df,SendMessageOptions.DontRequireReceiver);
+				createstatefire_Clone.SendMessage("SetTextData",(int)Dot_Dam,SendMessageOptions.DontRequireReceiver);
 			}
-			Minus_UI_Hp_Bar(Df);
+			Minus_UI_Hp_Bar(Dot_Dam);
 			
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);		
@@ -1125,16 +1125,16 @@ public class Enemy_Mergemon : MonoBehaviour {
 		if(!Dead_This)
 		{
 			Vector3 VA = transform.position;
-			double Df = DataBaseScript.instance.Get_Sp_7_Bloody_Dot(Damge_Get_);
-			Hp -= Df;
+			double Dot_Dam = DataBaseScript.instance.Get_Sp_7_Bloody_Dot(Damge_Get_);
+			Hp -= Dot_Dam;
 			
 			if(PlayerPrefs.GetInt("texton1") == 0){
 				GameObject createstatefire_Clone = 
 					Instantiate(ItemManager.instance.Sprite_Number_Condition[7], transform.position+UPPOS_2,
 					            ItemManager.instance.Sprite_Number_Condition[7].transform.rotation) as GameObject;
-				createstatefire_Clone.SendMessage("SetTextData",(int)Df,SendMessageOptions.DontRequireReceiver);
+				createstatefire_Clone.SendMessage("SetTextData",(int)Dot_Dam,SendMessageOptions.DontRequireReceiver);
 			}
-			Minus_UI_Hp_Bar(Df);
+			Minus_UI_Hp_Bar(Dot_Dam);
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);		
 				Death_This();
@@ -1147,16 +1147,16 @@ public class Enemy_Mergemon : MonoBehaviour {
 		if(!Dead_This)
 		{
 			Vector3 VA = transform.position;
-			double Df = DataBaseScript.instance.Get_Sp_8_Poison_Green_Dot(Damge_Get_);
-			Hp -= Df;
+			double Dot_Dam = DataBaseScript.instance.Get_Sp_8_Poison_Green_Dot(Damge_Get_);
+			Hp -= Dot_Dam;
 			
 			if(PlayerPrefs.GetInt("texton1") == 0){
 				GameObject createstatefire_Clone = 
 					Instantiate(ItemManager.instance.Sprite_Number_Condition[8], transform.position+UPPOS_2,
 					            ItemManager.instance.Sprite_Number_Condition[8].transform.rotation) as GameObject;
-				createstatefire_Clone.SendMessage("SetTextData",(int)Df,SendMessageOptions.DontRequireReceiver);
+				createstatefire_Clone.SendMessage("SetTextData",(int)Dot_Dam,SendMessageOptions.DontRequireReceiver);
 			}
-			Minus_UI_Hp_Bar(Df);
+			Minus_UI_Hp_Bar(Dot_Dam);
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);		
 				Death_This();
@@ -1169,16 +1169,16 @@ public class Enemy_Mergemon : MonoBehaviour {
 		if(!Dead_This)
 		{
 			Vector3 VA = transform.position;
-			double Df = DataBaseScript.instance.Get_Sp_8_Poison_Pupple_Dot(Damge_Get_);
-			Hp -= Df;
+			double Dot_Dam = DataBaseScript.instance.Get_Sp_8_Poison_Pupple_Dot(Damge_Get_);
+			Hp -= Dot_Dam;
 			
 			if(PlayerPrefs.GetInt("texton1") == 0){
 				GameObject createstatefire_Clone = 
 					Instantiate(ItemManager.instance.Sprite_Number_Condition[9], transform.position+UPPOS_2,
 					            ItemManager.instance.Sprite_Number_Condition[9].transform.rotation) as GameObject;
-				createstatefire_Clone.SendMessage("SetTextData",(int)Df,SendMessageOptions.DontRequireReceiver);
+				createstatefire_Clone.SendMessage("SetTextData",(int)Dot_Dam,SendMessageOptions.DontRequireReceiver);
 			}
-			Minus_UI_Hp_Bar(Df);
+			Minus_UI_Hp_Bar(Dot_Dam);
 			
 			if(Hp <= 0){
 				Minus_UI_Hp_Bar(Hp);		
