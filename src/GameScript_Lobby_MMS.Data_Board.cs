@@ -690,8 +690,8 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
             Singleton<DataManager>.Instance.gameData.MergeMon_Bool[1] = true;
             PlayerData_Save();
 
-            GameObject temp_OB = Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Egg);
-            temp_OB.SendMessage("GetMergemonData", new int[] { 1, 1 }, SendMessageOptions.DontRequireReceiver);
+            GameObject popup_OB = Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Egg);
+            popup_OB.SendMessage("GetMergemonData", new int[] { 1, 1 }, SendMessageOptions.DontRequireReceiver);
         }
     }
 
@@ -838,15 +838,15 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
                 EffectManager.instance.SystemMessage_Cristal("+" + Get_Cristal_Type_Numb, 5);
             }
 
-            GameObject temp_OB = Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Egg);
-            temp_OB.SendMessage("GetMergemonData", new int[] { Elemental_Type, 1 }, SendMessageOptions.DontRequireReceiver);
+            GameObject popup_OB = Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Egg);
+            popup_OB.SendMessage("GetMergemonData", new int[] { Elemental_Type, 1 }, SendMessageOptions.DontRequireReceiver);
 
             
             
            
             if(he_is_new)
             {
-                temp_OB.SendMessage("set_new", SendMessageOptions.DontRequireReceiver);                
+                popup_OB.SendMessage("set_new", SendMessageOptions.DontRequireReceiver);                
             }
         }
         else
@@ -872,18 +872,18 @@ public partial class GameScript_Lobby_MMS : MonoBehaviour
                 Singleton<DataManager>.Instance.gameData.MergeMon_Bool[outtier] = true;
                 PlayerData_Save();
 
-                GameObject temp_OB = Instantiate(EffectManager.instance.OB_GET_Mergemon);
-                temp_OB.SendMessage("GetMergemonData", new int[] { outtier, 1 }, SendMessageOptions.DontRequireReceiver);
+                GameObject popup_OB = Instantiate(EffectManager.instance.OB_GET_Mergemon);
+                popup_OB.SendMessage("GetMergemonData", new int[] { outtier, 1 }, SendMessageOptions.DontRequireReceiver);
 
                 // The first tier-6 result opens the first quest. The first result above tier 6
                 // opens the tap quest instead.
                 if (outtier == 6)
                 {
-                    temp_OB.SendMessage("set_open_first_quest", SendMessageOptions.DontRequireReceiver);
+                    popup_OB.SendMessage("set_open_first_quest", SendMessageOptions.DontRequireReceiver);
                 }
                 else if (outtier > 6)
                 {
-                    temp_OB.SendMessage("set_open_tap_quest", SendMessageOptions.DontRequireReceiver);
+                    popup_OB.SendMessage("set_open_tap_quest", SendMessageOptions.DontRequireReceiver);
                 }
 
                 Changed_Monster();
