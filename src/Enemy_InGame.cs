@@ -60,14 +60,14 @@ public class Enemy_InGame : MonoBehaviour {
 	{
 		// Splits the gold among 1..5 coins with integer division. Example: 10 gold in 3 coins
 		// gives 3 each, so 1 is lost.
-		int ramnumb = Random.Range(1,6);
+		int Coin_Count = Random.Range(1,6);
 
-		int mmmm = Gold / ramnumb;
+		int Gold_Per_Coin = Gold / Coin_Count;
 
-		for (int i = 0; i < ramnumb; i++) 
+		for (int i = 0; i < Coin_Count; i++) 
 		{
 			GameObject CoinObb = Instantiate(ItemManager.instance.Item[0],transform.position,transform.rotation) as GameObject; 
-			CoinObb.SendMessage("Set_Gold", mmmm ,SendMessageOptions.DontRequireReceiver);
+			CoinObb.SendMessage("Set_Gold", Gold_Per_Coin ,SendMessageOptions.DontRequireReceiver);
 		}
 
 		Instantiate(FX_DIE,transform.position,transform.rotation);
