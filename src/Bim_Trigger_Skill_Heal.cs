@@ -77,7 +77,7 @@ public class Bim_Trigger_Skill_Heal : MonoBehaviour {
 			
 			// Sends SP_PERSENT as the heal amount; it defaults to 0, so the heal does nothing
 			// unless set in the inspector. Targets without GetHeal are ignored.
-			other.gameObject.SendMessage("GetHeal", (int)SP_PERSENT ,SendMessageOptions.DontRequireReceiver);			
+			other.gameObject.SendMessage("GetHeal", SP_PERSENT ,SendMessageOptions.DontRequireReceiver);			
 			// The hit effect spawns only while the "effect2d_on" preference is 0, which is also
 			// its value when the key was never set.
 			if (FX_HIT && PlayerPrefs.GetInt("effect2d_on") == 0) 

@@ -133,7 +133,7 @@ public class Enemy_InGame : MonoBehaviour {
 		// Scales are fractions of MAX_HP; HP below 0 gives a negative scale until the object is
 		// destroyed.
 		X_SIZE = (float)HP / (float)MAX_HP;
-		X_SIZE_SLOW = (float)Hp_Slow/(float)MAX_HP;
+		X_SIZE_SLOW = Hp_Slow/(float)MAX_HP;
 
 		Hp_Bar.transform.localScale = new Vector3(X_SIZE,1,1);
 		Hp_Bar_Slow.transform.localScale = new Vector3(X_SIZE_SLOW,1,1);

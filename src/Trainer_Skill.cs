@@ -66,7 +66,7 @@ public class Trainer_Skill : MonoBehaviour {
 				if(Heal)
 				{
 			
-					other.gameObject.SendMessage("GetHeal", (int)SP_PERSENT ,SendMessageOptions.DontRequireReceiver);			
+					other.gameObject.SendMessage("GetHeal", SP_PERSENT ,SendMessageOptions.DontRequireReceiver);			
 					
 					// After a heal, condition index 24 is applied to the ally for 1 second.
 					SP_SEND[0] = 24;
