@@ -184,10 +184,9 @@ public class Check_7 : MonoBehaviour
                 }
                 else
                 {
-                    long XLY = GetString_Time_Long;
                     // Ticks of any real date fit below the Kind bits, so FromBinary returns the
                     // same ticks with Kind Unspecified.
-                    System.DateTime Savede_7 = DateTime.FromBinary(XLY);
+                    System.DateTime Savede_7 = DateTime.FromBinary(GetString_Time_Long);
                     // Dates are truncated to midnight, so the difference counts calendar days, not
                     // 24-hour spans. For example, a claim at 23:50 and a check at 00:10 the next
                     // day gives 1 day.
