@@ -195,7 +195,7 @@ public class Check_7 : MonoBehaviour
 
                     System.TimeSpan DAY_L = dtNow - dtThen;
 
-                    int Day_BugLibol = DAY_L.Days;
+                    int Days_Since_Claim = DAY_L.Days;
 
                     TimeSpan t2 = dtNow.AddDays(1) - Nowed_7;
 
@@ -208,7 +208,7 @@ public class Check_7 : MonoBehaviour
                     Saved_Time = Savede_7.ToString();
                     Nowed_Time_Long = Nowed_7.Ticks;
 
-                    if (Day_BugLibol >= 1)
+                    if (Days_Since_Claim >= 1)
                     {
                         Ready_Get_Reward = true;
                     }
