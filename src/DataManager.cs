@@ -60,54 +60,54 @@ public GameData gameData  = new GameData();
 
     private void CheckLanguage()
     {
-        int checktemnum = 0;
+        int LangIndex = 0;
         string LangData = Application.systemLanguage.ToString();
         if (LangData == "English")
         {
-            checktemnum = 0;
+            LangIndex = 0;
         }
         else if (LangData == "Korean")
         {
-            checktemnum = 1;
+            LangIndex = 1;
         }
         else if (LangData == "Japanese")
         {
-            checktemnum = 2;
+            LangIndex = 2;
         }
         else if (LangData == "Chinese" || LangData == "ChineseSimplified" || LangData == "ChineseTraditional")
         {
-            checktemnum = 3;
+            LangIndex = 3;
         }
         else if (LangData == "Thai")
         {
-            checktemnum = 4;
+            LangIndex = 4;
         }
         else if (LangData == "Indonesian")
         {
-            checktemnum = 5;
+            LangIndex = 5;
         }
         else if (LangData == "Russian")
         {
-            checktemnum = 6;
+            LangIndex = 6;
         }
         else if (LangData == "Vietnamese")
         {
-            checktemnum = 7;
+            LangIndex = 7;
         }
         else if (LangData == "Portuguese")
         {
-            checktemnum = 8;
+            LangIndex = 8;
         }
         else if (LangData == "German")
         {
-            checktemnum = 9;
+            LangIndex = 9;
         }
         else
         {
-            checktemnum = 0;
+            LangIndex = 0;
         }
 
-        PlayerPrefs.SetInt("Language", checktemnum);
+        PlayerPrefs.SetInt("Language", LangIndex);
         Debug.Log(Application.systemLanguage);
     }
 
