@@ -64,47 +64,47 @@ public GameData gameData  = new GameData();
         string LangData = Application.systemLanguage.ToString();
         if (LangData == "English")
         {
-            LangIndex = 0;
+            LangIndex = (int)Options.kLanguages.en;
         }
         else if (LangData == "Korean")
         {
-            LangIndex = 1;
+            LangIndex = (int)Options.kLanguages.ko;
         }
         else if (LangData == "Japanese")
         {
-            LangIndex = 2;
+            LangIndex = (int)Options.kLanguages.cjk;
         }
         else if (LangData == "Chinese" || LangData == "ChineseSimplified" || LangData == "ChineseTraditional")
         {
-            LangIndex = 3;
+            LangIndex = (int)Options.kLanguages.zh;
         }
         else if (LangData == "Thai")
         {
-            LangIndex = 4;
+            LangIndex = (int)Options.kLanguages.zht;
         }
         else if (LangData == "Indonesian")
         {
-            LangIndex = 5;
+            LangIndex = (int)Options.kLanguages.hiIN;
         }
         else if (LangData == "Russian")
         {
-            LangIndex = 6;
+            LangIndex = (int)Options.kLanguages.ru;
         }
         else if (LangData == "Vietnamese")
         {
-            LangIndex = 7;
+            LangIndex = (int)Options.kLanguages.vi;
         }
         else if (LangData == "Portuguese")
         {
-            LangIndex = 8;
+            LangIndex = (int)Options.kLanguages.pt;
         }
         else if (LangData == "German")
         {
-            LangIndex = 9;
+            LangIndex = (int)Options.kLanguages.de;
         }
         else
         {
-            LangIndex = 0;
+            LangIndex = (int)Options.kLanguages.en;
         }
 
         PlayerPrefs.SetInt("Language", LangIndex);

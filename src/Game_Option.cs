@@ -192,7 +192,7 @@ public class Game_Option : MonoBehaviour {
 		// The community link defaults to the Facebook URL. Only Language 1 switches it to
 		// URL_NAVER.
 		URL_NAVER = Global_GameData.instance.URL_FACEBOOK;
-		if(PlayerPrefs.GetInt("Language") == 1){
+		if(PlayerPrefs.GetInt("Language") == (int)Options.kLanguages.ko){
 			URL_NAVER = Global_GameData.instance.URL_NAVER;
 		}
 		URL_MOREGAMES = Global_GameData.instance.URL_MOREGAMES;

@@ -24,13 +24,13 @@ public class Language_Test : MonoBehaviour {
 	
 		if(TestMode == true){
 			if(Language_ == TestMode_Language.English)
-				PlayerPrefs.SetInt("Language",0);
+				PlayerPrefs.SetInt("Language",(int)Options.kLanguages.en);
 			if(Language_ == TestMode_Language.Korean)
-				PlayerPrefs.SetInt("Language",1);
+				PlayerPrefs.SetInt("Language",(int)Options.kLanguages.ko);
 			if(Language_ == TestMode_Language.Janpan)
-				PlayerPrefs.SetInt("Language",2);
+				PlayerPrefs.SetInt("Language",(int)Options.kLanguages.cjk);
 			if(Language_ == TestMode_Language.Chianese)
-				PlayerPrefs.SetInt("Language",3);
+				PlayerPrefs.SetInt("Language",(int)Options.kLanguages.zh);
 		}
 	}
 }

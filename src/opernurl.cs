@@ -27,24 +27,24 @@ public class opernurl : MonoBehaviour {
 		
 		if(language == "English")
 		{
-			lang = 0;
+			lang = (int)Options.kLanguages.en;
 		}
 		else if(language == "Korean")
 		{
-			lang = 1;
+			lang = (int)Options.kLanguages.ko;
 		}
 		else if(language == "Japanese")
 		{
-			lang = 2;
+			lang = (int)Options.kLanguages.cjk;
 		}
 		else if(language == "Chinese" || language == "ChineseSimplified" || language == "ChineseTraditional")
 		{
-			lang = 3;
+			lang = (int)Options.kLanguages.zh;
 		}
 		else
 		{
 			// Any language other than these four falls back to 0, English.
-			lang = 0;
+			lang = (int)Options.kLanguages.en;
 		}
 		
 		PlayerPrefs.SetInt("Language", lang);
