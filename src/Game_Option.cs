@@ -382,7 +382,7 @@ public class Game_Option : MonoBehaviour {
 		SetUI_Option();
 		EffectManager_Click.instance.AudioPlay_Click(0);
 
-		BGM_MANAGER.instance.SetBgm(1);
+		BGM_MANAGER.instance.SetBgm((int)BGM_MANAGER.BGM_INDEX.LOBBY);
 	}
 	
 	private void Btn_EFFECTSOUND(){

@@ -493,7 +493,7 @@ public class Lobby_UI_Script : MonoBehaviour
             if (Ints_Lv >= Unlock_Lv_Manager.instance.LV_3_SHOP_BTN)
             {
                 //---BUFF
-                if (!DataStreamManager.instance.BuffBool[0]){
+                if (!DataStreamManager.instance.BuffBool[(int)BuffMark.Free_Buy_0]){
                     Bool_RI_Shop         = true;
                     Bool_RI_Shop_Tap[0]  = true;
                     Bool_RI_Shop_Tap_1[3]  = true;
@@ -508,7 +508,7 @@ public class Lobby_UI_Script : MonoBehaviour
                         Bool_RI_Shop_Tap_2[0]  = true;
                     }
 
-                    if (!DataStreamManager.instance.BuffBool[2]){
+                    if (!DataStreamManager.instance.BuffBool[(int)BuffMark.SkinGold]){
                         Bool_RI_Shop         = true;
                         Bool_RI_Shop_Tap[1]  = true;
                         Bool_RI_Shop_Tap_2[0]  = true;
