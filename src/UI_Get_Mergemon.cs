@@ -148,9 +148,9 @@ public class UI_Get_Mergemon : MonoBehaviour
         //when first hatch
         if (bool_new)
         {
-            GameScript_Lobby_MMS.instance.State_All = 1;
-            GameScript_Lobby_MMS.instance.State_UI = 0;
-            GameScript_Lobby_MMS.instance.State_Mergemon_T_Top = 1;
+            GameScript_Lobby_MMS.instance.State_All = (int)UI_TYPE.IG_UI;
+            GameScript_Lobby_MMS.instance.State_UI = (int)INVEN_TYPE.IG_MERGEMON;
+            GameScript_Lobby_MMS.instance.State_Mergemon_T_Top = (int)MergemonTeamMiddle.MM_VIEW;
 
             GameScript_Lobby_MMS.instance.SetUI();
         }
