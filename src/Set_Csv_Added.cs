@@ -8,8 +8,8 @@ public class Set_Csv_Added : MonoBehaviour
 
     void Start()
     {
-        int checktemnum = PlayerPrefs.GetInt("Language");
-        GetComponent<UILabel>().trueTypeFont = FontManager.Instance.Font_UI[checktemnum];
+        int LanguageTable = PlayerPrefs.GetInt("Language");
+        GetComponent<UILabel>().trueTypeFont = FontManager.Instance.Font_UI[LanguageTable];
         GetComponent<UILabel>().text = FOR + DataTableManager.Instance.GetLanguageData(CSVNUM) + BAC;
     }
 }
