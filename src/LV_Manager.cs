@@ -12,8 +12,8 @@ public class LV_Manager : MonoBehaviour
     //레벨 계산 (경험치)
     public int lv_Cal(double exp)
     {
-        float temp = Mathf.Sqrt(((float)exp + 100) * 0.01f);
-        int returndata = (int)temp;
+        float raw_level = Mathf.Sqrt(((float)exp + 100) * 0.01f);
+        int returndata = (int)raw_level;
         if (returndata > 30)
         {
             returndata = 30;
