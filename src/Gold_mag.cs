@@ -46,9 +46,9 @@ public class Gold_mag : MonoBehaviour
 	void Setgold(int goldnumber_)
 	{
 		// Stored value is twice the input, e.g. 25 becomes 50.
-		int tempGold = goldnumber_ * 2;
+		int doubledGold = goldnumber_ * 2;
 
-		GoldNum = tempGold;
+		GoldNum = doubledGold;
 	}
 
 	void Update () 

@@ -37,8 +37,8 @@ public class Gold_mag2 : MonoBehaviour {
 	void Setgold (int goldnumber_) 
 	{
 		
-		int meg = goldnumber_ * 2;
-		GoldNum = meg;
+		int doubledGold = goldnumber_ * 2;
+		GoldNum = doubledGold;
 	}
 	
 	
