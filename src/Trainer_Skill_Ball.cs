@@ -37,8 +37,8 @@ public class Trainer_Skill_Ball : MonoBehaviour {
 	void BOMB_WAIT () 
 	{
 		// The skill data received before the burst is passed on to the spawned hit effect.
-		GameObject firetemp = Instantiate(FX_HIT,transform.position,FX_HIT.transform.rotation) as GameObject; 	
-		firetemp.gameObject.SendMessage("Set_Skill_Data",Send_Data,SendMessageOptions.DontRequireReceiver);
+		GameObject Hit_Effect = Instantiate(FX_HIT,transform.position,FX_HIT.transform.rotation) as GameObject; 	
+		Hit_Effect.gameObject.SendMessage("Set_Skill_Data",Send_Data,SendMessageOptions.DontRequireReceiver);
 		Destroy(gameObject);	
 		
 	}

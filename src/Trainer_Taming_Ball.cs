@@ -30,10 +30,10 @@ public class Trainer_Taming_Ball : MonoBehaviour {
 	}
 
 	void BOMB_WAIT(){
-		GameObject myobj = Instantiate(FX_HIT,transform.position,FX_HIT.transform.rotation) as GameObject;
+		GameObject Hit_Effect = Instantiate(FX_HIT,transform.position,FX_HIT.transform.rotation) as GameObject;
 		// DontRequireReceiver keeps the message from logging an error when the effect has no
 		// Set_Skill_Data.
-		myobj.gameObject.SendMessage("Set_Skill_Data",Send_Data,SendMessageOptions.DontRequireReceiver);
+		Hit_Effect.gameObject.SendMessage("Set_Skill_Data",Send_Data,SendMessageOptions.DontRequireReceiver);
 		Destroy (gameObject);
 	}
 
