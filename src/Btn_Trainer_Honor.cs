@@ -34,21 +34,21 @@ public class Btn_Trainer_Honor : MonoBehaviour {
 	}
 
 	void SetUI () {
-		// numb holds the rank tier in [0], the sub-rank number in [1] and the required score in
+		// honor_data holds the rank tier in [0], the sub-rank number in [1] and the required score in
 		// [2].
-		int[] numb = DataBaseScript.instance.Get_Data_Honor (Numb);
+		int[] honor_data = DataBaseScript.instance.Get_Data_Honor (Numb);
 		int now_score = DataBaseScript.instance.Get_Trainer_Honor ();
 
 		Sprite_Honor.spriteName = "honor_" + Numb;
-		Sprite_Flame_Bg [0].color = DataBaseScript.instance.Get_Color_Honor (numb [0]);
-		Sprite_Flame_Bg [1].color = DataBaseScript.instance.Get_Color_Honor (numb [0]);
-		Label_Name.color = DataBaseScript.instance.Get_Color_Honor (numb [0]);
-		Label_Name.text = "" + DataBaseScript.instance.Get_String_Honor (numb [0]) + " " + numb[1];
-		Label_Score.text = "" + DataBaseScript.instance.Get_String_Number_Gold (numb [2]);
+		Sprite_Flame_Bg [0].color = DataBaseScript.instance.Get_Color_Honor (honor_data [0]);
+		Sprite_Flame_Bg [1].color = DataBaseScript.instance.Get_Color_Honor (honor_data [0]);
+		Label_Name.color = DataBaseScript.instance.Get_Color_Honor (honor_data [0]);
+		Label_Name.text = "" + DataBaseScript.instance.Get_String_Honor (honor_data [0]) + " " + honor_data[1];
+		Label_Score.text = "" + DataBaseScript.instance.Get_String_Number_Gold (honor_data [2]);
 
 		// Below the required score the name is blanked and the badge drawn black, so unreached
 		// ranks stay hidden.
-		if (now_score < numb [2]) {
+		if (now_score < honor_data [2]) {
 			Label_Score.color = Color.gray;
 			Sprite_Flame_Bg [0].color = Color.gray;
 			Sprite_Flame_Bg [1].color = Color.gray;
