@@ -40,9 +40,9 @@ public class Script_Select_Area : MonoBehaviour {
 	void SetUI_Area(){
 		// Hides every area panel and then shows only the selected one. The index has to be inside
 		// OB_SELECT_AREA.
-		for (int _int = 0 ; _int < OB_SELECT_AREA.Length ; _int ++ )
+		for (int i = 0 ; i < OB_SELECT_AREA.Length ; i ++ )
 		{
-			OB_SELECT_AREA[_int].SetActive(false);
+			OB_SELECT_AREA[i].SetActive(false);
 		}
 		
 		OB_SELECT_AREA[Now_Selected_Area].SetActive(true);
