@@ -96,39 +96,39 @@ public class Script_Select_Mon : MonoBehaviour {
 			
 			// Defaults to 12 if the index isn't listed. The mapping is 1→12, 2→18, 3→23, 4→29,
 			// 5→34.
-			int TNM = 12;
+			int Starter_Mergemon = 12;
 			
 			switch ( Now_Selected_Area )
 			{
 			case 1 :
-				TNM = 12;
+				Starter_Mergemon = 12;
 				break;
 			case 2 :
-				TNM = 18;
+				Starter_Mergemon = 18;
 				break;
 			case 3 :
-				TNM = 23;
+				Starter_Mergemon = 23;
 				break;
 			case 4 :
-				TNM = 29;
+				Starter_Mergemon = 29;
 				break;
 			case 5 :
-				TNM = 34;
+				Starter_Mergemon = 34;
 				break;
 			}
 			
-			DataManager.Instance.gameData.START_MERGEMON = TNM;
+			DataManager.Instance.gameData.START_MERGEMON = Starter_Mergemon;
 			// Unlocks the starter monster at grade 1 and marks its book reward before saving, so
 			// the lobby starts with it owned.
-			DataManager.Instance.gameData.MergeMon_Bool[TNM] = true;
-			DataManager.Instance.gameData.MergeMon_Grade[TNM] = 1;
+			DataManager.Instance.gameData.MergeMon_Bool[Starter_Mergemon] = true;
+			DataManager.Instance.gameData.MergeMon_Grade[Starter_Mergemon] = 1;
 			
 			
 			//알판 해금
-			DataManager.Instance.gameData.MergeMon_Book_Reward[TNM] = true;
+			DataManager.Instance.gameData.MergeMon_Book_Reward[Starter_Mergemon] = true;
 			
 			//조합 희귀선택리스트 해제
-			DataManager.Instance.gameData.Index_MM_Rare[0] = TNM;
+			DataManager.Instance.gameData.Index_MM_Rare[0] = Starter_Mergemon;
 			
 			DataManager.Instance.gameData.NOW_STAGE_ELEMENTAL = Now_Selected_Area;
 			DataManager.Instance.SaveData();
