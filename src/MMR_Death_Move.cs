@@ -33,18 +33,18 @@ public class MMR_Death_Move : MonoBehaviour
 	{
 		// int Range with min above max, such as (-100,-150), still returns values between the two;
 		// the horizontal sign sends player remnants left and enemy ones right.
-		Vector2 TRan =  new Vector2(Random.Range(-100,-150), Random.Range(200,250));
+		Vector2 Toss_Force =  new Vector2(Random.Range(-100,-150), Random.Range(200,250));
 
 		if(Enemys_Egg == false)
 		{
-			TRan =  new Vector2(Random.Range(-100,-150), Random.Range(200,250));
+			Toss_Force =  new Vector2(Random.Range(-100,-150), Random.Range(200,250));
 		}
 		else
 		{
-			TRan =  new Vector2(Random.Range(100,150), Random.Range(200,250));
+			Toss_Force =  new Vector2(Random.Range(100,150), Random.Range(200,250));
 		}
 
-		GetComponent<Rigidbody2D>().AddForce(TRan);
+		GetComponent<Rigidbody2D>().AddForce(Toss_Force);
 		// The toss force acts alone for half a second before the magnet takes over.
 		yield return new WaitForSeconds (0.5f);
 
