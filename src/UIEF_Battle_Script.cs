@@ -49,17 +49,17 @@ public class UIEF_Battle_Script : MonoBehaviour {
 	public void Make_UI_Effect(int efnum_) {
 		// The effect appears at the pointer position, taken through the NGUI camera that handled
 		// the current event.
-		Vector3 temppos = UICamera.currentCamera.ScreenToWorldPoint (Input.mousePosition);
-		POS_EFFECT.transform.position = temppos;
+		Vector3 pointer_pos = UICamera.currentCamera.ScreenToWorldPoint (Input.mousePosition);
+		POS_EFFECT.transform.position = pointer_pos;
 
-		GameObject t = Instantiate (UI_EFFECT[efnum_]) as GameObject;
-		t.transform.parent = POS_EFFECT.transform;
+		GameObject spawned_effect = Instantiate (UI_EFFECT[efnum_]) as GameObject;
+		spawned_effect.transform.parent = POS_EFFECT.transform;
 		
-		t.transform.localPosition = new Vector3 (0.0f, 0.0f, 0.0f);
-		t.transform.localScale = new Vector3 (1f, 1f, 1f);
+		spawned_effect.transform.localPosition = new Vector3 (0.0f, 0.0f, 0.0f);
+		spawned_effect.transform.localScale = new Vector3 (1f, 1f, 1f);
 		// The effect is set up under POS_EFFECT, then moved under POS_UP so it draws in front,
 		// keeping its world position.
-		t.transform.parent = POS_UP.transform; // 더 앞스로 나옴
+		spawned_effect.transform.parent = POS_UP.transform; // 더 앞스로 나옴
 	}	
 
 
