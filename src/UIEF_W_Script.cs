@@ -47,21 +47,21 @@ public class UIEF_W_Script : MonoBehaviour
 	public void MAKE_NGUI_EF_UPGRADE_RUNE(int numb_)
 	{
 		// numb_ indexes FX_NGUI_2D_UPGRADE directly, so it must be within that array's bounds.
-		GameObject Bobj = Instantiate(FX_NGUI_2D_UPGRADE[numb_], POS_RUNE_UPGRADE.transform.position, transform.rotation) as GameObject;
-		Bobj.transform.parent = POS_RUNE_UPGRADE.transform;
+		GameObject Upgrade_Effect = Instantiate(FX_NGUI_2D_UPGRADE[numb_], POS_RUNE_UPGRADE.transform.position, transform.rotation) as GameObject;
+		Upgrade_Effect.transform.parent = POS_RUNE_UPGRADE.transform;
 
 		// Reset after parenting so the effect sits exactly on the anchor at unit scale, whatever
 		// the parent's scale.
-		Bobj.transform.localPosition =new Vector3(0.0f,0.0f,0.0f);
-		Bobj.transform.localScale =new Vector3(1.0f,1.0f,1.0f);
+		Upgrade_Effect.transform.localPosition =new Vector3(0.0f,0.0f,0.0f);
+		Upgrade_Effect.transform.localScale =new Vector3(1.0f,1.0f,1.0f);
 	}
 
 	public void MAKE_NGUI_EF_UPGRADE_MERGEMON(int numb_)
 	{
-		GameObject Bobj = Instantiate(FX_NGUI_2D_UPGRADE[numb_], POS_MERGEMON_UPGRADE.transform.position, transform.rotation) as GameObject;
-		Bobj.transform.parent = POS_MERGEMON_UPGRADE.transform;
-		Bobj.transform.localPosition =new Vector3(0.0f,0.0f,0.0f);
-		Bobj.transform.localScale =new Vector3(1.0f,1.0f,1.0f);
+		GameObject Upgrade_Effect = Instantiate(FX_NGUI_2D_UPGRADE[numb_], POS_MERGEMON_UPGRADE.transform.position, transform.rotation) as GameObject;
+		Upgrade_Effect.transform.parent = POS_MERGEMON_UPGRADE.transform;
+		Upgrade_Effect.transform.localPosition =new Vector3(0.0f,0.0f,0.0f);
+		Upgrade_Effect.transform.localScale =new Vector3(1.0f,1.0f,1.0f);
 	}
 
 	void Awake()
@@ -122,13 +122,13 @@ public class UIEF_W_Script : MonoBehaviour
 		Vector3 pos_eff = UICamera.currentCamera.ScreenToWorldPoint (Input.mousePosition);
 		POS_EFFECT.transform.position = pos_eff;
 		
-		GameObject BEF = Instantiate(UI_EFFECT[efnum_])as GameObject;
-		BEF.transform.parent = POS_EFFECT.transform;
-		BEF.transform.localPosition = new Vector3(0,0,0);
-		BEF.transform.localScale = new Vector3(1,1,1);
+		GameObject Spawned_Effect = Instantiate(UI_EFFECT[efnum_])as GameObject;
+		Spawned_Effect.transform.parent = POS_EFFECT.transform;
+		Spawned_Effect.transform.localPosition = new Vector3(0,0,0);
+		Spawned_Effect.transform.localScale = new Vector3(1,1,1);
 		// Reparented after being placed under POS_EFFECT, so it keeps that world position but
 		// follows POS_UP afterwards.
-		BEF.transform.parent = POS_UP.transform;
+		Spawned_Effect.transform.parent = POS_UP.transform;
 		
 	}
 
@@ -203,11 +203,11 @@ public class UIEF_W_Script : MonoBehaviour
 			int MName = DataTableManager.Instance.refMergemon[mergemon_index_].MM_NAME_INT;
 			int MSkill_Index = DataTableManager.Instance.refMergemon[mergemon_index_].MM_SP1_INDEX;
 			
-			string MMMName = "" + DataTableManager.Instance.GetData_Name(MName);
+			string Mergemon_Name = "" + DataTableManager.Instance.GetData_Name(MName);
 			string Skill_name  = "" + DataBaseScript.instance.Get_Skill_Name( MSkill_Index);
 			// [0088FF] and [-] are NGUI colour tags, so the skill name shows in blue inside
 			// quotes.
-			string tex = "" + MMMName + " '[0088FF]" + Skill_name + "'[-]!!!";
+			string tex = "" + Mergemon_Name + " '[0088FF]" + Skill_name + "'[-]!!!";
 		
 			TextUP_Trainer("" +tex);
 		}
@@ -219,9 +219,9 @@ public class UIEF_W_Script : MonoBehaviour
 		{
 			int MName = DataTableManager.Instance.refMergemon[mergemon_index_].MM_NAME_INT;
 			
-			string MMMName = "" + DataTableManager.Instance.GetData_Name(MName);
-			string awwy = "" + DataTableManager.Instance.GetLanguageData(588);
-			string tex = "" + MMMName + " " + awwy + "!";
+			string Mergemon_Name = "" + DataTableManager.Instance.GetData_Name(MName);
+			string Return_Text = "" + DataTableManager.Instance.GetLanguageData(588);
+			string tex = "" + Mergemon_Name + " " + Return_Text + "!";
 			
 			TextUP_Trainer("" +tex);
 		}
@@ -238,8 +238,8 @@ public class UIEF_W_Script : MonoBehaviour
 			if(randomP <= 20)
 			{
 				int stringInt_ = DataBaseScript.instance.Get_String_Int_Defeat_Text();
-				string texttt = "" + DataTableManager.Instance.GetLanguageData(stringInt_);
-				TextUP_Trainer("" +texttt);
+				string Defeat_Line = "" + DataTableManager.Instance.GetLanguageData(stringInt_);
+				TextUP_Trainer("" +Defeat_Line);
 			}
 		}
 	}
@@ -254,8 +254,8 @@ public class UIEF_W_Script : MonoBehaviour
 			if(randomP <= 50)
 			{
 				int stringInt_ = DataBaseScript.instance.Get_String_Int_Defeat_Text();
-				string texttt = "" + DataTableManager.Instance.GetLanguageData(stringInt_);
-				TextUP_Trainer("" +texttt);
+				string Defeat_Line = "" + DataTableManager.Instance.GetLanguageData(stringInt_);
+				TextUP_Trainer("" +Defeat_Line);
 			}
 		}
 	}
