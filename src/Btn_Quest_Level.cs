@@ -62,16 +62,16 @@ public class Btn_Quest_Level : MonoBehaviour {
 		// The array is indexed by level directly, so it needs more than Level_This entries.
 		End_Get_Item = Singleton<DataManager>.Instance.gameData.Quest_LV_Quest_End_Level[Level_This];
 		
-		int[] whatk = new int [2];
+		int[] Reward_Data = new int [2];
 		
 		
 		
 		// Element [0] is the reward type and [1] is the monster index. Only the index drives the
 		// sprite and the frame colour.
-		whatk = DataBaseScript.instance.Get_Quest_Level_Item(Level_This);
+		Reward_Data = DataBaseScript.instance.Get_Quest_Level_Item(Level_This);
 		
-		Get_Item_Type = whatk[0];
-		Get_item_index = whatk[1];
+		Get_Item_Type = Reward_Data[0];
+		Get_item_index = Reward_Data[1];
 		
 		// The reward monster's elemental tints both frame sprites.
 		Elemental_This = DataTableManager.Instance.refMergemon[Get_item_index].MM_ELEMENTAL;

@@ -76,9 +76,9 @@ public class Btn_Quest_Normal : MonoBehaviour {
 
 		// Quests 1 to 5 carry an element name in brackets between the text and the level.
 		if (1 <= Numb && Numb <= 5) {
-			string tempText = string.Empty;
-			tempText = DataBaseScript.instance.Get_Name_Elemental(Numb);
-			Label_Name.text = DataBaseScript.instance.Quest_Text_Normal (Numb) + "[" + tempText + "] " + (Quest_Lv + 1);
+			string elementalName = string.Empty;
+			elementalName = DataBaseScript.instance.Get_Name_Elemental(Numb);
+			Label_Name.text = DataBaseScript.instance.Quest_Text_Normal (Numb) + "[" + elementalName + "] " + (Quest_Lv + 1);
 		}
 
 
