@@ -83,9 +83,9 @@ public class Lobby_Infor_Data : MonoBehaviour {
 	//PERSENT ALL
 		
 		
-		int A =  DataBaseScript.instance.Skin_Damge_Per() + (int)DataBaseScript.instance.Training_Book_Damage_Per() + DataBaseScript.instance.GetData_SkinCL_Added_Damage_All();
+		int Total_Damage_Per =  DataBaseScript.instance.Skin_Damge_Per() + (int)DataBaseScript.instance.Training_Book_Damage_Per() + DataBaseScript.instance.GetData_SkinCL_Added_Damage_All();
 		
-		Label_Added_Damage[0].text = "+" +  A + "%";
+		Label_Added_Damage[0].text = "+" +  Total_Damage_Per + "%";
 		
 		
 		
