@@ -65,26 +65,26 @@ public class Btn_Skill_Lab : MonoBehaviour {
 	void SetUI () {
 		// Numb indexes Skill_Lv and Skill_Bool, so it must be within both arrays.
 		This_Lv = Singleton<DataManager>.Instance.gameData.Skill_Lv[Numb];
-		float[] v = DataBaseScript.instance.Get_Data_Trainer_Skill_Value(Numb, This_Lv);
+		float[] Skill_Row = DataBaseScript.instance.Get_Data_Trainer_Skill_Value(Numb, This_Lv);
 		// Next level's row is read even at max level, so the table must have a row for This_Lv +
 		// 1.
-		float[] v2 = DataBaseScript.instance.Get_Data_Trainer_Skill_Value(Numb, This_Lv+1);
+		float[] Next_Skill_Row = DataBaseScript.instance.Get_Data_Trainer_Skill_Value(Numb, This_Lv+1);
 		Value_Now_Price_Learn = GameScript_Lobby_MMS.instance.Now_Ruby ();
 		// Learn and upgrade prices are both compared against the ruby count; the cast drops any
 		// fraction, e.g. 12.7 shows and compares as 12.
-		Value_Need_Price_Learn = (int)v[2];
+		Value_Need_Price_Learn = (int)Skill_Row[2];
 		Value_Now_Price = GameScript_Lobby_MMS.instance.Now_Ruby ();
-		Value_Need_Price = (int)v[3];
-		Now_Data = v[1];
-		Next_Data = v2[1];
+		Value_Need_Price = (int)Skill_Row[3];
+		Now_Data = Skill_Row[1];
+		Next_Data = Next_Skill_Row[1];
 		Can_Learn = false;
-		Need_Sk_Index = (int)v[4];
-		Need_Sk_Value = (int)v[5];
-		Now_Cooltime = v[0];
+		Need_Sk_Index = (int)Skill_Row[4];
+		Need_Sk_Value = (int)Skill_Row[5];
+		Now_Cooltime = Skill_Row[0];
 
 		Label_Name.text = "" + DataBaseScript.instance.Get_String_Trainer_Skill_Name (Numb);
 
-		// Learning is allowed once the prerequisite skill at index v[4] reaches level v[5]; equal
+		// Learning is allowed once the prerequisite skill at index Skill_Row[4] reaches level Skill_Row[5]; equal
 		// counts as met.
 		if (Singleton<DataManager>.Instance.gameData.Skill_Lv[Need_Sk_Index] >= Need_Sk_Value) {
 			Can_Learn = true;
