@@ -33,12 +33,12 @@ public class Set_Star_Grade : MonoBehaviour
         }
         else if (numb_ > 5 && numb_ <= 10)
         {
-            int temp = numb_ - 5;
+            int stars_over_five = numb_ - 5;
             for (int i = 0; i < 5; i++)
             {
                 Sprite_Star[i].spriteName = "star_full";
             }
-            for (int i = 0; i < temp; i++)
+            for (int i = 0; i < stars_over_five; i++)
             {
                 Sprite_Star[i].spriteName = "star_full_2";
             }
