@@ -57,18 +57,18 @@ public class BTN_Mergemon_Inven : MonoBehaviour
 
         Mergemon_Rare = DataTableManager.Instance.refMergemon[Mon_Index].MM_RARE;
 
-        string Temp_String = "mm_" + Mon_Index;
-        Sprite_Mergemon.spriteName = Temp_String + string.Empty;
+        string Sprite_Base_Name = "mm_" + Mon_Index;
+        Sprite_Mergemon.spriteName = Sprite_Base_Name + string.Empty;
 
         // The sprite varies with grade: grade 0 or 1 uses "mm_<index>", 2 uses "mm_<index>_2", and
         // 3 or more all use "mm_<index>_3".
         if (Mergemon_Star_ > 1)
         {
-            Sprite_Mergemon.spriteName = Temp_String + "_" + Mergemon_Star_;
+            Sprite_Mergemon.spriteName = Sprite_Base_Name + "_" + Mergemon_Star_;
 
             if(Mergemon_Star_ > 3)
             {
-                Sprite_Mergemon.spriteName = Temp_String + "_" + 3;
+                Sprite_Mergemon.spriteName = Sprite_Base_Name + "_" + 3;
             }
         }
 

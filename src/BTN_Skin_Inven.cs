@@ -36,8 +36,8 @@ public class BTN_Skin_Inven : MonoBehaviour
         // The skin's star value sets both the frame colour and the number of stars shown.
         Skin_Rare = DataTableManager.Instance.refSkin[Skin_Index].S_STAR;
 
-        string Temp_String = "c_" + Skin_Index;
-        Sprite_Skin.spriteName = Temp_String;
+        string Sprite_Name = "c_" + Skin_Index;
+        Sprite_Skin.spriteName = Sprite_Name;
 
         Label_Have.text = string.Empty + Skin_Have_;
 
