@@ -94,8 +94,8 @@ public class Player_Hero_Lobby : MonoBehaviour {
 		Send_Damage_Vari[0] = 1000;
 		Send_Damage_Vari[1] = 5;
 		Send_Damage_Vari[2] = 0;
-		GameObject OB = Instantiate(Skill_Ob[0],Pos_Slash.position,transform.rotation) as GameObject;
-		OB.SendMessage("SET_DAMAGE",Send_Damage_Vari, SendMessageOptions.DontRequireReceiver);
+		GameObject Ult_Shot = Instantiate(Skill_Ob[0],Pos_Slash.position,transform.rotation) as GameObject;
+		Ult_Shot.SendMessage("SET_DAMAGE",Send_Damage_Vari, SendMessageOptions.DontRequireReceiver);
 
 		Stream_ULT();
 	}
@@ -174,11 +174,11 @@ public class Player_Hero_Lobby : MonoBehaviour {
 		Vector3 Add_Position = new Vector3(Random.Range(-0.2f,0.2f), Random.Range(-0.4f,0.4f),0);
 		
 		Instantiate(EF_Slash,Pos_Slash.position + Add_Position,transform.rotation);
-		GameObject OB = Instantiate(Bim_Ob,Pos_Slash.position+Add_Position,transform.rotation) as GameObject;
-		OB.SendMessage("SET_DAMAGE",Send_Damage_Vari, SendMessageOptions.DontRequireReceiver);
+		GameObject Slash_Shot = Instantiate(Bim_Ob,Pos_Slash.position+Add_Position,transform.rotation) as GameObject;
+		Slash_Shot.SendMessage("SET_DAMAGE",Send_Damage_Vari, SendMessageOptions.DontRequireReceiver);
 		
 		if(Critical_Bool == 1)
-			OB.transform.localScale = new Vector3(2,2,2);
+			Slash_Shot.transform.localScale = new Vector3(2,2,2);
 		
 		
 		
@@ -189,10 +189,10 @@ public class Player_Hero_Lobby : MonoBehaviour {
 			// The second hit uses a narrower vertical spread than the first, ±0.2 instead of ±0.4.
 			Add_Position = new Vector3(Random.Range(-0.2f,0.2f), Random.Range(-0.2f,0.2f),0);
 			Instantiate(EF_Slash,Pos_Slash.position + Add_Position,transform.rotation);
-			OB = Instantiate(Bim_Ob,Pos_Slash.position + Add_Position,transform.rotation) as GameObject;
-			OB.SendMessage("SET_DAMAGE",Send_Damage_Vari, SendMessageOptions.DontRequireReceiver);
+			Slash_Shot = Instantiate(Bim_Ob,Pos_Slash.position + Add_Position,transform.rotation) as GameObject;
+			Slash_Shot.SendMessage("SET_DAMAGE",Send_Damage_Vari, SendMessageOptions.DontRequireReceiver);
 			if(Critical_Bool == 1)
-				OB.transform.localScale = new Vector3(2,2,2);
+				Slash_Shot.transform.localScale = new Vector3(2,2,2);
 		}
 	}
 	
