@@ -191,11 +191,11 @@ public class M_Merge : MonoBehaviour
         // position, then both old objects are destroyed.
         if (Can_Merge)
         {
-            Vector3 Vec = transform.position;
+            Vector3 Merge_Pos = transform.position;
             Instantiate(EffectManager_Game.instance.Effect_1[1], transform.position, transform.rotation);
             GameScript_Lobby_MMS.instance.Des_Mergemon(Index);
             GameScript_Lobby_MMS.instance.Des_Mergemon(TriggerOb.GetComponent<M_Merge>().Index);
-            GameScript_Lobby_MMS.instance.Make_Merge_In(Tier + 1, transform.position, Vec);
+            GameScript_Lobby_MMS.instance.Make_Merge_In(Tier + 1, transform.position, Merge_Pos);
             Destroy(TriggerOb);
             Destroy(this.gameObject);
         }
@@ -251,12 +251,12 @@ public class M_Merge : MonoBehaviour
 
         if (Can_Merge)
         {
-            Vector3 Vec = transform.position;
+            Vector3 Merge_Pos = transform.position;
             Instantiate(EffectManager_Game.instance.Effect_1[1], transform.position, transform.rotation);
             Instantiate(EffectManager_Game.instance.Effect_1[1], TriggerOb.transform.position, transform.rotation);
             GameScript_Lobby_MMS.instance.Des_Mergemon(Index);
             GameScript_Lobby_MMS.instance.Des_Mergemon(TriggerOb.GetComponent<M_Merge>().Index);
-            GameScript_Lobby_MMS.instance.Make_Merge_In(Tier + 1, transform.position, Vec);
+            GameScript_Lobby_MMS.instance.Make_Merge_In(Tier + 1, transform.position, Merge_Pos);
             Destroy(TriggerOb);
             Destroy(this.gameObject);
         }
