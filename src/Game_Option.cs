@@ -157,31 +157,31 @@ public class Game_Option : MonoBehaviour {
 
 	/// <summary>
 	/// Board ids: 0 is team power, 1 is player level, 2–6 are Max_Stage[1..5], and 11 is trainer
-	/// honor. Send_2[0] is never sent. Max_Stage needs at least 6 entries.
+	/// honor. Best_Stages[0] is never sent. Max_Stage needs at least 6 entries.
 	/// </summary>
 	private void Ranking_Send(){
 		
-		double Send_0 = DataBaseScript.instance.Check_Now_Team_Power(); //MAX TEAM POWER
+		double Team_Power = DataBaseScript.instance.Check_Now_Team_Power(); //MAX TEAM POWER
 		
-		int Send_1 = Singleton<DataManager>.Instance.gameData.playerLevel; //Lv_User
+		int Player_Lv = Singleton<DataManager>.Instance.gameData.playerLevel; //Lv_User
 		
-		int[] Send_2 = new int[6];
+		int[] Best_Stages = new int[6];
 		
-		Send_2[0] = 0;
-		Send_2[1] = Singleton<DataManager>.Instance.gameData.Max_Stage[1];
-		Send_2[2] = Singleton<DataManager>.Instance.gameData.Max_Stage[2];
-		Send_2[3] = Singleton<DataManager>.Instance.gameData.Max_Stage[3];
-		Send_2[4] = Singleton<DataManager>.Instance.gameData.Max_Stage[4];
-		Send_2[5] = Singleton<DataManager>.Instance.gameData.Max_Stage[5];
+		Best_Stages[0] = 0;
+		Best_Stages[1] = Singleton<DataManager>.Instance.gameData.Max_Stage[1];
+		Best_Stages[2] = Singleton<DataManager>.Instance.gameData.Max_Stage[2];
+		Best_Stages[3] = Singleton<DataManager>.Instance.gameData.Max_Stage[3];
+		Best_Stages[4] = Singleton<DataManager>.Instance.gameData.Max_Stage[4];
+		Best_Stages[5] = Singleton<DataManager>.Instance.gameData.Max_Stage[5];
 		
 		// The cast drops the fractional part of the team power.
-		SocialManager.instance.RankEnd(0,(int)Send_0);
-		SocialManager.instance.RankEnd(1,Send_1);
-		SocialManager.instance.RankEnd(2,Send_2[1]);
-		SocialManager.instance.RankEnd(3,Send_2[2]);
-		SocialManager.instance.RankEnd(4,Send_2[3]);
-		SocialManager.instance.RankEnd(5,Send_2[4]);
-		SocialManager.instance.RankEnd(6,Send_2[5]);
+		SocialManager.instance.RankEnd(0,(int)Team_Power);
+		SocialManager.instance.RankEnd(1,Player_Lv);
+		SocialManager.instance.RankEnd(2,Best_Stages[1]);
+		SocialManager.instance.RankEnd(3,Best_Stages[2]);
+		SocialManager.instance.RankEnd(4,Best_Stages[3]);
+		SocialManager.instance.RankEnd(5,Best_Stages[4]);
+		SocialManager.instance.RankEnd(6,Best_Stages[5]);
 		SocialManager.instance.RankEnd(11,DataBaseScript.instance.Get_Trainer_Honor());
 
 	}
