@@ -13,7 +13,7 @@ public class opernurl : MonoBehaviour {
 	string uuid_img;
 	string url_game;
 
-	string severin;
+	string url_list;
 	
 	public UITexture uitexture;
 	
@@ -59,11 +59,11 @@ public class opernurl : MonoBehaviour {
 		StartCoroutine("AUTO_NEXT");
 		
 		if (Android_Game == true) {	
-			severin = "https://api.baas.io/YOUR_ORG_ID/YOUR_APP_ID/file/"+server_get;
+			url_list = "https://api.baas.io/YOUR_ORG_ID/YOUR_APP_ID/file/"+server_get;
 		} else {
-			severin = "https://api.baas.io/YOUR_ORG_ID/YOUR_APP_ID/file/"+server_get_ios;
+			url_list = "https://api.baas.io/YOUR_ORG_ID/YOUR_APP_ID/file/"+server_get_ios;
 		}
-		WWW www = new WWW(severin);
+		WWW www = new WWW(url_list);
 		yield return www;
 		
 		// A failed download, of the list or of the image, skips straight to the next scene.
