@@ -195,8 +195,8 @@ public class Lobby_UI_Script : MonoBehaviour
                     // Evolution cost comes as a pair. Element 0 is compared against the owned
                     // count of this monster, and element 1 against the SoulStone balance. Both
                     // must be met.
-                    double[] Doubles_Ia = DataBaseScript.instance.Get_Need_Price_Evolution(Int_Grade_I);
-                    if (Singleton<DataManager>.Instance.gameData.MergeMon_Have[Int_Index_I] >= Doubles_Ia[0] && Doubles_Ia[1] <= Singleton<DataManager>.Instance.gameData.SoulStone) {
+                    double[] Evolution_Price = DataBaseScript.instance.Get_Need_Price_Evolution(Int_Grade_I);
+                    if (Singleton<DataManager>.Instance.gameData.MergeMon_Have[Int_Index_I] >= Evolution_Price[0] && Evolution_Price[1] <= Singleton<DataManager>.Instance.gameData.SoulStone) {
                         Bool_RI_Monster                     = true;
                         Bool_RI_Monster_Tap[1]              = true;
 
@@ -212,41 +212,41 @@ public class Lobby_UI_Script : MonoBehaviour
                     // further grade adds one more slot. For example, grade 3 checks Plus_1 through
                     // Plus_4 and grade 5 checks all six. Grade 0 checks none. Each slot is priced
                     // by its own level and paid in the element stone of this monster. If any one
-                    // slot is affordable, bool_B is set.
-                    int     Ints_B = 0;
-                    double  Doubles_B = 0;
-                    bool    bool_B = false;
+                    // slot is affordable, Can_Buy_Plus is set.
+                    int     Plus_Lv = 0;
+                    double  Plus_Price = 0;
+                    bool    Can_Buy_Plus = false;
                     if (Int_Grade_I >= 1){
-                        Ints_B      = Singleton<DataManager>.Instance.gameData.MergeMon_Plus_1[Int_Index_I];
-                        Doubles_B   = DataBaseScript.instance.Get_Price_Upgrade_Mergemon_Rare(Ints_B);
-                        if (GameScript_Lobby_MMS.instance.Now_Ele_Stone(Int_Elemental_I) >= Doubles_B) { bool_B = true; }
+                        Plus_Lv      = Singleton<DataManager>.Instance.gameData.MergeMon_Plus_1[Int_Index_I];
+                        Plus_Price   = DataBaseScript.instance.Get_Price_Upgrade_Mergemon_Rare(Plus_Lv);
+                        if (GameScript_Lobby_MMS.instance.Now_Ele_Stone(Int_Elemental_I) >= Plus_Price) { Can_Buy_Plus = true; }
 
-                        Ints_B      = Singleton<DataManager>.Instance.gameData.MergeMon_Plus_2[Int_Index_I];
-                        Doubles_B   = DataBaseScript.instance.Get_Price_Upgrade_Mergemon_Rare(Ints_B);
-                        if (GameScript_Lobby_MMS.instance.Now_Ele_Stone(Int_Elemental_I) >= Doubles_B) { bool_B = true; }
+                        Plus_Lv      = Singleton<DataManager>.Instance.gameData.MergeMon_Plus_2[Int_Index_I];
+                        Plus_Price   = DataBaseScript.instance.Get_Price_Upgrade_Mergemon_Rare(Plus_Lv);
+                        if (GameScript_Lobby_MMS.instance.Now_Ele_Stone(Int_Elemental_I) >= Plus_Price) { Can_Buy_Plus = true; }
                     }
                     if (Int_Grade_I >= 2){
-                        Ints_B      = Singleton<DataManager>.Instance.gameData.MergeMon_Plus_3[Int_Index_I];
-                        Doubles_B   = DataBaseScript.instance.Get_Price_Upgrade_Mergemon_Rare(Ints_B);
-                        if (GameScript_Lobby_MMS.instance.Now_Ele_Stone(Int_Elemental_I) >= Doubles_B) { bool_B = true; }
+                        Plus_Lv      = Singleton<DataManager>.Instance.gameData.MergeMon_Plus_3[Int_Index_I];
+                        Plus_Price   = DataBaseScript.instance.Get_Price_Upgrade_Mergemon_Rare(Plus_Lv);
+                        if (GameScript_Lobby_MMS.instance.Now_Ele_Stone(Int_Elemental_I) >= Plus_Price) { Can_Buy_Plus = true; }
                     }
                     if (Int_Grade_I >= 3){
-                        Ints_B      = Singleton<DataManager>.Instance.gameData.MergeMon_Plus_4[Int_Index_I];
-                        Doubles_B   = DataBaseScript.instance.Get_Price_Upgrade_Mergemon_Rare(Ints_B);
-                        if (GameScript_Lobby_MMS.instance.Now_Ele_Stone(Int_Elemental_I) >= Doubles_B) { bool_B = true; }
+                        Plus_Lv      = Singleton<DataManager>.Instance.gameData.MergeMon_Plus_4[Int_Index_I];
+                        Plus_Price   = DataBaseScript.instance.Get_Price_Upgrade_Mergemon_Rare(Plus_Lv);
+                        if (GameScript_Lobby_MMS.instance.Now_Ele_Stone(Int_Elemental_I) >= Plus_Price) { Can_Buy_Plus = true; }
                     }
                     if (Int_Grade_I >= 4){
-                        Ints_B      = Singleton<DataManager>.Instance.gameData.MergeMon_Plus_5[Int_Index_I];
-                        Doubles_B   = DataBaseScript.instance.Get_Price_Upgrade_Mergemon_Rare(Ints_B);
-                        if (GameScript_Lobby_MMS.instance.Now_Ele_Stone(Int_Elemental_I) >= Doubles_B) { bool_B = true; }
+                        Plus_Lv      = Singleton<DataManager>.Instance.gameData.MergeMon_Plus_5[Int_Index_I];
+                        Plus_Price   = DataBaseScript.instance.Get_Price_Upgrade_Mergemon_Rare(Plus_Lv);
+                        if (GameScript_Lobby_MMS.instance.Now_Ele_Stone(Int_Elemental_I) >= Plus_Price) { Can_Buy_Plus = true; }
                     }
                     if (Int_Grade_I >= 5){
-                        Ints_B      = Singleton<DataManager>.Instance.gameData.MergeMon_Plus_6[Int_Index_I];
-                        Doubles_B   = DataBaseScript.instance.Get_Price_Upgrade_Mergemon_Rare(Ints_B);
-                        if (GameScript_Lobby_MMS.instance.Now_Ele_Stone(Int_Elemental_I) >= Doubles_B) { bool_B = true; }
+                        Plus_Lv      = Singleton<DataManager>.Instance.gameData.MergeMon_Plus_6[Int_Index_I];
+                        Plus_Price   = DataBaseScript.instance.Get_Price_Upgrade_Mergemon_Rare(Plus_Lv);
+                        if (GameScript_Lobby_MMS.instance.Now_Ele_Stone(Int_Elemental_I) >= Plus_Price) { Can_Buy_Plus = true; }
                     }
 
-                    if (bool_B){
+                    if (Can_Buy_Plus){
                         Bool_RI_Monster                     = true;
                         Bool_RI_Monster_Tap[1]              = true;
 
@@ -337,16 +337,16 @@ public class Lobby_UI_Script : MonoBehaviour
             }
 
             // The ruby balance is read once and used for every lab and skill cost check below.
-            double Doubles_I = GameScript_Lobby_MMS.instance.Now_Ruby();
+            double Ruby_Have = GameScript_Lobby_MMS.instance.Now_Ruby();
 
             // 실험동
             {
                 // For lab entries, element 1 of the value array is the ruby cost compared against
                 // the balance, and element 2 is the level cap; it is truncated to int. Entry 4 is
                 // checked alone. An upgrade counts only while its level is below the cap.
-                float[] Floats_Ia = DataBaseScript.instance.Get_Data_Lab_Value(4, Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[4]);
+                float[] Lab_Row = DataBaseScript.instance.Get_Data_Lab_Value(4, Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[4]);
                                 
-                if ((Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[4] < (int)Floats_Ia[2]) && Floats_Ia[1] <= Doubles_I)  {
+                if ((Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[4] < (int)Lab_Row[2]) && Lab_Row[1] <= Ruby_Have)  {
                     Bool_RI_Lab             = true;
                     Bool_RI_Lab_Tap[0]      = true;
                     Bool_RI_Lab_Production_Tap[2]      = true;
@@ -358,12 +358,12 @@ public class Lobby_UI_Script : MonoBehaviour
                     // Entries 40 to 44 also need a prerequisite. Get_Data_Lab_Hatch gives the lab
                     // entry it depends on and the level that entry must have reached. An
                     // affordable hatch upgrade stays without a badge until that is met.
-                    float[] Floats_Ib = DataBaseScript.instance.Get_Data_Lab_Value(i, Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[i]);
+                    float[] Hatch_Lab_Row = DataBaseScript.instance.Get_Data_Lab_Value(i, Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[i]);
                     
-                    if ((Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[i] < (int)Floats_Ib[2]) && Floats_Ib[1] <= Doubles_I)  {
-                        int Int_Ib_E = DataBaseScript.instance.Get_Data_Lab_Hatch(i)[0];    // 선행 엘리먼트
-                        int Int_Ib_L = DataBaseScript.instance.Get_Data_Lab_Hatch(i)[1];    // 선행 가능 레벨
-                        if (Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[Int_Ib_E] >= Int_Ib_L) {
+                    if ((Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[i] < (int)Hatch_Lab_Row[2]) && Hatch_Lab_Row[1] <= Ruby_Have)  {
+                        int Need_Lab_Index = DataBaseScript.instance.Get_Data_Lab_Hatch(i)[0];    // 선행 엘리먼트
+                        int Need_Lab_Lv = DataBaseScript.instance.Get_Data_Lab_Hatch(i)[1];    // 선행 가능 레벨
+                        if (Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv[Need_Lab_Index] >= Need_Lab_Lv) {
                             Bool_RI_Lab             = true;
                             Bool_RI_Lab_Tap[0]      = true;
                             Bool_RI_Lab_Production_Tap[2]      = true;
@@ -373,7 +373,7 @@ public class Lobby_UI_Script : MonoBehaviour
 
                 // 훈련장
                 if (Ints_Lv >= Unlock_Lv_Manager.instance.LV_SKILL_TAP) {
-                    float[] Floats_Ic;
+                    float[] Skill_Row;
                     int Int_Ic_Skill_Lv;
                     int Int_Ic_Skill_Lv_Index;
                     int Int_Ic_Skill_Lv_Index_Max;
@@ -386,12 +386,12 @@ public class Lobby_UI_Script : MonoBehaviour
                     // and Skill_Bool must hold an entry for index 6.
                     for (int i = 1; i < 6; i++){
                         Int_Ic_Skill_Lv                 = Singleton<DataManager>.Instance.gameData.Skill_Lv[i];
-                        Floats_Ic                       = DataBaseScript.instance.Get_Data_Trainer_Skill_Value(i, Int_Ic_Skill_Lv);
+                        Skill_Row                       = DataBaseScript.instance.Get_Data_Trainer_Skill_Value(i, Int_Ic_Skill_Lv);
                         // Elements 4 and 5 of the skill data give the prerequisite skill index and
                         // the level that skill must have reached. A skill at MAX_LV_SKILL, or with
                         // its prerequisite unmet, never gets a badge.
-                        Int_Ic_Skill_Lv_Index           = (int)Floats_Ic[4];
-                        Int_Ic_Skill_Lv_Index_Max       = (int)Floats_Ic[5];
+                        Int_Ic_Skill_Lv_Index           = (int)Skill_Row[4];
+                        Int_Ic_Skill_Lv_Index_Max       = (int)Skill_Row[5];
 
                         Int_Ic_NextSkill_Lv             = Singleton<DataManager>.Instance.gameData.Skill_Lv[i + 1];
                         Int_Ic_NextSkill_Lv_Index       = (int)DataBaseScript.instance.Get_Data_Trainer_Skill_Value(i+1, Int_Ic_NextSkill_Lv)[4];
@@ -406,14 +406,14 @@ public class Lobby_UI_Script : MonoBehaviour
                             {
                                 // An owned skill also needs the next skill to be unowned and below
                                 // its own prerequisite level, and it must not be skill 5.
-                                if (Doubles_I>= (int)Floats_Ic[3] && !Singleton<DataManager>.Instance.gameData.Skill_Bool[i + 1] && Singleton<DataManager>.Instance.gameData.Skill_Lv[Int_Ic_NextSkill_Lv_Index] < Int_Ic_NextSkill_Lv_Index_Max && i != 5)    {
+                                if (Ruby_Have>= (int)Skill_Row[3] && !Singleton<DataManager>.Instance.gameData.Skill_Bool[i + 1] && Singleton<DataManager>.Instance.gameData.Skill_Lv[Int_Ic_NextSkill_Lv_Index] < Int_Ic_NextSkill_Lv_Index_Max && i != 5)    {
                                     Bool_RI_Lab             = true;
                                     Bool_RI_Lab_Tap[2]      = true;
                                 }
                             }
                             else
                             {
-                                if (Doubles_I >= (int)Floats_Ic[2])
+                                if (Ruby_Have >= (int)Skill_Row[2])
                                 {
                                     Bool_RI_Lab             = true;
                                     Bool_RI_Lab_Tap[2]      = true;
@@ -599,9 +599,9 @@ public class Lobby_UI_Script : MonoBehaviour
                     Bool_RI_Book = true;
                     Bool_RI_Book_Tap[0]  = true;
 
-                    int Int_E = DataTableManager.Instance.refMergemon[i].MM_ELEMENTAL;
+                    int Elemental = DataTableManager.Instance.refMergemon[i].MM_ELEMENTAL;
                     // MM_ELEMENTAL indexes a six-entry array, so it must be 0 to 5 or this throws.
-                    Bool_RI_Book_Tap_mergemon[Int_E] = true;
+                    Bool_RI_Book_Tap_mergemon[Elemental] = true;
                 }
             }
 
@@ -612,8 +612,8 @@ public class Lobby_UI_Script : MonoBehaviour
 
                     // S_STAR is 1-based: stars 1 to 5 map to skin badges 0 to 4. A star value of 0
                     // or above 5 would index outside the array.
-                    int Int_T = DataTableManager.Instance.refSkin[i].S_STAR - 1;
-                    Bool_RI_Book_Tap_skin[Int_T] = true;
+                    int Skin_Star_Index = DataTableManager.Instance.refSkin[i].S_STAR - 1;
+                    Bool_RI_Book_Tap_skin[Skin_Star_Index] = true;
                 }
             }
         }
