@@ -42,7 +42,7 @@ public class Btn_Adv_0 : MonoBehaviour {
 	void SetUI_CheckBtn(){
 		// A stage is open when it is at most one past the highest cleared stage, e.g. with 4
 		// cleared, stages 1..5 are open.
-		if((Singleton<DataManager>.Instance.gameData.Max_Mode_Clear[0]+1) >= stage){
+		if((Singleton<DataManager>.Instance.gameData.Max_Mode_Clear[(int)GAME_MODE_TYPE.News]+1) >= stage){
 			BTN_ENTER.SetActive(true);
 			BTN_ENTER.SendMessage("GetNumb_",stage,SendMessageOptions.DontRequireReceiver);
 			BTN_LOCKED.SetActive(false);
