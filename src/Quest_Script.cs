@@ -170,10 +170,10 @@ public class Quest_Script : MonoBehaviour {
 
 			GameObject newget = Instantiate (EffectManager.instance.OB_GET_Mergemon) as GameObject;
 			// The popup data is the item index followed by a quantity of 1.
-			int[] wannaget = new int[2];
-			wannaget[0] = merge_item_;
-			wannaget[1] = 1;
-			newget.SendMessage ("GetMergemonData",wannaget,SendMessageOptions.DontRequireReceiver);
+			int[] popup_data = new int[2];
+			popup_data[0] = merge_item_;
+			popup_data[1] = 1;
+			newget.SendMessage ("GetMergemonData",popup_data,SendMessageOptions.DontRequireReceiver);
 			
 			if(Case_Newmon_ == true) {
 				newget.SendMessage ("set_new",SendMessageOptions.DontRequireReceiver);
@@ -186,9 +186,9 @@ public class Quest_Script : MonoBehaviour {
 			if(GameScript_Lobby_MMS.instance.Can_Possible_Make() == false) {
 				GameScript_Lobby_MMS.instance.CloseUI();
 
-				string pstr = DataTableManager.Instance.GetLanguageData(214) + " (" + DataTableManager.Instance.GetLanguageData(215) + ")";
+				string no_room_text = DataTableManager.Instance.GetLanguageData(214) + " (" + DataTableManager.Instance.GetLanguageData(215) + ")";
 
-				UIEF_W_Script.instance.TextUP ("" + pstr, Color.red);
+				UIEF_W_Script.instance.TextUP ("" + no_room_text, Color.red);
 			}
 				
 
@@ -208,17 +208,17 @@ public class Quest_Script : MonoBehaviour {
 			GameScript_Lobby_MMS.instance.CloseUI();
 
 			GameObject newget = Instantiate (EffectManager.instance.OB_GET_Mergemon) as GameObject;
-			int[] wannaget = new int[2];
-			wannaget [0] = merge_item_;
-			wannaget [1] = 1;
-			newget.SendMessage ("GetMergemonData", wannaget, SendMessageOptions.DontRequireReceiver);
+			int[] popup_data = new int[2];
+			popup_data [0] = merge_item_;
+			popup_data [1] = 1;
+			newget.SendMessage ("GetMergemonData", popup_data, SendMessageOptions.DontRequireReceiver);
 
 		} else {
 			GameScript_Lobby_MMS.instance.CloseUI();
 
-			string pstr = DataTableManager.Instance.GetLanguageData (214) + " (" + DataTableManager.Instance.GetLanguageData (215) + ")";
+			string no_room_text = DataTableManager.Instance.GetLanguageData (214) + " (" + DataTableManager.Instance.GetLanguageData (215) + ")";
 
-			UIEF_W_Script.instance.TextUP ("" + pstr, Color.red);
+			UIEF_W_Script.instance.TextUP ("" + no_room_text, Color.red);
 
 		}
 	}
